@@ -1,0 +1,11 @@
+using RAMSSqlConnect;
+
+namespace SolvoRio.SyriTia.SqlClass
+{
+    public class StorageSqlObj
+    {
+        public static StorageSql MainSQLObj = new StorageSql();
+        public static StorageSql RefSQLObj = new StorageSql();
+        public static StorageSql GatewaySQLObj = new StorageSql();
+    }
+}
