@@ -1,0 +1,74 @@
+using System;
+using System.Windows.Forms;
+
+namespace SolvoRio.SyriTia
+{
+	/// <summary>
+	/// The start of SyriTia: an MDI container whose menu opens each screen as an MDI child.
+	/// </summary>
+	public class MainForm : System.Windows.Forms.Form
+	{
+		private System.Windows.Forms.MenuStrip menuStrip1;
+		private System.Windows.Forms.ToolStripMenuItem mnuFile;
+		private System.Windows.Forms.ToolStripMenuItem mnuExit;
+
+		public MainForm()
+		{
+			InitializeComponent();
+		}
+
+		private void InitializeComponent()
+		{
+			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+			this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuStrip1.SuspendLayout();
+			this.SuspendLayout();
+			//
+			// menuStrip1
+			//
+			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.mnuFile});
+			this.menuStrip1.Name = "menuStrip1";
+			//
+			// mnuFile
+			//
+			this.mnuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.mnuExit});
+			this.mnuFile.Name = "mnuFile";
+			this.mnuFile.Text = "&File";
+			//
+			// mnuExit
+			//
+			this.mnuExit.Name = "mnuExit";
+			this.mnuExit.Text = "E&xit";
+			this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
+			//
+			// MainForm
+			//
+			this.ClientSize = new System.Drawing.Size(1024, 700);
+			this.Controls.Add(this.menuStrip1);
+			this.IsMdiContainer = true;
+			this.MainMenuStrip = this.menuStrip1;
+			this.Name = "MainForm";
+			this.Text = "SyriTia";
+			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+			this.menuStrip1.ResumeLayout(false);
+			this.menuStrip1.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+
+		private void mnuExit_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
+		[STAThread]
+		static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.Run(new MainForm());
+		}
+	}
+}
