@@ -108,7 +108,7 @@ namespace SolvoRio.SyriTia
 
         private void lookUpDisCode_Click(object sender, System.EventArgs e)
         {
-            ra.StandardUI.frmLookup frmLU = new ra.StandardUI.frmLookup();
+            SolvoRio.StdRef.InterUtility.frmLookup frmLU = new SolvoRio.StdRef.InterUtility.frmLookup();
             int iCount = sql.dsUser.Tables["RefDisc"].Rows.Count;
             frmLU.FillList("Lookup - Code", sql.dsUser.Tables["RefDisc"], "", "Code,Description,Discount", "Code,Description,Discount", "80,150,80", ",");
 
