@@ -132,3 +132,108 @@ CREATE TABLE KPCREFTABLE.dbo.RunningNo (
 	voucherNo int NULL
 )
 GO
+CREATE TABLE KPCREFTABLE.dbo.port_gen_table (
+	company_code nvarchar(2) NULL,
+	type nvarchar(3) NOT NULL,
+	code nvarchar(5) NOT NULL,
+	descr nvarchar(35) NULL,
+	entry_id nvarchar(10) NULL,
+	date_add datetime NULL,
+	date_update datetime NULL,
+	PRIMARY KEY (code, type)
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.DelayCode (
+	code nvarchar(10) NOT NULL PRIMARY KEY,
+	type nvarchar(10) NULL,
+	descr nvarchar(50) NULL,
+	stvPerformance bit NULL,
+	brinenoPerformance bit NULL,
+	delayCharge bit NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.REF_SHIFT_CATEGORY (
+	code nvarchar(5) NOT NULL PRIMARY KEY,
+	descr nvarchar(35) NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.Cargo_Code (
+	code nvarchar(5) NOT NULL PRIMARY KEY,
+	descr nvarchar(50) NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.stvJentera (
+	code nvarchar(10) NOT NULL PRIMARY KEY,
+	name nvarchar(35) NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.jenteraPetak (
+	code nvarchar(10) NOT NULL PRIMARY KEY,
+	name nvarchar(35) NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.Ref_TPGH_Code (
+	tpgh_code nvarchar(6) NOT NULL PRIMARY KEY,
+	tpgh_descr nvarchar(50) NULL,
+	pay_method nvarchar(5) NULL,
+	tpgh_sc float NULL,
+	convertionRate float NULL,
+	tpgh1 float NULL,
+	rate1 float NULL,
+	tpgh2 float NULL,
+	rate2 float NULL,
+	tpgh3 float NULL,
+	rate3 float NULL,
+	tpgh4 float NULL,
+	rate4 float NULL,
+	tpgh5 float NULL,
+	rate5 float NULL,
+	tpgh6 float NULL,
+	rate6 float NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.Ref_Cargo_Detail (
+	rgo_type_code nvarchar(4) NOT NULL PRIMARY KEY,
+	cargo_type_desc nvarchar(50) NULL,
+	tpgh_code nvarchar(6) NULL,
+	user_id nvarchar(20) NULL,
+	update_date datetime NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.Trader (
+	TRADER nvarchar(6) NOT NULL PRIMARY KEY,
+	CATEGORY nvarchar(2) NULL,
+	NAME nvarchar(35) NULL,
+	ADDRESS1 nvarchar(35) NULL,
+	ADDRESS2 nvarchar(35) NULL,
+	ADDRESS3 nvarchar(35) NULL,
+	ADDRESS4 nvarchar(35) NULL,
+	TEL_NO nvarchar(14) NULL,
+	FAX_NO nvarchar(14) NULL,
+	ROC_NO nvarchar(17) NULL,
+	AUTH_CODE nvarchar(14) NULL,
+	ORG_TYPE nvarchar(1) NULL,
+	PERSON_IN_CHARGE nvarchar(35) NULL,
+	NRIC nvarchar(14) NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.BoxOperator (
+	Code nvarchar(10) NOT NULL PRIMARY KEY,
+	BoxOperator nvarchar(50) NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.BoxAgent (
+	Code nvarchar(10) NOT NULL PRIMARY KEY,
+	BoxAgent nvarchar(50) NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.ContainerType (
+	Code nvarchar(4) NOT NULL PRIMARY KEY,
+	Description nvarchar(50) NULL
+)
+GO
+CREATE TABLE KPCREFTABLE.dbo.BasicSizeE (
+	Code nvarchar(2) NOT NULL PRIMARY KEY,
+	Description nvarchar(50) NULL
+)
+GO
