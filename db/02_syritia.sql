@@ -929,3 +929,75 @@ CREATE TABLE SYRITIA.dbo.machinery_item (
 	PRIMARY KEY (book_no, running_no)
 )
 GO
+CREATE TABLE SYRITIA.dbo.LKK_Hdr (
+	LKKNo nvarchar(15) NOT NULL PRIMARY KEY,
+	Date datetime NULL,
+	SCNno nvarchar(10) NULL,
+	VesselID nvarchar(10) NULL,
+	VesselName nvarchar(50) NULL,
+	scn_no nvarchar(10) NULL,
+	vsl_id nvarchar(15) NULL,
+	vsl_name nvarchar(50) NULL,
+	VoyageCode nvarchar(10) NULL,
+	berth_no nvarchar(5) NULL,
+	Berthed datetime NULL,
+	Sailed datetime NULL,
+	TallyClerk nvarchar(35) NULL,
+	TallyCo nvarchar(50) NULL,
+	Agent nvarchar(35) NULL,
+	Stevedore nvarchar(14) NULL,
+	TurnNo nvarchar(10) NULL,
+	StartWork datetime NULL,
+	EndWork datetime NULL,
+	Equipment nvarchar(50) NULL,
+	Total_Tonnage float NULL,
+	Complete_Tonnage float NULL,
+	Balance_Tonnage float NULL,
+	Nett float NULL,
+	Gross float NULL,
+	Total_Working_Hours real NULL,
+	Delay int NULL,
+	Remark nvarchar(250) NULL
+)
+GO
+CREATE TABLE SYRITIA.dbo.LKK_Hatch_Hdr (
+	LKKNo nvarchar(15) NOT NULL,
+	HatchNo nvarchar(15) NOT NULL,
+	Type nvarchar(10) NULL,
+	Shift nvarchar(5) NULL,
+	NoGang int NULL,
+	Tonnage float NULL,
+	Nett float NULL,
+	Gross float NULL,
+	Delay float NULL,
+	PRIMARY KEY (HatchNo, LKKNo)
+)
+GO
+CREATE TABLE SYRITIA.dbo.LKK_Hatch_Time (
+	LKKNo nvarchar(15) NOT NULL,
+	Petak nvarchar(15) NOT NULL,
+	Time smalldatetime NOT NULL,
+	Shift nvarchar(5) NULL,
+	PRIMARY KEY (LKKNo, Petak, Time)
+)
+GO
+CREATE TABLE SYRITIA.dbo.LKK_Hatch_Cargo (
+	LKKNo nvarchar(15) NOT NULL,
+	Hatch nvarchar(15) NOT NULL,
+	Time smalldatetime NOT NULL,
+	TimeDesc nvarchar(5) NOT NULL,
+	Shift nvarchar(5) NULL,
+	Cargo nvarchar(35) NULL,
+	Delaycode nvarchar(20) NULL,
+	Operation nvarchar(20) NULL,
+	ActivityCode nvarchar(20) NULL,
+	PRIMARY KEY (Hatch, LKKNo, Time, TimeDesc)
+)
+GO
+CREATE TABLE SYRITIA.dbo.LKK_Hatch_Delay (
+	LKKNo nvarchar(15) NULL,
+	Hatch nvarchar(15) NULL,
+	Time smalldatetime NULL,
+	Delaycode nvarchar(20) NULL
+)
+GO
