@@ -207,6 +207,7 @@ class Session
 		conn.Open();
 		db = conn.Handle;
 		raw.sqlite3_busy_timeout(db, 30000);
+		conn.CreateCollation("NOCASE", (x, y) => string.Compare(x, y, StringComparison.OrdinalIgnoreCase));
 		conn.CreateFunction("datediff", (object p, object a, object b) => DateDiff(p, a, b));
 		conn.CreateFunction("dateadd", (object p, object n, object d) => DateAdd(p, n, d));
 		conn.CreateFunction("datepart", (object p, object d) => DatePart(p, d));
@@ -330,7 +331,7 @@ class Session
 		return rows.Count > 0 ? rows[0][0] : null;
 	}
 
-	string Rw(List<Tok> t) => TSql.Rewrite(t, CurDb, tranCount);
+	string Rw(List<Tok> t, bool bDdl = false) => TSql.Rewrite(t, CurDb, tranCount, bDdl);
 
 	/// <summary>A SELECT: one result set, column types from the declared types or else from the values.</summary>
 	void Query(string sql, Ctx c)
@@ -471,7 +472,7 @@ class Session
 		string second = t.Count > 1 ? t[1].U : null;
 		if (f == "CREATE" && second == "TABLE")
 		{
-			Plain(Rw(TSql.CreateTable(t, out string ident)));
+			Plain(Rw(TSql.CreateTable(t, out string ident), true));
 			if (ident == null) return;
 			// an IDENTITY column that is not the single key: numbered by a trigger
 			string full = Rw(t.GetRange(2, t.FindIndex(x => x.IsOp("(")) - 2));
@@ -481,7 +482,7 @@ class Session
 				+ tbl + " SET " + col + " = (SELECT ifnull(max(" + col + "), 0) + 1 FROM " + tbl + ") WHERE rowid = NEW.rowid; END");
 			return;
 		}
-		else if (f == "CREATE" && t.TakeWhile(x => !x.Is("ON")).Any(x => x.Is("INDEX"))) sql = Rw(TSql.CreateIndex(t));
+		else if (f == "CREATE" && t.TakeWhile(x => !x.Is("ON")).Any(x => x.Is("INDEX"))) sql = Rw(TSql.CreateIndex(t), true);
 		else if (f == "ALTER" && t.Any(x => x.Is("CONSTRAINT") || x.Is("ALTER") && x != t[0])) return;
 		else if (f == "DROP" && second is "PROC" or "PROCEDURE")
 		{
@@ -491,7 +492,7 @@ class Session
 		}
 		else if (f == "DROP" && second == "DATABASE") return;
 		else if (f == "TRUNCATE") sql = "DELETE FROM " + Rw(t.Skip(2).ToList());
-		else sql = Rw(t);
+		else sql = Rw(t, f is "CREATE" or "ALTER");
 		if (f is "SELECT" or "WITH" or "VALUES" || t[0].IsOp("(")) { Query(sql, c); return; }
 		if (f is "INSERT" or "UPDATE" or "DELETE" or "TRUNCATE")
 		{

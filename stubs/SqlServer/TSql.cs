@@ -197,13 +197,14 @@ static class TSql
 		return string.Join(".", p.Select(x => x == null ? "" : Q(x)));
 	}
 
-	static string Str(string v)
+	/// <summary>A string literal: dates become ISO text, True/False become 1/0, others compare case-insensitively.</summary>
+	static string Str(string v, bool bCollate)
 	{
 		if (v.Equals("True", StringComparison.OrdinalIgnoreCase)) return "1";
 		if (v.Equals("False", StringComparison.OrdinalIgnoreCase)) return "0";
 		var d = Dates.Parse(v);
-		if (d != null) v = Dates.Iso(d.Value);
-		return "'" + v.Replace("'", "''") + "'";
+		if (d != null) { v = Dates.Iso(d.Value); bCollate = false; }
+		return "'" + v.Replace("'", "''") + "'" + (bCollate ? " COLLATE NOCASE" : "");
 	}
 
 	static string Var(string v, int iTranCount)
@@ -220,7 +221,7 @@ static class TSql
 	}
 
 	/// <summary>Turns T-SQL tokens into SQLite text.</summary>
-	public static string Rewrite(List<Tok> ts, string sCurDb, int iTranCount = 0)
+	public static string Rewrite(List<Tok> ts, string sCurDb, int iTranCount = 0, bool bDdl = false)
 	{
 		var o = new List<string>();
 		var tops = new Stack<(int depth, string n)>();
@@ -242,7 +243,7 @@ static class TSql
 					}
 					o.Add(x.T == "==" ? "=" : x.T);
 					continue;
-				case TK.Str: o.Add(Str(x.T)); continue;
+				case TK.Str: o.Add(Str(x.T, !bDdl && !(i > 0 && ts[i - 1].Is("AS")))); continue;
 				case TK.Num: o.Add(x.T); continue;
 				case TK.Var: o.Add(Var(x.T, iTranCount)); continue;
 			}
@@ -264,7 +265,7 @@ static class TSql
 				if (u == "TOP" && i > 0 && (ts[i - 1].Is("SELECT") || ts[i - 1].Is("DISTINCT")) && nx != null)
 				{
 					string n;
-					if (call) { int e = SkipParen(i + 1); n = Rewrite(ts.GetRange(i + 2, e - i - 2), sCurDb, iTranCount); i = e; }
+					if (call) { int e = SkipParen(i + 1); n = Rewrite(ts.GetRange(i + 2, e - i - 2), sCurDb, iTranCount, bDdl); i = e; }
 					else { n = nx.K == TK.Var ? Var(nx.T, iTranCount) : nx.T; i++; }
 					if (i + 1 < ts.Count && ts[i + 1].Is("PERCENT")) i++;
 					tops.Push((depth, n));
