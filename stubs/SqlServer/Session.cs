@@ -52,19 +52,28 @@ class Session
 				var (type, status, data) = io.Read();
 				w = new TokenWriter();
 				if ((status & 0x18) != 0 && loginDb != null) Reset();
-				switch (type)
+				try
 				{
-					case 0x12: Prelogin(); break;
-					case 0x10: if (!Login(data)) { io.Write(0x04, w.Ms.ToArray()); return; } break;
-					case 0x01:
-						var r = new Reader(data);
-						r.SkipAllHeaders();
-						Batch(Encoding.Unicode.GetString(data, r.P, data.Length - r.P));
-						break;
-					case 0x03: Rpc(data); break;
-					case 0x0E: Tm(data); break;
-					case 0x06: w.Done(0xFD, 0x20, 0, 0); break;
-					default: w.Error("request type not supported by the stand-in: " + type, 50000); w.Done(0xFD, 2, 0, 0); break;
+					switch (type)
+					{
+						case 0x12: Prelogin(); break;
+						case 0x10: if (!Login(data)) { io.Write(0x04, w.Ms.ToArray()); return; } break;
+						case 0x01:
+							var r = new Reader(data);
+							r.SkipAllHeaders();
+							Batch(Encoding.Unicode.GetString(data, r.P, data.Length - r.P));
+							break;
+						case 0x03: Rpc(data); break;
+						case 0x0E: Tm(data); break;
+						case 0x06: w.Done(0xFD, 0x20, 0, 0); break;
+						default: throw new SqlError("request type not supported by the stand-in: " + type);
+					}
+				}
+				catch (Exception e) when (e is not (EndOfStreamException or IOException))
+				{
+					w = new TokenWriter();
+					w.Error(e.Message, (e as SqlError)?.Number ?? 50000);
+					w.Done(0xFD, 2, 0, 0);
 				}
 				io.Write(0x04, w.Ms.ToArray());
 			}

@@ -183,7 +183,7 @@ class TdsType
 		switch (Type)
 		{
 			case INTN: case BITN: case FLTN: case MONEYN: case DATETIMN: case GUID: w.B(Len); break;
-			case DECIMALN: case NUMERICN: w.B(Len); w.B(Prec); w.B(Scale); break;
+			case DECIMALN: case NUMERICN: w.B(17); w.B(Prec); w.B(Scale); break;
 			case NVARCHAR: case NCHAR: case VARCHAR: case CHAR: w.U16(Len); w.Bytes(Collation); break;
 			case VARBINARY: case BINARY: w.U16(Len); break;
 			case DATEN: break;
