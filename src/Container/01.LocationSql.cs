@@ -18,9 +18,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 
 /// User's Libraries
-using SolvoRio.Inquiry;
 using SolvoRio.MSSqlConnect;
-using SolvoRio.SyriTia.StndUI;
 
 namespace SolvoRio.SyriTia.ContainerCY
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using SolvoRio.MSSqlConnect;
-using SolvoRio.SyriTia.ShareLibrary;
 using System.CodeDom;
 #endregion
 

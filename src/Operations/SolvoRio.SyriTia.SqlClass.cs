@@ -1,4 +1,4 @@
-using RAMSSqlConnect;
+using SolvoRio.MSSqlConnect;
 
 namespace SolvoRio.SyriTia.SqlClass
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Configuration;
 using SolvoRio.MSSqlConnect;
-using SolvoRio.MSSqlConnect.CFG;
 
 namespace SolvoRio.SyriTia.ContainerCY
 {

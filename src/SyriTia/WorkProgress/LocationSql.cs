@@ -6,14 +6,9 @@ using System.Windows.Forms;
 
 namespace SolvoRio.SyriTia.ContainerCY
 {
-	public class LocationSql:SqlBaseLib
+	public partial class LocationSql:SqlBaseLib
 	{
-		public DataSet dsUser;
-		public string ErrMsg;
 		
-		private string sRefTbl; 
-		private string sMainDB;
-		private string sGateWay;
 		
 		public bool OpenLKKItem(string Filter)
 		{

@@ -12,22 +12,11 @@ namespace SolvoRio.SyriTia.ContainerCY
 	/// <summary>
 	/// Summary description for Location.
 	/// </summary>
-	public class LocationSql: SolvoRio.MSSqlConnect.SqlBaseLib
+	public partial class LocationSql: SolvoRio.MSSqlConnect.SqlBaseLib
 	{
-		private SqlDataAdapter ad;
 		// INSERT,UPDATE,DELETE SQL STATEMENTS
-		public DataSet dsUser;
-		public DataSet ds;
 	
-		public string ErrMsg;	
-		SqlCommand insCmd = new SqlCommand();
-		SqlCommand updCmd = new SqlCommand();
-		SqlCommand delCmd = new SqlCommand();
 
-		public SqlCommand cmdCommon = new SqlCommand();
-		private string sRefTbl;
-		private string sMainDB;
-		private string sGateWay;
 
 
 		#region CustomerDiscount

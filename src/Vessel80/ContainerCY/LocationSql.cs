@@ -4,9 +4,7 @@ using System.Data.SqlClient;
 
 using SolvoRio.MSSqlConnect;
 
-using InterUtil;
-using Inquiry;
-using AccessRights;
+using SolvoRio.AccessRight;
 
 namespace SolvoRio.SyriTia.ContainerCY
 {

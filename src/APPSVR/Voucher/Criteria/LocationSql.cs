@@ -2,19 +2,14 @@ using System;
 using System.Linq;
 using SolvoRio.MSSqlConnect;
 using System.Data;
-using InterUtilDotNet;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
 
 namespace SolvoRio.SyriTia.ContainerCY
 {
-    public class LocationSql : SqlBaseLib
+    public partial class LocationSql : SqlBaseLib
     {
-        public DataSet dsUser;
-        string sRefTbl = "";
-        string sMainDB = "";
-        string sGateWay = "";
 
         public bool OpenStvCargoGearByVslProfileCloseActivity(string Filter, string sqlSCN, string sqlCode)
         {

@@ -5,11 +5,8 @@ using System.Data.SqlClient;
 
 namespace SolvoRio.SyriTia.ContainerCY
 {
-    public class LocationSql : SqlBaseLib
+    public partial class LocationSql : SqlBaseLib
     {	
-		private SqlDataAdapter ad;
-        public DataSet dsUser,dOuturn, dsMaster,dsVessel;
-        private string sRefTbl, sMainDB, sGateWay;
         
         public bool UpdateExpOutByShip(string vesselID, string brinenoVslID, string location, string containerno, DateTime datePrepare, string isdnNo, string ShipBayNo)
         {

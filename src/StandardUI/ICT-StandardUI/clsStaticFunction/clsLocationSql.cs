@@ -2,20 +2,13 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using SolvoRio.MSSqlConnect;
-using SolvoRio.Utilities;
 
 namespace SolvoRio.SyriTia.ContainerCY
 {
-    public class LocationSql : SqlBaseLib
+    public partial class LocationSql : SqlBaseLib
     {
 
-        public DataSet dsUser = new DataSet();
-        public DataSet dsMaster = new DataSet();
-        public DataSet ds = new DataSet();
 
-        private string  sRefTbl ;
-        private string sMainDB ;
-        private string sGateWay;
          public bool OpenDailyGangByVslProfileTest(string Filter)
         {
             try

@@ -1,6 +1,5 @@
 using System;
 using System.Data.Linq;
-using Inquiry;
 using System.Data;
 
 namespace SolvoRio.SyriTia.ContainerCY
