@@ -12,8 +12,12 @@ namespace SolvoRio.SyriTia
 		private System.Windows.Forms.ToolStripMenuItem mnuFile;
 		private System.Windows.Forms.ToolStripMenuItem mnuExit;
 
+		public static SolvoRio.AccessRight.Security Security_cv;
+		public static System.Data.DataSet myDs;
+
 		public MainForm()
 		{
+			Security_cv = new SolvoRio.AccessRight.Security(System.Configuration.ConfigurationSettings.AppSettings["UserId"]);
 			InitializeComponent();
 		}
 
