@@ -23,8 +23,8 @@ namespace SolvoRio.SyriTia.Sql
 		{
 			try
 			{
-				SqlCommand cmd = new SqlCommand("UPDATE " + sRefTbl + ".dbo.ServRunno SET RunNo = RunNo + 1; " +
-					"SELECT RunNo FROM " + sRefTbl + ".dbo.ServRunno", GetConnection);
+				SqlCommand cmd = new SqlCommand("UPDATE " + sRefTbl + ".dbo.RunningNo SET voucherNo = voucherNo + 1; " +
+					"SELECT voucherNo FROM " + sRefTbl + ".dbo.RunningNo", GetConnection);
 				sRunno = cmd.ExecuteScalar().ToString();
 				return true;
 			}

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace SyriTia.Tests
 {
+	[Collection("SqlServer")]
 	public class MainFormTests
 	{
 		[Fact]
