@@ -67,6 +67,16 @@ namespace SyriTia.Tests
 		}
 
 		[Fact]
+		public void UpdateStuffDataCallsItsStoredProcedure()
+		{
+			Exec("INSERT INTO contStuff (ContainerNo, vesselID, BRINENOVslID) VALUES ('CONT9', 'V9', 'B9')");
+			LocationSql sql = new LocationSql();
+			Assert.True(sql.UpdateStuffData("V9", "B9", "CONT9", "GEN", "R9", "C9", "N9", DateTime.Today));
+			Assert.True(sql.OpenTable("Stuff", "SELECT Refno FROM contStuff WHERE ContainerNo = 'CONT9'", ref sql.ds));
+			Assert.Equal("R9", sql.ds.Tables["Stuff"].Rows[0]["Refno"]);
+		}
+
+		[Fact]
 		public void BadSqlReturnsFalseWithServerMessage()
 		{
 			TerminalSql sql = new TerminalSql();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -36,6 +37,9 @@ namespace SyriTia.Tests
 			cfg.AppSettings.Settings["SqlServer"].Value = "127.0.0.1," + port;
 			cfg.Save();
 			ConfigurationManager.RefreshSection("appSettings");
+			// Mono's RefreshSection keeps the configuration it has read: drop it so that the saved file is read again
+			object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
+			system?.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(system, null);
 		}
 
 		private static Process Run(string file, string args, string dir, Action<string> onLine = null)
