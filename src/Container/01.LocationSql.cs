@@ -15,12 +15,9 @@ using DevExpress.XtraEditors;
 /// Third Party Components Library.
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinToolbars;
 
 /// User's Libraries
-using SolvoRio.Inquiry;
 using SolvoRio.MSSqlConnect;
-using SolvoRio.SyriTia.StndUI;
 
 namespace SolvoRio.SyriTia.ContainerCY
 {
