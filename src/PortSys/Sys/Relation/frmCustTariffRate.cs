@@ -1679,8 +1679,6 @@ namespace SolvoRio.SyriTia
 			this.Rate,
 			this.CreatedDate,
 			this.UpdateDate});
-			this.gridView1.GridControl = this.gcU;
-			this.gridView1.Name = "gridView1";
 			this.gridView1.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gridView1_FocusedRowChanged);
 			this.gridView1.DoubleClick += new System.EventHandler(this.gridView1_DoubleClick);
 			this.gridView1.Click += new System.EventHandler(this.gridView1_Click);
@@ -1690,73 +1688,55 @@ namespace SolvoRio.SyriTia
 			// 
 			this.Customer.Caption = "Customer";
 			this.Customer.FieldName = "Customer";
-			this.Customer.Name = "Customer";
 			this.Customer.Visible = true;
-			this.Customer.VisibleIndex = 0;
 			// 
 			// Code
 			// 
 			this.Code.Caption = "Charges Code";
 			this.Code.FieldName = "Code";
-			this.Code.Name = "Code";
 			this.Code.Visible = true;
-			this.Code.VisibleIndex = 1;
 			// 
 			// Description
 			// 
 			this.Description.Caption = "Description";
 			this.Description.FieldName = "Description";
-			this.Description.Name = "Description";
 			this.Description.Visible = true;
-			this.Description.VisibleIndex = 2;
 			// 
 			// Size
 			// 
 			this.Size.Caption = "Size";
 			this.Size.FieldName = "Size";
-			this.Size.Name = "Size";
 			this.Size.Visible = true;
-			this.Size.VisibleIndex = 3;
 			// 
 			// Type
 			// 
 			this.Type.Caption = "Type";
 			this.Type.FieldName = "Type";
-			this.Type.Name = "Type";
 			this.Type.Visible = true;
-			this.Type.VisibleIndex = 4;
 			// 
 			// Tariff
 			// 
 			this.Tariff.Caption = "Tariff";
 			this.Tariff.FieldName = "Tariff";
-			this.Tariff.Name = "Tariff";
 			this.Tariff.Visible = true;
-			this.Tariff.VisibleIndex = 5;
 			// 
 			// Rate
 			// 
 			this.Rate.Caption = "Rate";
 			this.Rate.FieldName = "Rate";
-			this.Rate.Name = "Rate";
 			this.Rate.Visible = true;
-			this.Rate.VisibleIndex = 6;
 			// 
 			// CreatedDate
 			// 
 			this.CreatedDate.Caption = "Created";
 			this.CreatedDate.FieldName = "CreatedDate";
-			this.CreatedDate.Name = "CreatedDate";
 			this.CreatedDate.Visible = true;
-			this.CreatedDate.VisibleIndex = 7;
 			// 
 			// UpdateDate
 			// 
 			this.UpdateDate.Caption = "Updated";
 			this.UpdateDate.FieldName = "UpdateDate";
-			this.UpdateDate.Name = "UpdateDate";
 			this.UpdateDate.Visible = true;
-			this.UpdateDate.VisibleIndex = 8;
 			// 
 			// groupBoxU
 			// 
@@ -1896,12 +1876,12 @@ namespace SolvoRio.SyriTia
 			// 
 			// cmbSizeU
 			// 
-			this.cmbSizeU.Location = new System.Drawing.Point(116, 142);
-			this.cmbSizeU.Name = "cmbSizeU";
-			this.cmbSizeU.Properties.Items.AddRange(new object[] {
+			this.cmbSizeU.Items.AddRange(new object[] {
 			"20",
 			"40",
 			"45"});
+			this.cmbSizeU.Location = new System.Drawing.Point(116, 142);
+			this.cmbSizeU.Name = "cmbSizeU";
 			this.cmbSizeU.Size = new System.Drawing.Size(80, 20);
 			this.cmbSizeU.TabIndex = 8;
 			// 
@@ -1930,11 +1910,11 @@ namespace SolvoRio.SyriTia
 			// 
 			// cmbType
 			// 
-			this.cmbType.Location = new System.Drawing.Point(116, 174);
-			this.cmbType.Name = "cmbType";
-			this.cmbType.Properties.Items.AddRange(new object[] {
+			this.cmbType.Items.AddRange(new object[] {
 			"STUFFING",
 			"UNSTUFFING"});
+			this.cmbType.Location = new System.Drawing.Point(116, 174);
+			this.cmbType.Name = "cmbType";
 			this.cmbType.Size = new System.Drawing.Size(130, 20);
 			this.cmbType.TabIndex = 12;
 			// 
@@ -1950,7 +1930,7 @@ namespace SolvoRio.SyriTia
 			// 
 			this.dtpCreated.Location = new System.Drawing.Point(116, 206);
 			this.dtpCreated.Name = "dtpCreated";
-			this.dtpCreated.Size = new System.Drawing.Size(130, 20);
+			this.dtpCreated.Size = new System.Drawing.Size(200, 20);
 			this.dtpCreated.TabIndex = 14;
 			// 
 			// labelControl1
@@ -1965,7 +1945,7 @@ namespace SolvoRio.SyriTia
 			// 
 			this.dtpUdate.Location = new System.Drawing.Point(530, 206);
 			this.dtpUdate.Name = "dtpUdate";
-			this.dtpUdate.Size = new System.Drawing.Size(130, 20);
+			this.dtpUdate.Size = new System.Drawing.Size(200, 20);
 			this.dtpUdate.TabIndex = 16;
 			// 
 			// groupBox10
