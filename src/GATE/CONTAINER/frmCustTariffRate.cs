@@ -7,7 +7,6 @@ namespace SolvoRio.SyriTia
     using System.Data;
     using ra.StandardUI;
     using SqlClass;
-    using SolvoRio.Operations;
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win;

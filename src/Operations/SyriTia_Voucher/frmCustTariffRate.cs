@@ -8,7 +8,6 @@ namespace SolvoRio.SyriTia
 	using Infragistics.Win.UltraWinTabControl;
 	using System.Data;
 	
-	using SolvoRio.BRINENO;
 	using ra.StandardUI;
 	using SolvoRio.AccessRight;
 	using SolvoRio.AccessRight.Access;

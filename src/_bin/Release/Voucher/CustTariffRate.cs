@@ -9,7 +9,6 @@ using ra.StandardUI;
 #region User Defined Classes
 
 using SolvoRio.SyriTia.ContainerCY;
-using SolvoRio.SyriTia.Operations;
 using SolvoRio.SyriTia.Utilities;
 using SolvoRio.SyriTia.Inquiry;
 
