@@ -5,7 +5,6 @@ namespace SolvoRio.SyriTia
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.Data.SqlClient;
-	using Infragistics.Win.UltraWinTabControl;
 	using System.Data;
 	
 	using ra.StandardUI;

@@ -10,7 +10,6 @@ using ra.StandardUI;
 
 using SolvoRio.SyriTia.ContainerCY;
 using SolvoRio.SyriTia.Utilities;
-using SolvoRio.SyriTia.Inquiry;
 
 
 #endregion
