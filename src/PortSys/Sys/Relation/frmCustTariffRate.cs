@@ -1930,7 +1930,7 @@ namespace SolvoRio.SyriTia
 			// 
 			this.dtpCreated.Location = new System.Drawing.Point(116, 206);
 			this.dtpCreated.Name = "dtpCreated";
-			this.dtpCreated.Size = new System.Drawing.Size(200, 20);
+			this.dtpCreated.Size = new System.Drawing.Size(230, 20);
 			this.dtpCreated.TabIndex = 14;
 			// 
 			// labelControl1
@@ -1945,7 +1945,7 @@ namespace SolvoRio.SyriTia
 			// 
 			this.dtpUdate.Location = new System.Drawing.Point(530, 206);
 			this.dtpUdate.Name = "dtpUdate";
-			this.dtpUdate.Size = new System.Drawing.Size(200, 20);
+			this.dtpUdate.Size = new System.Drawing.Size(230, 20);
 			this.dtpUdate.TabIndex = 16;
 			// 
 			// groupBox10
