@@ -5,10 +5,8 @@ namespace SolvoRio.SyriTia
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.Data.SqlClient;
-	using Infragistics.Win.UltraWinTabControl;
 	using System.Data;
 	
-	using SolvoRio.BRINENO;
 	using ra.StandardUI;
 	using SolvoRio.AccessRight;
 	using SolvoRio.AccessRight.Access;
