@@ -35,8 +35,8 @@ namespace SolvoRio.SyriTia.ContainerCY
             MyDsL.Tables[1].TableName = "Band1";
             MyDsL.Relations.Clear();
             MyDsL.Relations.Add("Rel1",
-                MyDsL.Tables["Band0"].Columns["LKKNo"],
-                MyDsL.Tables["Band1"].Columns["LKKNo"]);
+                MyDsL.Tables["Band0"].Columns["LKK_No"],
+                MyDsL.Tables["Band1"].Columns["LKK_No"]);
             MainForm.myDs = MyDsL;
             return true;
         }
@@ -80,6 +80,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             MyDsL.Relations.Add("Rel2",
                 new DataColumn[] { MyDsL.Tables["Band1"].Columns["LKKNo"], MyDsL.Tables["Band1"].Columns["Petak"], MyDsL.Tables["Band1"].Columns["Time"] },
             new DataColumn[] { MyDsL.Tables["Band2"].Columns["LKKNo"], MyDsL.Tables["Band2"].Columns["Hatch"], MyDsL.Tables["Band2"].Columns["Time"] });
+            MainForm.myDs = MyDsL;
             return true;
         }
 
@@ -253,7 +254,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             string SqlCommand = "";
             SqlCommand = " Select bgi.scn_no, bgi.internal_scn, bgi.book_no, bgi.oprt_type, bgi.gang_co, bgi.shift, bgi.required_on, " +
                     " bgi.no_of_gang, bgi.request_no, bgi.remark, mstscn.along_site FROM book_gang_itm bgi " +
-                    " LEFT OUTER JOIN " + sGateWay + ".dbo.master_scn mstscn on mstscn.internal_scn = bgi.internal_scn" + Filter +
+                    " LEFT OUTER JOIN " + sGateWay + ".dbo.master_scn mstscn on mstscn.internal_scn = bgi.internal_scn " + Filter +
                     " Order by bgi.oprt_type, bgi.required_on, bgi.shift";
 			bool FLAG=base.OpenTable("book_gang_itm",SqlCommand,ref dsUser);
 			return FLAG;
@@ -448,6 +449,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             MyDsL.Relations.Add("Rel1",
                 MyDsL.Tables["Band0"].Columns["LKKNo"],
                 MyDsL.Tables["Band1"].Columns["LKKNo"]);
+            MainForm.myDs = MyDsL;
             return true;
         }
         #endregion
@@ -499,6 +501,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             MyDsL.Relations.Add("Rel1",
                 MyDsL.Tables["Band0"].Columns["DailyListID"],
                 MyDsL.Tables["Band1"].Columns["DailyListID"]);
+            MainForm.myDs = MyDsL;
             return true;
         }
 

@@ -228,7 +228,7 @@ namespace SolvoRio.SyriTia.ContainerCY
 					case "EQUIPMENTLISTITEM" :  
 						SetEquipmentListItemSqlCommand(); 
 						break;
-					case "KPCEQUIPMENTLISTITEM" :  
+					case "BRINENOEQUIPMENTLISTITEM" :  
 						SetBRINENOEquipmentListItemSqlCommand(); 
 						break;
 					case "SYSTEMPARAM" :  

@@ -188,7 +188,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             string sSQL = @"SELECT " +
                           @"Lkkhdr.scn_no, Hatchhdr.lkk_no, Hatchhdr.tonnage " +
                           @"from " + sMainDB + @".dbo.stv_lkk_hatch_hdr Hatchhdr " +
-                          @"inner join " + sMainDB + @".dbo.stv_lkk_hdr Lkkhdr on Hatchhdr.lkk_no = Lkkhdr.lkk_no" +
+                          @"inner join " + sMainDB + @".dbo.stv_lkk_hdr Lkkhdr on Hatchhdr.lkk_no = Lkkhdr.lkk_no " +
                           Filter;
             return OpenTable("LKKHatchTonnage", sSQL, ref dsUser);
 

@@ -196,7 +196,7 @@ namespace SolvoRio.SyriTia.ContainerCY
         public bool OpenOuturnReport(string Filter)
         {
             string sql = "Select * , a.date, a.hatch_no, a.tonne, a.tonne_complete, a.type, a.cargo_type, a.no_of_package from outurn_hdr " +
-                        " INNER JOIN outurn_item a ON outurn_hdr.outurn_no = a.outurn_no" + Filter;
+                        " INNER JOIN outurn_item a ON outurn_hdr.outurn_no = a.outurn_no " + Filter;
             
             bool bRes = OpenTable("outurn_report", sql, ref dOuturn);
             return bRes;

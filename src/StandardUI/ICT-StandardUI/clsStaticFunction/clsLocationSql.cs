@@ -18,7 +18,7 @@ namespace SolvoRio.SyriTia.ContainerCY
                 "Select s.vsl_id, g.*, t.trader_name AS gang_name  from BrinenoStevedore?.dbo.book_gang_itm g " +
                   "  INNER JOIN BrinenoStevedore?.DBO.STV_VSL_JOB_PROFILE s on g.scn_no=s.scn_no and (s.closed=0) LEFT OUTER JOIN " +
                   "  BrinenoRefTable?.DBO.REF_TRADER_PROFILE t ON g.gang_co = t.trader_code AND t.stevedore = 1 " +
-                  "  order by g.internal_scn " + Filter;
+                  "  " + Filter + " order by g.internal_scn ";
                 sqlqry = sqlqry + "; " +
                    "Select l2.internal_scn, l2.book_no, l2.vsl_id, l.*, P.DESCR " +
                " from BrinenoStevedore?.DBO.DailyGanglistItem l " +
@@ -226,7 +226,7 @@ namespace SolvoRio.SyriTia.ContainerCY
                    " (SELECT D.*, t.trader_name as stv_name From " + sMainDB + ".DBO.DailyGanglist D " +
                    " LEFT OUTER JOIN " + sRefTbl + ".DBO.REF_TRADER_PROFILE t ON D.Stevedore = t.trader_code AND t.stevedore = 1 " +
                    " INNER JOIN " + sMainDB + ".DBO.Stv_vsl_job_profile vp ON D.internal_scn = vp.internal_scn AND vp.CLOSED = 0 " +
-                   " ) sl on sl.DailyListID = l.DailyListID order by l.NRIC, l.Name " + Filter;
+                   " ) sl on sl.DailyListID = l.DailyListID " + Filter + " order by l.NRIC, l.Name ";
 
                 SqlDataAdapter da = new SqlDataAdapter(sqlqry, GetConnection);
                 DataSet myds = new DataSet();
@@ -260,7 +260,7 @@ namespace SolvoRio.SyriTia.ContainerCY
 
              sqlqry = " Select * from CargoGearsItem " + Filter;
              sqlqry = sqlqry + "; Select * from CargoGearsQuantity " + Filter;
-             sqlqry = sqlqry + "Select * from EquipmentlistItem "+ Filter1;
+             sqlqry = sqlqry + "; Select * from EquipmentlistItem "+ Filter1;
 
 
              SqlDataAdapter da = new SqlDataAdapter(sqlqry, GetConnection);
@@ -274,6 +274,7 @@ namespace SolvoRio.SyriTia.ContainerCY
              myds.Relations.Add("Rel1",
                  new DataColumn[] { myds.Tables["CARGOGEARS_ITEM"].Columns["ListNo"], myds.Tables["CARGOGEARS_ITEM"].Columns["Item"] },
                  new DataColumn[] { myds.Tables["CARGOGEARS_QUANTITY"].Columns["ListNo"], myds.Tables["CARGOGEARS_QUANTITY"].Columns["ListItem"] });
+             dsUser = myds;
              return true;
          }
 

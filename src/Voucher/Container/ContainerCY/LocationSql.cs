@@ -164,6 +164,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             try
             {
                 cmd.ExecuteNonQuery();
+                rtnVal = Convert.ToInt32(rValue.Value) == 1;
             }
             catch (Exception se)
             {
