@@ -19,13 +19,14 @@ namespace SyriTia.Tests
 			foreach (string s in sqls) new SqlCommand(s.Replace("#", id), c).ExecuteNonQuery();
 		}
 
-		// An open (or closed) vessel job: profile, vessel, SCN, and a booked gang with request R#.
+		// An open (or closed) vessel job: profile, vessel, SCN, and a gang booking B# with request R#.
 		private static void Job(string id, int closed = 0)
 		{
 			Exec(id, "INSERT INTO Stv_vsl_job_profile (scn_no, internal_scn, vsl_id, vsl_name, closed) VALUES ('S#', 'I#', 'V#', 'Ship #', " + closed + ")",
 				"INSERT INTO KPCeGateway.dbo.MASTER_VESSEL (vsl_id, vsl_name, vsl_type) VALUES ('V#', 'Ship #', 'V')",
 				"INSERT INTO KPCeGateway.dbo.master_scn (internal_scn, scn_no, vsl_id, ship_type) VALUES ('I#', 'S#', 'V#', '02')",
 				"INSERT INTO KPCREFTABLE.dbo.REF_TRADER_PROFILE (trader_code, trader_name, stevedore, sa, tally_clerk) VALUES ('T#', 'Trader #', 1, 1, 1)",
+				"INSERT INTO book_gang_hdr (book_No, internal_scn, scn_no, vsl_id) VALUES ('B#', 'I#', 'S#', 'V#')",
 				"INSERT INTO book_gang_itm (book_No, request_no, oprt_type, gang_co, shift, required_on, internal_scn, scn_no) VALUES ('B#', 'R#', 'L', 'T#', '1', '2026-01-02', 'I#', 'S#')");
 		}
 
@@ -61,7 +62,7 @@ namespace SyriTia.Tests
 		public void GangBookingSavesAndItsShiftReachesTheRequestTables()
 		{
 			Job("11");
-			Exec("11", "DELETE FROM book_gang_itm WHERE book_No = 'B#'",
+			Exec("11", "DELETE FROM book_gang_itm WHERE book_No = 'B#'", "DELETE FROM book_gang_hdr WHERE book_No = 'B#'",
 				"INSERT INTO Stv_LKK_hdr (lkk_no, scn_no, internal_scn, shift, vsl_id, request_no) VALUES ('K#', 'S#', 'I#', '1', 'V#', 'R#')");
 			LocationSql sql = new LocationSql();
 			Assert.True(sql.OpenStvNewBook("WHERE book_No = 'B11'"));
@@ -216,8 +217,7 @@ namespace SyriTia.Tests
 		public void StevedoresAndStaffOfAVesselJob()
 		{
 			Job("19");
-			Exec("19", "INSERT INTO book_gang_hdr (book_No, internal_scn, tally_clerk) VALUES ('B#', 'I#', 'T#')",
-				"INSERT INTO MasterGanglist (code, Stevedore) VALUES ('MG#', 'T#')", "INSERT INTO EquipmentList (code, Stevedore) VALUES ('EL#', 'T#')",
+			Exec("19", "INSERT INTO MasterGanglist (code, Stevedore) VALUES ('MG#', 'T#')", "INSERT INTO EquipmentList (code, Stevedore) VALUES ('EL#', 'T#')",
 				"INSERT INTO Stevedor (code, name) VALUES ('T#', 'Stevedore #')", "INSERT INTO Stv_staff_profile (staff_id, name) VALUES ('ST#', 'Staff')");
 			LocationSql sql = new LocationSql();
 			Assert.True(sql.OpenStevByMasterGang("I19"));
