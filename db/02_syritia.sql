@@ -291,6 +291,22 @@ CREATE TABLE SYRITIA.dbo.impLandOutGate (
 	cylocation nvarchar(10) NULL
 )
 GO
+CREATE TABLE SYRITIA.dbo.expOutGate (
+	containerno nvarchar(17) NULL,
+	vesselID nvarchar(10) NULL,
+	brinenoVslID nvarchar(10) NULL,
+	contStatus nvarchar(3) NULL,
+	contAgent nvarchar(10) NULL,
+	operator nvarchar(10) NULL,
+	tonnage float NULL,
+	datePrepare datetime NULL,
+	refnoIID nvarchar(20) NULL,
+	custRegNo nvarchar(20) NULL,
+	gatePassNo nvarchar(20) NULL,
+	activity nvarchar(2) NULL,
+	cylocation nvarchar(10) NULL
+)
+GO
 CREATE TABLE SYRITIA.dbo.expOutbyShip (
 	containerno nvarchar(17) NULL,
 	vesselID nvarchar(10) NULL,

@@ -141,7 +141,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             string sqlDB = ConfigurationSettings.AppSettings["SqlNewRefDB"];
             string sqlMainDB = ConfigurationSettings.AppSettings["SqlDatabase"];
             base.ChangeDatabaseName(sqlDB);
-            string sqlCmd = "SELECT * from " + sRefTbl + ".dbo.BoxAgent" + Filter;
+            string sqlCmd = "SELECT * from " + sRefTbl + ".dbo.BoxAgent " + Filter;
             bool result = base.OpenTable("BoxAgent", sqlCmd, ref dsUser);
             base.ChangeDatabaseName(sqlMainDB);
             return result;
@@ -199,7 +199,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             string sqlDB = ConfigurationSettings.AppSettings["SqlNewRefDB"];
             string sqlMainDB = ConfigurationSettings.AppSettings["SqlDatabase"];
             base.ChangeDatabaseName(sqlDB);
-            string sqlCmd = "SELECT * from " + sRefTbl + ".dbo.Trader WHERE catagory = 1";
+            string sqlCmd = "SELECT * from " + sRefTbl + ".dbo.Trader WHERE category = 1";
             bool result = base.OpenTable("TRADER", sqlCmd, ref dsUser);
             base.ChangeDatabaseName(sqlMainDB);
             return result;
@@ -209,7 +209,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             string sqlDB = ConfigurationSettings.AppSettings["SqlNewRefDB"];
             string sqlMainDB = ConfigurationSettings.AppSettings["SqlDatabase"];
             base.ChangeDatabaseName(sqlDB);
-            string sqlCmd = "SELECT * from " + sRefTbl + ".dbo.Trader WHERE catagory = 2";
+            string sqlCmd = "SELECT * from " + sRefTbl + ".dbo.Trader WHERE category = 2";
             bool result = base.OpenTable("TRADER", sqlCmd, ref dsUser);
             base.ChangeDatabaseName(sqlMainDB);
             return result;
@@ -240,7 +240,7 @@ namespace SolvoRio.SyriTia.ContainerCY
                 "NAME = @NAME, ADDRESS1 = @ADDRESS1, ADDRESS2 = @ADDRESS2, ADDRESS3 = @ADDRESS3, ADDRESS4 = @ADDRESS4, " +
                 "TEL_NO = @TEL_NO, FAX_NO = @FAX_NO, ROC_NO = @ROC_NO, AUTH_CODE = @AUTH_CODE, ORG_TYPE = @ORG_TYPE, " +
                 "PERSON_IN_CHARGE = @PERSON_IN_CHARGE, NRIC = @NRIC WHERE " +
-                "(TRADER = @TRADER)";
+                "(TRADER = @Original_TRADER)";
             SetTraderSqlCmdParameter(ref updCmd);
             ad.UpdateCommand = updCmd;
 
@@ -272,6 +272,7 @@ namespace SolvoRio.SyriTia.ContainerCY
         public void SetTraderSqlCmdParameter(ref SqlCommand cmd)
         {
             cmd.Connection = this.GetConnection;
+            cmd.Parameters.Clear();
             cmd.Parameters.Add(new SqlParameter("@TRADER", SqlDbType.NVarChar, 6, "TRADER"));
             cmd.Parameters.Add(new SqlParameter("@CATEGORY", SqlDbType.NVarChar, 2, "CATEGORY"));
             cmd.Parameters.Add(new SqlParameter("@NAME", SqlDbType.NVarChar, 35, "NAME"));
@@ -286,6 +287,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             cmd.Parameters.Add(new SqlParameter("@ORG_TYPE", SqlDbType.NVarChar, 1, "ORG_TYPE"));
             cmd.Parameters.Add(new SqlParameter("@PERSON_IN_CHARGE", SqlDbType.NVarChar, 35, "PERSON_IN_CHARGE"));
             cmd.Parameters.Add(new SqlParameter("@NRIC", SqlDbType.NVarChar, 14, "NRIC"));
+            cmd.Parameters.Add(new SqlParameter("@Original_TRADER", SqlDbType.NVarChar, 6, ParameterDirection.Input, false, 0, 0, "TRADER", DataRowVersion.Original, null));
         }
         public bool updateDBase(string TBName)
         {
@@ -408,7 +410,7 @@ namespace SolvoRio.SyriTia.ContainerCY
         {
             string sqlCmd;
             bool res;
-            sqlCmd = "SELECT c.Unloaded,c.UnloadOn,c.Cancel,c.Reason,c.Containerno,d.Operator,c.Importer,  c.Tonnage,c.contStatus AS Status,d.Type, d.[Size], d.Height, d.Width  " +
+            sqlCmd = "SELECT c.Unloaded,c.UnloadOn,c.cancellation,c.Reason,c.Containerno,d.Operator,c.Importer,  c.Tonnage,c.contStatus AS Status,d.Type, d.[Size], d.Height, d.Width  " +
                 "FROM contImpBooking c INNER JOIN " +
                 "(SELECT container.*, " + sRefTbl +
                 ".dbo.BoxOperator.BoxOperator AS BoxOperator    FROM container INNER JOIN    " + sRefTbl +
@@ -514,7 +516,7 @@ namespace SolvoRio.SyriTia.ContainerCY
         }
         public bool OpenExpOutByGate()
         {
-            string sqlCmd = "SELECT * from impLandOutGate";
+            string sqlCmd = "SELECT * from expOutGate";
             bool result = base.OpenTable("EXPGATEOUT", sqlCmd, ref dsUser);
             return result;
         }
