@@ -11,6 +11,9 @@ namespace SolvoRio.SyriTia
 		private System.Windows.Forms.MenuStrip menuStrip1;
 		private System.Windows.Forms.ToolStripMenuItem mnuFile;
 		private System.Windows.Forms.ToolStripMenuItem mnuExit;
+		private System.Windows.Forms.ToolStripMenuItem mnuVoucher;
+		private System.Windows.Forms.ToolStripMenuItem mnuTerminalVoucherNew;
+		private System.Windows.Forms.ToolStripMenuItem mnuTerminalVoucher;
 
 		public static SolvoRio.AccessRight.Security Security_cv;
 		public static System.Data.DataSet myDs;
@@ -26,13 +29,17 @@ namespace SolvoRio.SyriTia
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 			this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuVoucher = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuTerminalVoucherNew = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuTerminalVoucher = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
 			//
 			// menuStrip1
 			//
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.mnuFile});
+				this.mnuFile,
+				this.mnuVoucher});
 			this.menuStrip1.Name = "menuStrip1";
 			//
 			// mnuFile
@@ -47,6 +54,26 @@ namespace SolvoRio.SyriTia
 			this.mnuExit.Name = "mnuExit";
 			this.mnuExit.Text = "E&xit";
 			this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
+			//
+			// mnuVoucher
+			//
+			this.mnuVoucher.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.mnuTerminalVoucherNew,
+				this.mnuTerminalVoucher});
+			this.mnuVoucher.Name = "mnuVoucher";
+			this.mnuVoucher.Text = "&Voucher";
+			//
+			// mnuTerminalVoucherNew
+			//
+			this.mnuTerminalVoucherNew.Name = "mnuTerminalVoucherNew";
+			this.mnuTerminalVoucherNew.Text = "Terminal Voucher (&Generate)";
+			this.mnuTerminalVoucherNew.Click += new System.EventHandler(this.mnuTerminalVoucherNew_Click);
+			//
+			// mnuTerminalVoucher
+			//
+			this.mnuTerminalVoucher.Name = "mnuTerminalVoucher";
+			this.mnuTerminalVoucher.Text = "Terminal Voucher (&Entry)";
+			this.mnuTerminalVoucher.Click += new System.EventHandler(this.mnuTerminalVoucher_Click);
 			//
 			// MainForm
 			//
@@ -66,6 +93,22 @@ namespace SolvoRio.SyriTia
 		private void mnuExit_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
+		}
+
+		private void mnuTerminalVoucherNew_Click(object sender, System.EventArgs e)
+		{
+			SolvoRio.SyriTia.Report.frmTerminalVoucherNew frm = new SolvoRio.SyriTia.Report.frmTerminalVoucherNew();
+			frm.userid = Security_cv.UserDetails_cv.userid;
+			frm.MdiParent = this;
+			frm.Show();
+		}
+
+		private void mnuTerminalVoucher_Click(object sender, System.EventArgs e)
+		{
+			SolvoRio.SyriTia.Voucher.frmTerminalVoucher frm = new SolvoRio.SyriTia.Voucher.frmTerminalVoucher();
+			frm.userid = Security_cv.UserDetails_cv.userid;
+			frm.MdiParent = this;
+			frm.Show();
 		}
 
 		[STAThread]

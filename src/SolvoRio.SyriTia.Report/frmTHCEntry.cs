@@ -905,9 +905,9 @@ namespace SolvoRio.SyriTia.Report
                 btnSCN.Enabled = false; txtSCN.ReadOnly = true;
                 TerminalSql.GetSCN("where w.scn ='" + sSCN.Replace("'", "''") + "'");
                 txtVoucherno.Text=VouNo.Trim();
-                if (TerminalSql.ds.Tables["THCSCN"].Rows.Count > 0)
+                if (TerminalSql.ds.Tables["THCSCNLkp"].Rows.Count > 0)
                 {
-                    DataRow row = TerminalSql.ds.Tables["THCSCN"].Rows[0];
+                    DataRow row = TerminalSql.ds.Tables["THCSCNLkp"].Rows[0];
                     txtSCN.Text = row[0].ToString().Trim();
                     lbRefNo.Text = row[1].ToString().Trim();
                     lbVessel.Text = row[2].ToString().Trim();
@@ -916,7 +916,7 @@ namespace SolvoRio.SyriTia.Report
                     lbCode1.Text = row[8].ToString().Trim();
                     lbETA.Text = row[4].ToString().Trim(); 
                     lbETD.Text = row[5].ToString().Trim();
-                    TerminalSql.OpenTHCHdr(" where VoucherNo='" + txtVoucherno.Text.Trim().Replace("'", "''") + "'");
+                    TerminalSql.OpenTHCHdr(" where th.VoucherNo='" + txtVoucherno.Text.Trim().Replace("'", "''") + "'");
                     TerminalSql.OpenTHCItem(" where i.VoucherNo='" + txtVoucherno.Text.Trim().Replace("'", "''") + "'");
                     dbGrid.DataSource = TerminalSql.ds.Tables["THCItem"];
                     dbGrid.DataBind();
@@ -967,7 +967,7 @@ namespace SolvoRio.SyriTia.Report
             TerminalSql.OpenWrkBerthPerInfo(txtSCN.Text.Trim(),lbRefNo.Text.Trim()); 
             TerminalSql.OpenRefCustTariff(lbCode1.Text.Trim());
             TerminalSql.OpenRefTariffCode();
-            TerminalSql.OpenTHCHdr(" where VoucherNo='" + txtVoucherno.Text.Trim().Replace("'", "''") + "'");
+            TerminalSql.OpenTHCHdr(" where th.VoucherNo='" + txtVoucherno.Text.Trim().Replace("'", "''") + "'");
             TerminalSql.OpenTHCItem(" where i.VoucherNo='" +txtVoucherno.Text.Trim().Replace("'", "''")+ "'");
             TerminalSql.OpenCustTrans(lbCode1.Text.Trim());
             dbGrid.DataSource = TerminalSql.ds.Tables["THCItem"];
@@ -1076,6 +1076,7 @@ namespace SolvoRio.SyriTia.Report
             OneRow["Vouchered"] = true;
             OneRow["VoucheredOn"] = DateTime.Now;
             OneRow["VoucheredBy"] = userid;
+            OneRow["THC"] = true;
             OneRow["TtlAmount"] = unTotal.Value;
             TerminalSql.ds.Tables["THCHdr"].Rows.Add(OneRow);
                     if (!TerminalSql.UpdateDB("THCHdr")) MessageBox.Show(TerminalSql.GetErrorMsg); else
@@ -1259,7 +1260,10 @@ namespace SolvoRio.SyriTia.Report
             if (OneRow.Length > 0)
             {
                 OneR = OneRow[0];
-                TerminalSql.ds.Tables["THCItem"].Rows.Remove(OneR);
+                TotalD -= Convert.ToDouble(OneR["Amount"]);
+                unTDisc.Value = TotalD;
+                unTotal.Value = (Total - TotalD);
+                OneR.Delete();
             }
             else MessageBox.Show("Cannot Find Record");
             if (Mode == "EDIT")

@@ -598,7 +598,7 @@ namespace SolvoRio.SyriTia.Report
 			if(rbPrinted.Checked)
 				sqlSCN+="th.VouPrinted='1' AND ";
 			if(rbUnPrinted.Checked)
-				sqlSCN+="th.VouPrinted<>'1' OR th.VouPrinted IS NULL AND th.Vouchered=1 AND ";
+				sqlSCN+="(th.VouPrinted<>'1' OR th.VouPrinted IS NULL) AND th.Vouchered=1 AND ";
 			if(sqlSCN!="")
 			{
 				sqlSCN=" where "+sqlSCN.Substring(0,sqlSCN.Length - 4);

@@ -13,8 +13,6 @@ using SolvoRio.SyriTia.Report;
 using SolvoRio.StdRef.InterUtility;
 using SolvoRio.SyriTia.SqlClass;
 using SolvoRio.SyriTia.Utilities;
-using SolvoRio.SyriTia.Operations;
-using SolvoRio.SyriTia.ReportTool;
 using SolvoRio.SyriTia.Stevedore;
 
 namespace SolvoRio.SyriTia.Voucher
@@ -460,11 +458,11 @@ namespace SolvoRio.SyriTia.Voucher
             {
                 TerminalSql.GetSCN("");
 
-                if (TerminalSql.ds.Tables.Contains("THCSCN"))
+                if (TerminalSql.ds.Tables.Contains("THCSCNLkp"))
                 {
                     frmLookup LU = null;
                     LU = new frmLookup();
-                    LU.FillList("Filter", TerminalSql.ds.Tables["THCSCN"], "", "SCN,VoucherNo,vsl_name,voy_no", "SCN,Ref No,Vessel Name,Voyage", "80,50,80,50", "");;
+                    LU.FillList("Filter", TerminalSql.ds.Tables["THCSCNLkp"], "", "SCN,VoucherNo,vsl_name,voy_no", "SCN,Ref No,Vessel Name,Voyage", "80,50,80,50", "");;
                     LU.ShowDialog();
 
                     if (LU.bSelect) txtSCN.Text = LU.sSelected[0];
@@ -553,7 +551,7 @@ namespace SolvoRio.SyriTia.Voucher
                 if (sVoucher != "")
 				{
                     sVoucher = sVoucher.Substring(0, sVoucher.Length - 1);
-                    if (TerminalSql.GetSCN(" where VoucherNo IN(" + sVoucher + ")"))
+                    if (TerminalSql.GetSCNPrint(" where VoucherNo IN(" + sVoucher + ")"))
                     {
                         if (TerminalSql.OpenTHCItem(" where i.VoucherNo IN (" + sVoucher + ")"))
                             CallReport(Printing);
@@ -575,7 +573,7 @@ namespace SolvoRio.SyriTia.Voucher
 		{
             string sFilter = "";
 
-            if (txtSCN.Text != "") sFilter = "SCN='" + txtSCN.Text.Trim().Replace("'", "''") + "' AND ";
+            if (txtSCN.Text != "") sFilter = "w.SCN='" + txtSCN.Text.Trim().Replace("'", "''") + "' AND ";
 
             if (chkDate.Checked)
             {
