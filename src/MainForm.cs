@@ -11,6 +11,9 @@ namespace SolvoRio.SyriTia
 		private System.Windows.Forms.MenuStrip menuStrip1;
 		private System.Windows.Forms.ToolStripMenuItem mnuFile;
 		private System.Windows.Forms.ToolStripMenuItem mnuExit;
+		private System.Windows.Forms.ToolStripMenuItem mnuVoucher;
+		private System.Windows.Forms.ToolStripMenuItem mnuStorageVoucher;
+		private System.Windows.Forms.ToolStripMenuItem mnuFAStorageVoucher;
 
 		public static SolvoRio.AccessRight.Security Security_cv;
 		public static System.Data.DataSet myDs;
@@ -26,13 +29,17 @@ namespace SolvoRio.SyriTia
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 			this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuVoucher = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuStorageVoucher = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuFAStorageVoucher = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
 			//
 			// menuStrip1
 			//
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.mnuFile});
+				this.mnuFile,
+				this.mnuVoucher});
 			this.menuStrip1.Name = "menuStrip1";
 			//
 			// mnuFile
@@ -47,6 +54,26 @@ namespace SolvoRio.SyriTia
 			this.mnuExit.Name = "mnuExit";
 			this.mnuExit.Text = "E&xit";
 			this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
+			//
+			// mnuVoucher
+			//
+			this.mnuVoucher.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.mnuStorageVoucher,
+				this.mnuFAStorageVoucher});
+			this.mnuVoucher.Name = "mnuVoucher";
+			this.mnuVoucher.Text = "&Voucher";
+			//
+			// mnuStorageVoucher
+			//
+			this.mnuStorageVoucher.Name = "mnuStorageVoucher";
+			this.mnuStorageVoucher.Text = "&Storage Voucher";
+			this.mnuStorageVoucher.Click += new System.EventHandler(this.mnuStorageVoucher_Click);
+			//
+			// mnuFAStorageVoucher
+			//
+			this.mnuFAStorageVoucher.Name = "mnuFAStorageVoucher";
+			this.mnuFAStorageVoucher.Text = "Storage &Freight Forwarder Voucher";
+			this.mnuFAStorageVoucher.Click += new System.EventHandler(this.mnuFAStorageVoucher_Click);
 			//
 			// MainForm
 			//
@@ -66,6 +93,20 @@ namespace SolvoRio.SyriTia
 		private void mnuExit_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
+		}
+
+		private void mnuStorageVoucher_Click(object sender, System.EventArgs e)
+		{
+			SolvoRio.SyriTia.Report.frmStorageVoucher frm = new SolvoRio.SyriTia.Report.frmStorageVoucher();
+			frm.MdiParent = this;
+			frm.Show();
+		}
+
+		private void mnuFAStorageVoucher_Click(object sender, System.EventArgs e)
+		{
+			SolvoRio.SyriTia.Voucher.frmFAStorageVoucher frm = new SolvoRio.SyriTia.Voucher.frmFAStorageVoucher();
+			frm.MdiParent = this;
+			frm.Show();
 		}
 
 		[STAThread]

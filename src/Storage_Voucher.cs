@@ -852,6 +852,7 @@ namespace SolvoRio.SyriTia.Report
 
                         for (i = 0; i < j; i++)
                         {
+                            n = 0;
                             string strSA = Rws[i]["sa"].ToString();
                             string strSize = Rws[i]["size"].ToString();
                             string strStatus = Rws[i]["contStatus"].ToString();
@@ -1294,7 +1295,7 @@ namespace SolvoRio.SyriTia.Report
                             dr = Rws[i];
                             dr["voucherPrinted"] = true;
                             dr["vouPrintedOn"] = dt;
-                            dr["voucherBy"] = SolvoRio.SyriTia.Sql.RefTableSql.pub_Userid;
+                            dr["vouPrintedBy"] = SolvoRio.SyriTia.Sql.RefTableSql.pub_Userid;
                         }
                     }
                 }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
@@ -493,6 +492,9 @@ namespace SolvoRio.SyriTia.Voucher
 		
 		private void frmFAStorageVoucher_Load(object sender, System.EventArgs e)
 		{
+			StorageSqlObj.RefSQLObj.SetConnection = new Sql.RefTableSql().GetConnection;
+			StorageSqlObj.MainSQLObj.SetConnection = StorageSql.GetConnection;
+			StorageSqlObj.GatewaySQLObj.SetConnection = new Sql.LocationSql().GetConnection;
 			rbPending.Checked= true;
 			rbFAgent.Checked = true;
 			LoaduCmbTraderType("FA");
@@ -940,7 +942,7 @@ namespace SolvoRio.SyriTia.Voucher
 			{
 				if(StorageSql.ds.Tables.Contains("Storage"))
 				{
-					DataRow[] dRows = StorageSql.ds.Tables["Storage"].Select("Select = 'True' and vouchered = 'False'");
+					DataRow[] dRows = StorageSql.ds.Tables["Storage"].Select("Select = 'True' and (vouchered is null or  vouchered='False') ");
 					System.Collections.Hashtable htContAgent = this.GroupContAgent(ref dRows);
 				}
 			}
@@ -1037,7 +1039,7 @@ namespace SolvoRio.SyriTia.Voucher
 							dRow = dRows[x];
 							dRow["voucherPrinted"] = true;
 							dRow["vouPrintedOn"] = dtCurDateTime;
-							dRow["voucherBy"] = MainForm.Security_cv.UserDetails_cv.userid.ToString();
+							dRow["vouPrintedBy"] = MainForm.Security_cv.UserDetails_cv.userid.ToString();
 						}
                     }
                 }
@@ -1207,7 +1209,7 @@ namespace SolvoRio.SyriTia.Voucher
 							if (rbFAgent.Checked)
 								sqlText = sqlText + "left outer join KPCREFTABLE.dbo.REF_TRADER_PROFILE r on r.trader_code = s.contAgent AND r.container_agent = '1' ";   
 							if (rbConsignee.Checked)
-								sqlText = "select s.cycleno,s.scn as scn, s.containerno as containerno, s.contStatus as contStatus, s.operator as contAgent, ";   
+								sqlText = sqlText + "left outer join KPCREFTABLE.dbo.REF_TRADER_PROFILE r on r.trader_code = s.operator AND r.ff = '1' ";   
 							if (rbShipper.Checked)
 								sqlText = sqlText + "left outer join KPCREFTABLE.dbo.REF_TRADER_PROFILE r on r.trader_code = s.operator AND r.box_operator = '1' ";   
 							sqlText = sqlText + "left outer join KPCREFTABLE.dbo.Ref_Tariff_Code t ON t.type = 'STORAGE' AND t.Size = s.size AND t.Status = s.contStatus where s.vouchered = '1' and (s.voucherPrinted ='0' OR s.voucherPrinted IS NULL) " + sqlFilter + " order by datein";
