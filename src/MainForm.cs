@@ -12,6 +12,8 @@ namespace SolvoRio.SyriTia
 		private System.Windows.Forms.ToolStripMenuItem mnuFile;
 		private System.Windows.Forms.ToolStripMenuItem mnuExit;
 		private System.Windows.Forms.ToolStripMenuItem mnuVoucher;
+		private System.Windows.Forms.ToolStripMenuItem mnuStorageVoucher;
+		private System.Windows.Forms.ToolStripMenuItem mnuFAStorageVoucher;
 		private System.Windows.Forms.ToolStripMenuItem mnuTerminalVoucherNew;
 		private System.Windows.Forms.ToolStripMenuItem mnuTerminalVoucher;
 
@@ -30,6 +32,8 @@ namespace SolvoRio.SyriTia
 			this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuVoucher = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuStorageVoucher = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuFAStorageVoucher = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuTerminalVoucherNew = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuTerminalVoucher = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
@@ -58,10 +62,24 @@ namespace SolvoRio.SyriTia
 			// mnuVoucher
 			//
 			this.mnuVoucher.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.mnuStorageVoucher,
+				this.mnuFAStorageVoucher,
 				this.mnuTerminalVoucherNew,
 				this.mnuTerminalVoucher});
 			this.mnuVoucher.Name = "mnuVoucher";
 			this.mnuVoucher.Text = "&Voucher";
+			//
+			// mnuStorageVoucher
+			//
+			this.mnuStorageVoucher.Name = "mnuStorageVoucher";
+			this.mnuStorageVoucher.Text = "&Storage Voucher";
+			this.mnuStorageVoucher.Click += new System.EventHandler(this.mnuStorageVoucher_Click);
+			//
+			// mnuFAStorageVoucher
+			//
+			this.mnuFAStorageVoucher.Name = "mnuFAStorageVoucher";
+			this.mnuFAStorageVoucher.Text = "Storage &Freight Forwarder Voucher";
+			this.mnuFAStorageVoucher.Click += new System.EventHandler(this.mnuFAStorageVoucher_Click);
 			//
 			// mnuTerminalVoucherNew
 			//
@@ -93,6 +111,20 @@ namespace SolvoRio.SyriTia
 		private void mnuExit_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
+		}
+
+		private void mnuStorageVoucher_Click(object sender, System.EventArgs e)
+		{
+			SolvoRio.SyriTia.Report.frmStorageVoucher frm = new SolvoRio.SyriTia.Report.frmStorageVoucher();
+			frm.MdiParent = this;
+			frm.Show();
+		}
+
+		private void mnuFAStorageVoucher_Click(object sender, System.EventArgs e)
+		{
+			SolvoRio.SyriTia.Voucher.frmFAStorageVoucher frm = new SolvoRio.SyriTia.Voucher.frmFAStorageVoucher();
+			frm.MdiParent = this;
+			frm.Show();
 		}
 
 		private void mnuTerminalVoucherNew_Click(object sender, System.EventArgs e)
