@@ -62,9 +62,10 @@ namespace SyriTia.Tests
 					if (f.GetType().Name == "MessageBoxForm") { captions.Add(f.Text); f.Close(); }
 					else if (f is frmLookup)
 					{
-						DataGridView dg = Ctl<DataGridView>(f, "dgList");
-						string pick = picks.Dequeue();
-						dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == pick).Cells[0];
+						DataGridViewRow row = Ctl<DataGridView>(f, "dgList").Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells[0].Value.ToString() == picks.Peek());
+						if (row == null) { done.Remove(f); continue; }
+						picks.Dequeue();
+						row.DataGridView.CurrentCell = row.Cells[0];
 						Ctl<Button>(f, "btnOK").PerformClick();
 					}
 					else if (f is frmTHCEntry) { entryScript(f); f.Close(); }
