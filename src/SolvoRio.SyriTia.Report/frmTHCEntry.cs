@@ -1310,7 +1310,7 @@ namespace SolvoRio.SyriTia.Report
 
         private void txtSCN_Validated(object sender, System.EventArgs e)
         {
-            if (txtSCN.Text != "")
+            if (txtSCN.Text != "" && !txtSCN.ReadOnly)
             {
                 DataRow[] OneRow = TerminalSql.ds.Tables["SCN"].Select("SCN='" + txtSCN.Text.Trim() + "'");                
                 if (OneRow.Length <= 0)

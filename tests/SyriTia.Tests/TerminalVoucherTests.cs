@@ -66,7 +66,7 @@ namespace SyriTia.Tests
 						if (row == null) { done.Remove(f); continue; }
 						picks.Dequeue();
 						row.DataGridView.CurrentCell = row.Cells[0];
-						Ctl<Button>(f, "btnOK").PerformClick();
+						Click(f, "btnOK");
 					}
 					else if (f is frmTHCEntry) { entryScript(f); f.Close(); }
 					else done.Remove(f);
