@@ -424,7 +424,7 @@ namespace SolvoRio.SyriTia.Stevedore
                 case "1":
                     if (lFound)
                     {
-                        sSQLStatement = "Update JobNo Set Counter = '" + newAccNo + "' where Prefix = '" + QuoteSql(cType) + "'";
+                        sSQLStatement = "Update JobNo Set Counter = '" + newAccNo + "' where Prefix = '" + QuoteSql(cType) + "' and apply_date = '" + QuoteSql(applyDate) + "'";
                     }
                     else
                     {
@@ -476,7 +476,7 @@ namespace SolvoRio.SyriTia.Stevedore
             {
                 dr = null;
             }
-            return true;
+            return false;
         }
 
         #endregion
@@ -541,12 +541,12 @@ namespace SolvoRio.SyriTia.Stevedore
                 CompMinutes = (Convert.ToDouble(ETime.Substring(3, 2)) - Convert.ToDouble(STime.Substring(3, 2)));
 
                 if (CompHoursDays > 0) CompHours += (CompHoursDays * 24);
-                if (CompMinutes > 0)
+                if (CompMinutes < 0)
                 {
-                    if (CompMinutes > 60)
+                    if (CompMinutes < 0)
                     {
-                        CompHours++;
-                        CompMinutes = CompMinutes - 60;
+                        CompHours--;
+                        CompMinutes = CompMinutes + 60;
                     }
                 }
 
@@ -571,6 +571,7 @@ namespace SolvoRio.SyriTia.Stevedore
         public static double GetTPHGross(string SDate, string STime, string EDate, string ETime, double GrossWeight)
         {
             double HoursWork = GetDelay(SDate, ChangeTime(STime), EDate, ChangeTime(ETime));
+            HoursWork = Math.Floor(HoursWork) + Math.Round((HoursWork - Math.Floor(HoursWork)) * 100) / 60;
 
             if (HoursWork <= 0) return 0;
            
@@ -606,6 +607,7 @@ namespace SolvoRio.SyriTia.Stevedore
             }
             
             /* if am do nothign*/
+            if (sap == "AM" && sResult.Substring(0, 2) == "12") sResult = "00" + sResult.Substring(2, 3);
             if (sap == "PM")
             {
                 if (sResult.Substring(0, 2) != "12")
