@@ -12,6 +12,12 @@ namespace SolvoRio.SyriTia.SqlClass
         public static TerminalSql MainSQLObj = new TerminalSql();
         public static TerminalSql RefSQLObj = new TerminalSql();
         public static TerminalSql GateWaySQLObj = new TerminalSql();
+
+        static TerminalSqlObj()
+        {
+            RefSQLObj.ChangeDatabaseName(System.Configuration.ConfigurationSettings.AppSettings["RefDatabase"]);
+            GateWaySQLObj.ChangeDatabaseName(System.Configuration.ConfigurationSettings.AppSettings["DBFeGateway"]);
+        }
     }
 
     /// <summary>
@@ -83,7 +89,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 MessageBox.Show(errMsg);
             }
 
-            MessageBox.Show(errMsg);
+            if (!chkfail) MessageBox.Show(errMsg);
             return chkfail;
         }
 
@@ -103,7 +109,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 else wheredate = "where " + filter;
 
                 //WIC select
-                string TheSQL = "Select WicRefno, refno, scn, shift, mode, restowB, restowV, restowY, voucherPrinted from WIC";
+                string TheSQL = "Select WicRefno, refno, scn, shift, mode, restowB, restowV, restowY, voucherPrinted from WIC " + wheredate;
                 if (!OpenTable(TBName, TheSQL, ref ds)) errMsg = GetErrorMsg;
                 else chkfail = true;
             }
