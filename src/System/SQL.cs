@@ -87,7 +87,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 {
                     dtNowDate = DateTime.Today;
                     string fromdate = "01/Jan/2005";
-                    cMyStr2 = "where " + filter + seldateout;
+                    cMyStr2 = "where 1=1" + filter + seldateout;
 
 
                     cMyStrpara = " and dateIn >= '" + fromdate + "' and dateIn <= '" + dtNowDate.ToString("dd/MMM/yyyy") + "'" + seldateout;
