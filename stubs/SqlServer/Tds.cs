@@ -227,7 +227,7 @@ class TdsType
 					big.TryWriteBytes(mag, out _, isUnsigned: true);
 					w.B(17); w.B(dec < 0 ? 0 : 1); w.Bytes(mag); return;
 				case DATETIMN:
-					DateTime? dt = v as DateTime? ?? Dates.Parse(v.ToString());
+					DateTime? dt = v == null ? null : v as DateTime? ?? Dates.Parse(v.ToString());
 					if (dt == null) { w.B(0); return; }
 					int days = (dt.Value.Date - Base1900).Days;
 					long ticks = (long)Math.Round(dt.Value.TimeOfDay.TotalMilliseconds * 0.3);
