@@ -11,6 +11,8 @@ namespace SolvoRio.SyriTia
 		private System.Windows.Forms.MenuStrip menuStrip1;
 		private System.Windows.Forms.ToolStripMenuItem mnuFile;
 		private System.Windows.Forms.ToolStripMenuItem mnuExit;
+		private System.Windows.Forms.ToolStripMenuItem mnuReference;
+		private System.Windows.Forms.ToolStripMenuItem mnuCargoCategory;
 
 		public static SolvoRio.AccessRight.Security Security_cv;
 		public static System.Data.DataSet myDs;
@@ -26,13 +28,16 @@ namespace SolvoRio.SyriTia
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 			this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuReference = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuCargoCategory = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
 			//
 			// menuStrip1
 			//
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.mnuFile});
+				this.mnuFile,
+				this.mnuReference});
 			this.menuStrip1.Name = "menuStrip1";
 			//
 			// mnuFile
@@ -47,6 +52,19 @@ namespace SolvoRio.SyriTia
 			this.mnuExit.Name = "mnuExit";
 			this.mnuExit.Text = "E&xit";
 			this.mnuExit.Click += new System.EventHandler(this.mnuExit_Click);
+			//
+			// mnuReference
+			//
+			this.mnuReference.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.mnuCargoCategory});
+			this.mnuReference.Name = "mnuReference";
+			this.mnuReference.Text = "&Reference";
+			//
+			// mnuCargoCategory
+			//
+			this.mnuCargoCategory.Name = "mnuCargoCategory";
+			this.mnuCargoCategory.Text = "&Cargo Category";
+			this.mnuCargoCategory.Click += new System.EventHandler(this.mnuCargoCategory_Click);
 			//
 			// MainForm
 			//
@@ -66,6 +84,14 @@ namespace SolvoRio.SyriTia
 		private void mnuExit_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
+		}
+
+		private void mnuCargoCategory_Click(object sender, System.EventArgs e)
+		{
+			frmCargoCategory frm = new frmCargoCategory();
+			frm.User = Security_cv.UserDetails_cv.userid;
+			frm.MdiParent = this;
+			frm.Show();
 		}
 
 		[STAThread]

@@ -15,7 +15,6 @@ using DevExpress.XtraEditors;
 /// Third Party Components Library.
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinToolbars;
 
 /// User's Libraries
 using SolvoRio.MSSqlConnect;

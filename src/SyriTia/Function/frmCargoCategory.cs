@@ -9,6 +9,7 @@ using SolvoRio.SyriTia.ContainerCY;
 using SolvoRio.AccessRight.Access;
 using SolvoRio.SyriTia.Report; 
 using SolvoRio.SyriTia.Sql;
+using LocationSql = SolvoRio.SyriTia.ContainerCY.LocationSql;
 
 namespace SolvoRio.SyriTia {
 	public class frmCargoCategory : System.Windows.Forms.Form {
