@@ -346,6 +346,7 @@ namespace SolvoRio.SyriTia {
             ug.TabIndex = 146;
             ug.Text = "Listing";
             ug.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ug_MouseDown);
+            ug.AfterSelectChange += new Infragistics.Win.UltraWinGrid.AfterSelectChangeEventHandler(this.ug_SelectChanged);
             ug.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.ug_InitializeLayout);
             // 
             // groupBox4
@@ -488,7 +489,7 @@ namespace SolvoRio.SyriTia {
 
             txtCargoCode.Text = aRow.Cells["Code"].Value.ToString().Trim();
             txtDesc.Text = aRow.Cells["Description"].Value.ToString().Trim();
-            cmbType.SelectedItem = aRow.Cells["DocId"].Value.ToString().Trim();
+            cmbType.SelectedValue = aRow.Cells["DocId"].Value.ToString().Trim();
             txtChrgCode.Text = aRow.Cells["ChrgCode"].Value.ToString().Trim();
         }
 
@@ -564,6 +565,7 @@ namespace SolvoRio.SyriTia {
             //can enter new record..user select new button
             //--- with reset the edit fields and exit the fields to be blank
             EnableControl(true);
+            txtCargoCode.ReadOnly = false;
             iniItm();
             //--- reset the navigational buttons...disable the new button and others
             btnNew_1.Enabled = false;
