@@ -14,6 +14,8 @@ namespace SolvoRio.SyriTia
 		private System.Windows.Forms.ToolStripMenuItem mnuVoucher;
 		private System.Windows.Forms.ToolStripMenuItem mnuStorageVoucher;
 		private System.Windows.Forms.ToolStripMenuItem mnuFAStorageVoucher;
+		private System.Windows.Forms.ToolStripMenuItem mnuReference;
+		private System.Windows.Forms.ToolStripMenuItem mnuCargoCategory;
 
 		public static SolvoRio.AccessRight.Security Security_cv;
 		public static System.Data.DataSet myDs;
@@ -32,6 +34,8 @@ namespace SolvoRio.SyriTia
 			this.mnuVoucher = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuStorageVoucher = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuFAStorageVoucher = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuReference = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuCargoCategory = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
 			//
@@ -39,7 +43,8 @@ namespace SolvoRio.SyriTia
 			//
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.mnuFile,
-				this.mnuVoucher});
+				this.mnuVoucher,
+				this.mnuReference});
 			this.menuStrip1.Name = "menuStrip1";
 			//
 			// mnuFile
@@ -74,6 +79,18 @@ namespace SolvoRio.SyriTia
 			this.mnuFAStorageVoucher.Name = "mnuFAStorageVoucher";
 			this.mnuFAStorageVoucher.Text = "Storage &Freight Forwarder Voucher";
 			this.mnuFAStorageVoucher.Click += new System.EventHandler(this.mnuFAStorageVoucher_Click);
+			// mnuReference
+			//
+			this.mnuReference.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.mnuCargoCategory});
+			this.mnuReference.Name = "mnuReference";
+			this.mnuReference.Text = "&Reference";
+			//
+			// mnuCargoCategory
+			//
+			this.mnuCargoCategory.Name = "mnuCargoCategory";
+			this.mnuCargoCategory.Text = "&Cargo Category";
+			this.mnuCargoCategory.Click += new System.EventHandler(this.mnuCargoCategory_Click);
 			//
 			// MainForm
 			//
@@ -105,6 +122,14 @@ namespace SolvoRio.SyriTia
 		private void mnuFAStorageVoucher_Click(object sender, System.EventArgs e)
 		{
 			SolvoRio.SyriTia.Voucher.frmFAStorageVoucher frm = new SolvoRio.SyriTia.Voucher.frmFAStorageVoucher();
+			frm.MdiParent = this;
+			frm.Show();
+		}
+
+		private void mnuCargoCategory_Click(object sender, System.EventArgs e)
+		{
+			frmCargoCategory frm = new frmCargoCategory();
+			frm.User = Security_cv.UserDetails_cv.userid;
 			frm.MdiParent = this;
 			frm.Show();
 		}
