@@ -16,6 +16,8 @@ namespace SolvoRio.SyriTia
 		private System.Windows.Forms.ToolStripMenuItem mnuFAStorageVoucher;
 		private System.Windows.Forms.ToolStripMenuItem mnuTerminalVoucherNew;
 		private System.Windows.Forms.ToolStripMenuItem mnuTerminalVoucher;
+		private System.Windows.Forms.ToolStripMenuItem mnuReference;
+		private System.Windows.Forms.ToolStripMenuItem mnuCargoCategory;
 
 		public static SolvoRio.AccessRight.Security Security_cv;
 		public static System.Data.DataSet myDs;
@@ -36,6 +38,8 @@ namespace SolvoRio.SyriTia
 			this.mnuFAStorageVoucher = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuTerminalVoucherNew = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuTerminalVoucher = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuReference = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuCargoCategory = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
 			//
@@ -43,7 +47,8 @@ namespace SolvoRio.SyriTia
 			//
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.mnuFile,
-				this.mnuVoucher});
+				this.mnuVoucher,
+				this.mnuReference});
 			this.menuStrip1.Name = "menuStrip1";
 			//
 			// mnuFile
@@ -93,6 +98,19 @@ namespace SolvoRio.SyriTia
 			this.mnuTerminalVoucher.Text = "Terminal Voucher (&Entry)";
 			this.mnuTerminalVoucher.Click += new System.EventHandler(this.mnuTerminalVoucher_Click);
 			//
+			// mnuReference
+			//
+			this.mnuReference.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.mnuCargoCategory});
+			this.mnuReference.Name = "mnuReference";
+			this.mnuReference.Text = "&Reference";
+			//
+			// mnuCargoCategory
+			//
+			this.mnuCargoCategory.Name = "mnuCargoCategory";
+			this.mnuCargoCategory.Text = "&Cargo Category";
+			this.mnuCargoCategory.Click += new System.EventHandler(this.mnuCargoCategory_Click);
+			//
 			// MainForm
 			//
 			this.ClientSize = new System.Drawing.Size(1024, 700);
@@ -123,6 +141,14 @@ namespace SolvoRio.SyriTia
 		private void mnuFAStorageVoucher_Click(object sender, System.EventArgs e)
 		{
 			SolvoRio.SyriTia.Voucher.frmFAStorageVoucher frm = new SolvoRio.SyriTia.Voucher.frmFAStorageVoucher();
+			frm.MdiParent = this;
+			frm.Show();
+		}
+
+		private void mnuCargoCategory_Click(object sender, System.EventArgs e)
+		{
+			frmCargoCategory frm = new frmCargoCategory();
+			frm.User = Security_cv.UserDetails_cv.userid;
 			frm.MdiParent = this;
 			frm.Show();
 		}
