@@ -13,6 +13,7 @@ namespace SolvoRio.SyriTia
 		private System.Windows.Forms.ToolStripMenuItem mnuExit;
 		private System.Windows.Forms.ToolStripMenuItem mnuReference;
 		private System.Windows.Forms.ToolStripMenuItem mnuCargoCategory;
+		private System.Windows.Forms.ToolStripMenuItem mnuCustTariffRate;
 
 		public static SolvoRio.AccessRight.Security Security_cv;
 		public static System.Data.DataSet myDs;
@@ -30,6 +31,7 @@ namespace SolvoRio.SyriTia
 			this.mnuExit = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuReference = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuCargoCategory = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuCustTariffRate = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
 			//
@@ -56,7 +58,8 @@ namespace SolvoRio.SyriTia
 			// mnuReference
 			//
 			this.mnuReference.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.mnuCargoCategory});
+				this.mnuCargoCategory,
+				this.mnuCustTariffRate});
 			this.mnuReference.Name = "mnuReference";
 			this.mnuReference.Text = "&Reference";
 			//
@@ -65,6 +68,12 @@ namespace SolvoRio.SyriTia
 			this.mnuCargoCategory.Name = "mnuCargoCategory";
 			this.mnuCargoCategory.Text = "&Cargo Category";
 			this.mnuCargoCategory.Click += new System.EventHandler(this.mnuCargoCategory_Click);
+			//
+			// mnuCustTariffRate
+			//
+			this.mnuCustTariffRate.Name = "mnuCustTariffRate";
+			this.mnuCustTariffRate.Text = "Customer &Tariff Rate";
+			this.mnuCustTariffRate.Click += new System.EventHandler(this.mnuCustTariffRate_Click);
 			//
 			// MainForm
 			//
@@ -90,6 +99,13 @@ namespace SolvoRio.SyriTia
 		{
 			frmCargoCategory frm = new frmCargoCategory();
 			frm.User = Security_cv.UserDetails_cv.userid;
+			frm.MdiParent = this;
+			frm.Show();
+		}
+
+		private void mnuCustTariffRate_Click(object sender, System.EventArgs e)
+		{
+			frmCustTariffRate frm = new frmCustTariffRate();
 			frm.MdiParent = this;
 			frm.Show();
 		}

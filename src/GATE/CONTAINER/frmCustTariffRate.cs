@@ -764,7 +764,6 @@ namespace SolvoRio.SyriTia
                     return;
                 }
 				
-                btransadd = true;
                 EnableControlU(true);
                 iniItemU();
 
@@ -792,7 +791,7 @@ namespace SolvoRio.SyriTia
                 if(!ChkMandatoryU())
                     return;
 
-                if (bAdd)
+                if (!_editonly)
                 {
                     dRow = sql.dsUser.Tables["Urgentstuffing"].Select("Customer = '" +
                         lblCustCode.Text.ToString() + 
@@ -810,7 +809,7 @@ namespace SolvoRio.SyriTia
 
                 if (dRow.Length>0)
                 {
-                    if(bfstoradd==true)
+                    if(!_editonly)
                     {
                         MessageBox.Show("This Container size, status and shipment has been added before for this customer code. \n Please change again your information. Thanks.",
                             "Duplicated Informatioin", MessageBoxButtons.OK,
@@ -869,7 +868,6 @@ namespace SolvoRio.SyriTia
         {
             _editonly = true;
 
-            bAdd = false;
             if(!MainForm.Security_cv.Access_cm(SolvoRio.AccessRight.Access.AuthorisedUserAction_Enum.EDIT))
             {
                 return;

@@ -253,7 +253,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             if (Filter != "")
                 sWhere = "Where rcd.code = '" + (Filter ?? "").Replace("'", "''") + "'";
 
-            string sSql = "Select rcd.Code, rcd.DiscCode, rcd.DiscDescription, rcd.Discount " +
+            string sSql = "Select DISTINCT rcd.Code, rcd.DiscCode, rcd.DiscDescription, rcd.Discount " +
                           "from Ref_CustDiscount rcd " +
                           "Left outer Join KPCREFTABLE.dbo.Ref_Customer_Tariff rcf ON (rcf.customer = rcd.code) "
                           + sWhere;
@@ -267,7 +267,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             String sWhere = "";
             base.ChangeDatabaseName(sRefTbl);
             if (Filter != "")
-                sWhere = "Where rct.code = '" + (Filter ?? "").Replace("'", "''") + "'";
+                sWhere = "Where rct.code = '" + Filter + "'";
 
             string sSql = "SELECT rct.Code, rct.ItemNo, rct.Description, rct.Status, rct.[Size], rct.Tariff, rct.Rate, rct.THCType, rct.Shipment, "
                             + "(SELECT MAX(ItemNo) itemno1 FROM [dbo].[Ref_CustTrans] AS r "
@@ -285,7 +285,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             String sWhere = "";
             base.ChangeDatabaseName(sRefTbl);
             if (Filter != "")
-                sWhere = "Where rcs.code = '" + (Filter ?? "").Replace("'", "''") + "'";
+                sWhere = "Where rcs.code = '" + Filter + "'";
 
             string sSql = " Select rcs.Code, rcs.ItemNo, rcs.Description, rcs.Status, rcs.Size, rcs.Shipment, rcs.Period, rcs.Tariff, rcs.Rate,  rcs.DayOneChrg,  " +
                             "(Select MAX(ItemNo) itemno1 from [dbo].[Ref_CustFreeStorage] AS r  WHERE r.code = rcs.code) AS maks,  CASE rcs.shipment when 'I' then 'IMPORT' else 'EXPORT' END AS newshipment " +
