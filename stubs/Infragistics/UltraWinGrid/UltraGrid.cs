@@ -159,10 +159,11 @@ namespace Infragistics.Win.UltraWinGrid
                 DisplayLayout.Bands[0].Columns[e.Column.DataPropertyName].Apply();
         }
 
+        // A disabled grid has no selecting user: reloading its table while the form edits a row raises no AfterSelectChange.
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
-            if (!bBinding && AfterSelectChange != null) AfterSelectChange(this, new AfterSelectChangeEventArgs());
+            if (!bBinding && Enabled && AfterSelectChange != null) AfterSelectChange(this, new AfterSelectChangeEventArgs());
         }
     }
 
