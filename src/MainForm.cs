@@ -18,6 +18,7 @@ namespace SolvoRio.SyriTia
 		private System.Windows.Forms.ToolStripMenuItem mnuTerminalVoucher;
 		private System.Windows.Forms.ToolStripMenuItem mnuReference;
 		private System.Windows.Forms.ToolStripMenuItem mnuCargoCategory;
+		private System.Windows.Forms.ToolStripMenuItem mnuCustTariffRate;
 
 		public static SolvoRio.AccessRight.Security Security_cv;
 		public static System.Data.DataSet myDs;
@@ -40,6 +41,7 @@ namespace SolvoRio.SyriTia
 			this.mnuTerminalVoucher = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuReference = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuCargoCategory = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuCustTariffRate = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
 			//
@@ -101,7 +103,8 @@ namespace SolvoRio.SyriTia
 			// mnuReference
 			//
 			this.mnuReference.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.mnuCargoCategory});
+				this.mnuCargoCategory,
+				this.mnuCustTariffRate});
 			this.mnuReference.Name = "mnuReference";
 			this.mnuReference.Text = "&Reference";
 			//
@@ -110,6 +113,12 @@ namespace SolvoRio.SyriTia
 			this.mnuCargoCategory.Name = "mnuCargoCategory";
 			this.mnuCargoCategory.Text = "&Cargo Category";
 			this.mnuCargoCategory.Click += new System.EventHandler(this.mnuCargoCategory_Click);
+			//
+			// mnuCustTariffRate
+			//
+			this.mnuCustTariffRate.Name = "mnuCustTariffRate";
+			this.mnuCustTariffRate.Text = "Customer &Tariff Rate";
+			this.mnuCustTariffRate.Click += new System.EventHandler(this.mnuCustTariffRate_Click);
 			//
 			// MainForm
 			//
@@ -165,6 +174,13 @@ namespace SolvoRio.SyriTia
 		{
 			SolvoRio.SyriTia.Voucher.frmTerminalVoucher frm = new SolvoRio.SyriTia.Voucher.frmTerminalVoucher();
 			frm.userid = Security_cv.UserDetails_cv.userid;
+			frm.MdiParent = this;
+			frm.Show();
+		}
+
+		private void mnuCustTariffRate_Click(object sender, System.EventArgs e)
+		{
+			frmCustTariffRate frm = new frmCustTariffRate();
 			frm.MdiParent = this;
 			frm.Show();
 		}
