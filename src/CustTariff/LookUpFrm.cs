@@ -1,171 +1,24 @@
 using System;
 using System.Data;
-using System.Drawing;
-using System.Windows.Forms;
+using SolvoRio.StdRef.InterUtility;
 
 namespace SolvoRio.SyriTia.Utilities
 {
-	public class LookUpFrm : System.Windows.Forms.Form
+	/// <summary>
+	/// Lookup of the code and name of the first table of ds.
+	/// </summary>
+	public class LookUpFrm : frmLookup
 	{
-		private System.Windows.Forms.DataGridView dgList;
-		private System.Windows.Forms.DataGridViewTextBoxColumn colCode;
-		private System.Windows.Forms.DataGridViewTextBoxColumn colName;
-		private System.Windows.Forms.Panel panel1;
-		private System.Windows.Forms.Button btnOK;
-		private System.Windows.Forms.Button btnCancel;
-		private System.ComponentModel.Container components = null;
-
 		public DataSet ds = null;
-		private bool bSel = false;
-		private string sCode = "";
-		private string sName = "";
 
-		public bool bSelected { get { return bSel; } }
-		public string GetCode { get { return sCode; } }
-		public string GetName { get { return sName; } }
+		public bool bSelected { get { return bSelect; } }
+		public string GetCode { get { return bSelect ? sSelected[0] : ""; } }
+		public string GetName { get { return bSelect ? sSelected[1] : ""; } }
 
-		public LookUpFrm()
+		protected override void OnLoad(EventArgs e)
 		{
-			InitializeComponent();
-		}
-
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if( components != null )
-					components.Dispose();
-			}
-			base.Dispose( disposing );
-		}
-
-		#region Windows Form Designer generated code
-		private void InitializeComponent()
-		{
-			this.dgList = new System.Windows.Forms.DataGridView();
-			this.colCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-			this.panel1 = new System.Windows.Forms.Panel();
-			this.btnOK = new System.Windows.Forms.Button();
-			this.btnCancel = new System.Windows.Forms.Button();
-			((System.ComponentModel.ISupportInitialize)(this.dgList)).BeginInit();
-			this.panel1.SuspendLayout();
-			this.SuspendLayout();
-			// 
-			// dgList
-			// 
-			this.dgList.AllowUserToAddRows = false;
-			this.dgList.AllowUserToDeleteRows = false;
-			this.dgList.AutoGenerateColumns = false;
-			this.dgList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-				this.colCode,
-				this.colName});
-			this.dgList.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.dgList.MultiSelect = false;
-			this.dgList.Name = "dgList";
-			this.dgList.ReadOnly = true;
-			this.dgList.RowHeadersVisible = false;
-			this.dgList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-			this.dgList.TabIndex = 0;
-			this.dgList.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgList_CellDoubleClick);
-			this.dgList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgList_KeyDown);
-			// 
-			// colCode
-			// 
-			this.colCode.DataPropertyName = "code";
-			this.colCode.HeaderText = "Code";
-			this.colCode.Name = "colCode";
-			this.colCode.Width = 100;
-			// 
-			// colName
-			// 
-			this.colName.DataPropertyName = "name";
-			this.colName.HeaderText = "Name";
-			this.colName.Name = "colName";
-			this.colName.Width = 250;
-			// 
-			// panel1
-			// 
-			this.panel1.Controls.Add(this.btnOK);
-			this.panel1.Controls.Add(this.btnCancel);
-			this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.panel1.Name = "panel1";
-			this.panel1.Size = new System.Drawing.Size(380, 36);
-			this.panel1.TabIndex = 1;
-			// 
-			// btnOK
-			// 
-			this.btnOK.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-			this.btnOK.Location = new System.Drawing.Point(212, 6);
-			this.btnOK.Name = "btnOK";
-			this.btnOK.Size = new System.Drawing.Size(75, 24);
-			this.btnOK.TabIndex = 0;
-			this.btnOK.Text = "OK";
-			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
-			// 
-			// btnCancel
-			// 
-			this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.btnCancel.Location = new System.Drawing.Point(295, 6);
-			this.btnCancel.Name = "btnCancel";
-			this.btnCancel.Size = new System.Drawing.Size(75, 24);
-			this.btnCancel.TabIndex = 1;
-			this.btnCancel.Text = "Cancel";
-			// 
-			// LookUpFrm
-			// 
-			this.AcceptButton = this.btnOK;
-			this.CancelButton = this.btnCancel;
-			this.ClientSize = new System.Drawing.Size(380, 320);
-			this.Controls.Add(this.dgList);
-			this.Controls.Add(this.panel1);
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "LookUpFrm";
-			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Lookup";
-			this.Load += new System.EventHandler(this.LookUpFrm_Load);
-			((System.ComponentModel.ISupportInitialize)(this.dgList)).EndInit();
-			this.panel1.ResumeLayout(false);
-			this.ResumeLayout(false);
-		}
-		#endregion
-
-		private void LookUpFrm_Load(object sender, System.EventArgs e)
-		{
-			if (ds != null && ds.Tables.Count > 0) dgList.DataSource = ds.Tables[0];
-		}
-
-		private void SelectRow()
-		{
-			if (dgList.CurrentRow == null) return;
-			DataRowView drv = (DataRowView) dgList.CurrentRow.DataBoundItem;
-			sCode = drv["code"].ToString();
-			sName = drv["name"].ToString();
-			bSel = true;
-			this.DialogResult = DialogResult.OK;
-			this.Close();
-		}
-
-		private void btnOK_Click(object sender, System.EventArgs e)
-		{
-			SelectRow();
-		}
-
-		private void dgList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-		{
-			if (e.RowIndex >= 0) SelectRow();
-		}
-
-		private void dgList_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyCode == Keys.Enter)
-			{
-				e.Handled = true;
-				SelectRow();
-			}
+			if (ds != null && ds.Tables.Count > 0) FillList("Lookup", ds.Tables[0], "", "code,name", "Code,Name", "100,250", "");
+			base.OnLoad(e);
 		}
 	}
 }
