@@ -302,7 +302,7 @@ namespace SolvoRio.SyriTia.ContainerCY
 			SetEquipmentListItemSqlCmdParameter(ref updCmd);
 			ad.UpdateCommand = updCmd;
 
-			delCmd.CommandText = "DELETE FROM EquipmentlistItem WHERE (Class = @Original_Class) AND (code = @Original_code)";
+			delCmd.CommandText = "DELETE FROM EquipmentlistItem WHERE (Class = @Original_Class) AND (code = @Original_code) AND (particulars = @Original_particulars) AND (ID_Chasis = @Original_ID_Chasis)";
 			SetEquipmentListItemSqlCmdParameter(ref delCmd);
 			ad.DeleteCommand = delCmd;
 		} 	

@@ -124,8 +124,8 @@ namespace SolvoRio.SyriTia.ContainerCY
 		
             dsRef.Tables["jentera"].PrimaryKey = new DataColumn[] {dsRef.Tables["jentera"].Columns["code"]}; 
             dsRef.Tables["jenPetak"].PrimaryKey = new DataColumn[] {dsRef.Tables["jenPetak"].Columns["code"]}; 
-            dsRef.Tables["stevedor"].PrimaryKey = new DataColumn[] {dsRef.Tables["stevedor"].Columns["code"]}; 
-            dsRef.Tables["tallyClert"].PrimaryKey = new DataColumn[] {dsRef.Tables["tallyClert"].Columns["code"]}; 
+            dsRef.Tables["stevedor"].PrimaryKey = new DataColumn[] {dsRef.Tables["stevedor"].Columns["trader_code"]}; 
+            dsRef.Tables["tallyClert"].PrimaryKey = new DataColumn[] {dsRef.Tables["tallyClert"].Columns["trader_code"]}; 
 
             ChangeDatabaseName(sMainDB);
         }
