@@ -180,8 +180,12 @@ namespace SyriTia.Tests
 			Assert.True(sql.UpdateDBEquipment("EquipmentList"), sql.GetErrorMsg);
 			Assert.True(sql.OpenEquipmentItem("WHERE code = 'EL17'"));
 			Add(sql.dsUser.Tables["EquipmentListItem"], "code", "EL17", "particulars", "P", "Class", "Q7", "ID_Chasis", "X", "tariff_code", "TC17");
+			DataRow other = Add(sql.dsUser.Tables["EquipmentListItem"], "code", "EL17", "particulars", "P2", "Class", "Q7", "ID_Chasis", "X2");
+			Assert.True(sql.UpdateDBEquipment("EquipmentListItem"), sql.GetErrorMsg);
+			other.Delete();
 			Assert.True(sql.UpdateDBEquipment("EquipmentListItem"), sql.GetErrorMsg);
 			Assert.True(sql.OpenEquipmentItem2("eq.code = 'EL17'"));
+			Assert.Single(sql.dsUser.Tables["EquipmentListItem"].Rows);
 			Assert.Equal("T17", sql.dsUser.Tables["EquipmentListItem"].Rows[0]["tariff"]);
 			Assert.True(sql.OpenBRINENOEquipmentItem("WHERE k.Class = 'B7'"));
 			Add(sql.dsUser.Tables["BRINENOEquipmentListItem"], "particulars", "P", "Class", "B7", "ID_Chasis", "X", "tariff_code", "TC17");
@@ -379,7 +383,8 @@ namespace SyriTia.Tests
 		[Fact]
 		public void StvVesselProcedureAddsThenUpdatesTheVessel()
 		{
-			Exec("28", "INSERT INTO KPCREFTABLE.dbo.stvJentera (code, name) VALUES ('J#', 'Crane')");
+			Exec("28", "INSERT INTO KPCREFTABLE.dbo.stvJentera (code, name) VALUES ('J#', 'Crane')",
+				"INSERT INTO KPCREFTABLE.dbo.REF_TRADER_PROFILE (trader_code, trader_name, stevedore) VALUES ('T#', 'Stevedore #', 1)");
 			LocationSql sql = new LocationSql();
 			Assert.True(sql.UpdateStvVessel("V28", "Ship", "VY", 1, 2, 3, 4, "J28", "Crane", "P", "Petak", "TC", "Tally", "T28", "Stev"), sql.GetErrorMsg);
 			Assert.True(sql.UpdateStvVessel("V28", "Ship", "VY", 5, 2, 3, 4, "J28", "Crane", "P", "Petak", "TC", "Tally", "T28", "Stev"), sql.GetErrorMsg);
@@ -388,6 +393,7 @@ namespace SyriTia.Tests
 			DataSet dsRef = null;
 			sql.openAllRefStvVesselTB("KPCREFTABLE", "SYRITIA", ref dsRef);
 			Assert.Equal("Crane", dsRef.Tables["jentera"].Rows.Find("J28")["name"]);
+			Assert.Equal("Stevedore 28", dsRef.Tables["stevedor"].Rows.Find("T28")["trader_name"]);
 		}
 
 		[Fact]
