@@ -1,10 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
+using static SyriTia.Tests.Dialogs;
 using SolvoRio.SyriTia;
 using SolvoRio.SyriTia.ContainerCY;
 using Xunit;
@@ -12,7 +11,7 @@ using Xunit;
 namespace SyriTia.Tests
 {
 	[Collection("SqlServer")]
-	public class CargoCategoryTests
+	public class CargoCategoryTests : ScreenTests
 	{
 		private static object Sql(string sql)
 		{
@@ -20,13 +19,11 @@ namespace SyriTia.Tests
 		}
 
 		// Enters the rows a user would have entered before, then opens the screen as the menu does.
-		private static frmCargoCategory Open(params string[] codes)
+		private frmCargoCategory Open(params string[] codes)
 		{
 			Sql("DELETE FROM KPCREFTABLE.dbo.DocId; INSERT INTO KPCREFTABLE.dbo.DocId (DocId) VALUES ('SU'); INSERT INTO KPCREFTABLE.dbo.DocId (DocId) VALUES ('THC')");
 			foreach (string c in codes)
 				Sql("INSERT INTO KPCREFTABLE.dbo.OPR_Cargo (Code, Description, DocId, ChrgCode) VALUES ('" + c + "', 'Desc " + c + "', 'THC', 'CH" + c + "')");
-			MainForm main = new MainForm();
-			main.Show();
 			((ToolStripMenuItem)main.MainMenuStrip.Items["mnuReference"]).DropDownItems["mnuCargoCategory"].PerformClick();
 			return (frmCargoCategory)main.ActiveMdiChild;
 		}
@@ -48,28 +45,6 @@ namespace SyriTia.Tests
 			DataTable t = new DataTable();
 			new SqlDataAdapter("SELECT Description, DocId, ChrgCode FROM KPCREFTABLE.dbo.OPR_Cargo WHERE Code = '" + code + "'", new LocationSql().GetConnection).Fill(t);
 			return t.Rows.Count == 0 ? null : string.Join("|", t.Rows[0].ItemArray);
-		}
-
-		// Clicks the button, answering each message box that comes up with the next of answers; gives the messages.
-		private static List<string> Click(Form f, string button, params string[] answers)
-		{
-			List<string> said = new List<string>();
-			List<Form> seen = new List<Form>();
-			Timer t = new Timer { Interval = 50 };
-			t.Tick += delegate {
-				foreach (Form box in Application.OpenForms)
-					if (box.GetType().Name == "MessageBoxForm" && !seen.Contains(box)) {
-						seen.Add(box);
-						said.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-						foreach (Control b in box.Controls)
-							if (b.Text.Replace("&", "") == answers[said.Count - 1]) ((Button)b).PerformClick();
-						return;
-					}
-			};
-			t.Start();
-			((Button)C(f, button)).PerformClick();
-			t.Stop();
-			return said;
 		}
 
 		[Fact]

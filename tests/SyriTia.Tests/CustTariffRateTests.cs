@@ -1,10 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using static SyriTia.Tests.Dialogs;
 using SolvoRio.SyriTia;
 using SolvoRio.SyriTia.ContainerCY;
 using Xunit;
@@ -12,7 +12,7 @@ using Xunit;
 namespace SyriTia.Tests
 {
 	[Collection("SqlServer")]
-	public class CustTariffRateTests
+	public class CustTariffRateTests : ScreenTests
 	{
 		private static bool bSeeded;
 
@@ -31,7 +31,7 @@ namespace SyriTia.Tests
 
 		// Enters the reference rows a user would have entered before (agents, statuses), opens the screen as the menu does
 		// and goes to the tab.
-		private static Form Open(string tab = "tabTariffInfo")
+		private Form Open(string tab = "tabTariffInfo")
 		{
 			if (!bSeeded)
 			{
@@ -40,8 +40,6 @@ namespace SyriTia.Tests
 				Sql("INSERT INTO KPCREFTABLE.dbo.ContainerStatus (Code) VALUES ('F')");
 				bSeeded = true;
 			}
-			MainForm main = new MainForm();
-			main.Show();
 			((ToolStripMenuItem)main.MainMenuStrip.Items["mnuReference"]).DropDownItems["mnuCustTariffRate"].PerformClick();
 			Form f = main.ActiveMdiChild;
 			((TabControl)C(f, "tabControl1")).SelectedTab = (TabPage)C(f, tab);
@@ -60,38 +58,15 @@ namespace SyriTia.Tests
 				C(f, p.Split('=')[0]).Text = p.Split('=')[1];
 		}
 
-		// Clicks the grid row whose column col holds value (as a click elsewhere first, so it counts as a change of row).
-		private static void Pick(Form f, string grid, string col, string value)
+		// Clicks the grid row whose columns hold the "column=value" pairs (as a click elsewhere first, so it counts as a change of row).
+		private static void Pick(Form f, string grid, params string[] pairs)
 		{
 			DataGridView g = (DataGridView)C(f, grid);
 			g.CurrentCell = null;
 			foreach (DataGridViewRow r in g.Rows)
-				if (((DataRowView)r.DataBoundItem)[col].ToString() == value)
+				if (pairs.All(p => ((DataRowView)r.DataBoundItem)[p.Split('=')[0]].ToString() == p.Split('=')[1]))
 					g.CurrentCell = r.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
 			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { EventArgs.Empty });
-		}
-
-		// Clicks the button, answering each message box that comes up with the next of answers (else its first button);
-		// gives the messages.
-		private static List<string> Click(Form f, string button, params string[] answers)
-		{
-			List<string> said = new List<string>();
-			List<Form> seen = new List<Form>();
-			Timer t = new Timer { Interval = 50 };
-			t.Tick += delegate {
-				foreach (Form box in Application.OpenForms)
-					if (box.GetType().Name == "MessageBoxForm" && !seen.Contains(box)) {
-						seen.Add(box);
-						said.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-						Button[] buttons = box.Controls.OfType<Button>().ToArray();
-						(buttons.FirstOrDefault(b => said.Count <= answers.Length && b.Text.Replace("&", "") == answers[said.Count - 1]) ?? buttons[0]).PerformClick();
-						return;
-					}
-			};
-			t.Start();
-			((Button)C(f, button)).PerformClick();
-			t.Stop();
-			return said;
 		}
 
 		private static readonly string[] Saved = { "Record updated successfully." };
@@ -105,12 +80,12 @@ namespace SyriTia.Tests
 			Type(f, "txtCustCode=CTA", "txtChargesCode=CHA", "txtTariffCode=TA", "txtDesc=THC 20", "umeRate=150");
 			Assert.Equal(Saved, Click(f, "btnSave", "OK"));
 			Assert.Equal(new[] { "CHA|THC 20|CTA|20|F|TA|150|||||||" }, Rows("Ref_Customer_Tariff", "Customer = 'CTA'"));
-			Pick(f, "ug", "Code", "CHA");
+			Pick(f, "ug", "Code=CHA");
 			Click(f, "btnEdit");
 			Type(f, "umeRate=175");
 			Assert.Equal(Saved, Click(f, "btnSave", "OK"));
 			Assert.Equal(new[] { "CHA|THC 20|CTA|20|F|TA|175|||||||" }, Rows("Ref_Customer_Tariff", "Customer = 'CTA'"));
-			Pick(f, "ug", "Code", "CHA");
+			Pick(f, "ug", "Code=CHA");
 			Assert.Equal(Removed, Click(f, "btnDel", "Yes", "OK"));
 			Assert.Empty(Rows("Ref_Customer_Tariff", "Customer = 'CTA'"));
 		}
@@ -142,13 +117,13 @@ namespace SyriTia.Tests
 			Type(f, "txtCustCodeD=CTD", "txtDiscCode=D10", "txtDDesc=Ten", "txtDDiscount=10");
 			Assert.Equal(Saved, Click(f, "btnSaveDD", "OK"));
 			Assert.Equal(new[] { "CTD|D10|Ten|10" }, Rows("Ref_CustDiscount", "Code = 'CTD'"));
-			Pick(f, "ugD", "DiscCode", "D10");
+			Pick(f, "ugD", "Code=CTD", "DiscCode=D10");
 			Click(f, "btnEditDD");
 			Type(f, "txtDDiscount=15");
 			Assert.Equal(Saved, Click(f, "btnSaveDD", "OK"));
 			Assert.Equal(new[] { "CTD|D10|Ten|15" }, Rows("Ref_CustDiscount", "Code = 'CTD'"));
 			Click(f, "btnRefresh");
-			Pick(f, "ugD", "DiscCode", "D10");
+			Pick(f, "ugD", "Code=CTD", "DiscCode=D10");
 			Assert.Equal(Removed, Click(f, "btnDelDD", "Yes", "OK"));
 			Assert.Empty(Rows("Ref_CustDiscount", "Code = 'CTD'"));
 		}
@@ -162,12 +137,12 @@ namespace SyriTia.Tests
 				"cmbTransSize=20", "cmbTransStatus=FCL", "cmbCraneFor=Vessel", "cmbShipment=IMPORT");
 			Assert.Equal(Saved, Click(f, "btnSaveT", "OK"));
 			Assert.Equal(new[] { "CTT|1|Tranship|20|FCL|TT|80|Vessel|I" }, Rows("Ref_CustTrans", "Code = 'CTT'"));
-			Pick(f, "ugT", "ItemNo", "1");
+			Pick(f, "ugT", "Code=CTT", "ItemNo=1");
 			Click(f, "btnEditT");
 			Type(f, "umeTransRate=90");
 			Assert.Equal(Saved, Click(f, "btnSaveT", "OK"));
 			Assert.Equal(new[] { "CTT|1|Tranship|20|FCL|TT|90|Vessel|I" }, Rows("Ref_CustTrans", "Code = 'CTT'"));
-			Pick(f, "ugT", "ItemNo", "1");
+			Pick(f, "ugT", "Code=CTT", "ItemNo=1");
 			Assert.Equal(Removed, Click(f, "btnDelT", "Yes", "OK"));
 			Assert.Empty(Rows("Ref_CustTrans", "Code = 'CTT'"));
 		}
@@ -181,12 +156,12 @@ namespace SyriTia.Tests
 				"umePeriodF=5", "txtTariffCF=TF", "umeTariffRF=12");
 			Assert.Equal("Set False the storage calculation from day 1?", Click(f, "btnSaveF", "Yes", "OK")[0]);
 			Assert.Equal(new[] { "CTF|1|Free days|20|FCL|5|E|TF|12|False" }, Rows("Ref_CustFreeStorage", "Code = 'CTF'"));
-			Pick(f, "ugF", "ItemNo", "1");
+			Pick(f, "ugF", "Code=CTF", "ItemNo=1");
 			Click(f, "btnEditF");
 			Type(f, "umePeriodF=7");
 			Click(f, "btnSaveF", "Yes", "OK");
 			Assert.Equal(new[] { "CTF|1|Free days|20|FCL|7|E|TF|12|False" }, Rows("Ref_CustFreeStorage", "Code = 'CTF'"));
-			Pick(f, "ugF", "ItemNo", "1");
+			Pick(f, "ugF", "Code=CTF", "ItemNo=1");
 			Assert.Equal(Removed, Click(f, "btnDelF", "Yes", "OK"));
 			Assert.Empty(Rows("Ref_CustFreeStorage", "Code = 'CTF'"));
 		}
@@ -201,12 +176,12 @@ namespace SyriTia.Tests
 			Assert.Equal("CTU", C(f, "lblCustCode").Text);
 			Assert.Equal(Saved, Click(f, "btnSaveU", "OK"));
 			Assert.Equal(new[] { "CTU|UR1|Urgent|40|TU|50|STUFFING||" }, Rows("Ref_UrgentStuffing", "Customer = 'CTU'"));
-			Pick(f, "gcU", "Code", "UR1");
+			Pick(f, "gcU", "Code=UR1");
 			Click(f, "btnEditU");
 			Type(f, "txtRate=60");
 			Assert.Equal(Saved, Click(f, "btnSaveU", "OK"));
 			Assert.Equal(new[] { "CTU|UR1|Urgent|40|TU|60|STUFFING||" }, Rows("Ref_UrgentStuffing", "Customer = 'CTU'"));
-			Pick(f, "gcU", "Code", "UR1");
+			Pick(f, "gcU", "Code=UR1");
 			Assert.Equal(Removed, Click(f, "btnDeleteU", "Yes", "OK"));
 			Assert.Empty(Rows("Ref_UrgentStuffing", "Customer = 'CTU'"));
 		}

@@ -26,14 +26,6 @@ namespace SyriTia.Tests
 			return n;
 		}
 
-		// Runs act on the next modal dialog (lookup, message box) once it is shown.
-		private static void OnDialog(Action<Form> act)
-		{
-			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
-			t.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { t.Stop(); act(f); return; } };
-			t.Start();
-		}
-
 		[Fact]
 		public void StorageListsLookupsAndVoucherNo()
 		{
@@ -180,8 +172,7 @@ namespace SyriTia.Tests
 			t.Rows.Add("A1", "alpha"); t.Rows.Add("B2", "beta");
 			Assert.Equal("beta", clsStd.DispDesc(t, "Code = 'B2'", "Descr"));
 			Assert.Equal("", clsStd.DispDesc(t, "Code = 'Z9'", "Descr"));
-			OnDialog(f => f.AcceptButton.PerformClick());
-			Assert.Equal("B2", clsStd.Lookup("Code", t, "Code = 'B2'", "Code,Descr", "Code,Description", "60,120", ""));
+			Dialogs.Run(() => Assert.Equal("B2", clsStd.Lookup("Code", t, "Code = 'B2'", "Code,Descr", "Code,Description", "60,120", "")), picks: new[] { "B2" });
 			Panel p = new Panel();
 			p.Controls.Add(new TextBox()); p.Controls.Add(new Button());
 			clsStd.EnableControl(false, ref p);
@@ -200,8 +191,7 @@ namespace SyriTia.Tests
 			object[] rec = new object[0];
 			Assert.True(clsStd.GetRowObj("JobNo", "where Prefix = 'JB' and apply_date = '20260102'", sql.GetConnection, ref rec));
 			Assert.Equal(1, Convert.ToInt32(rec[2]));
-			OnDialog(f => f.Close());
-			Assert.False(clsStd.GetRowObj("NoSuchTable", "", sql.GetConnection, ref rec));
+			Dialogs.Run(() => Assert.False(clsStd.GetRowObj("NoSuchTable", "", sql.GetConnection, ref rec)));
 		}
 
 		[Fact]

@@ -1,11 +1,9 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
@@ -16,41 +14,19 @@ using Xunit;
 namespace SyriTia.Tests
 {
 	[Collection("SqlServer")]
-	public class StorageVoucherTests : IDisposable
+	public class StorageVoucherTests : ScreenTests
 	{
 		private List<string> msgs = new List<string>();
-		private string sPick = "";
-		private Timer timer = new Timer { Interval = 100 };
-		private MainForm main;
 		private string reports = Path.Combine(Path.GetTempPath(), "syritia-reports-" + Guid.NewGuid().ToString("N"));
 
-		// Answers the screens' dialogs as a user would: reads and closes message boxes, picks the row sPick of a lookup.
 		public StorageVoucherTests()
 		{
 			Environment.SetEnvironmentVariable("SYRITIA_REPORTS", reports);
-			timer.Tick += delegate
-			{
-				foreach (Form f in new ArrayList(Application.OpenForms))
-				{
-					if (!f.Visible) continue;
-					FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-					if (text != null) { msgs.Add((string)text.GetValue(f)); f.Close(); }
-					if (f.Name != "frmLookup") continue;
-					DataGridView dg = Find<DataGridView>(f, "dgList");
-					DataGridViewRow row = dg.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells[0].Value.ToString() == sPick);
-					if (row != null) dg.CurrentCell = row.Cells[0];
-					Find<Button>(f, row != null ? "btnOK" : "btnCancel").PerformClick();
-				}
-			};
-			timer.Start();
-			main = new MainForm();
-			main.Show();
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			timer.Dispose();
-			main.Dispose();
+			base.Dispose();
 			Exec("DELETE FROM KPCREFTABLE.dbo.REF_TRADER_PROFILE WHERE trader_code LIKE 'SV%' OR trader_code LIKE 'FA%'");
 		}
 
@@ -80,9 +56,10 @@ namespace SyriTia.Tests
 			return (T)f.Controls.Find(name, true)[0];
 		}
 
-		private static void Click(Control f, string name)
+		// Clicks the button, keeping the texts of the message boxes it brings and picking value in its lookup.
+		private void Click(Control f, string name, string value = null)
 		{
-			Find<Button>(f, name).PerformClick();
+			msgs.AddRange(Dialogs.Run(() => Dialogs.Press(f, name), picks: new[] { value }));
 		}
 
 		private Form Open(string menu)
@@ -94,8 +71,7 @@ namespace SyriTia.Tests
 
 		private Form Pick(Form f, string button, string value)
 		{
-			sPick = value;
-			Click(f, button);
+			Click(f, button, value);
 			return f;
 		}
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using SolvoRio.StdRef.InterUtility;
 using SolvoRio.SyriTia;
 using SolvoRio.SyriTia.ContainerCY;
 using SolvoRio.SyriTia.Report;
@@ -16,11 +15,9 @@ using Xunit;
 namespace SyriTia.Tests
 {
 	[Collection("SqlServer")]
-	public class TerminalVoucherTests
+	public class TerminalVoucherTests : ScreenTests
 	{
 		private readonly List<string> captions = new List<string>();
-		private readonly Queue<string> picks = new Queue<string>();
-		private readonly HashSet<Form> done = new HashSet<Form>();
 		private Action<Form> entryScript;
 
 		private static object Sql(string sql)
@@ -49,32 +46,11 @@ namespace SyriTia.Tests
 			return (T)form.Controls.Find(name, true)[0];
 		}
 
-		// Clicks the button while a timer answers the dialogs it opens as a user would: message boxes are read and closed,
+		// Clicks the button answering the dialogs it opens as a user would: message boxes are read and closed,
 		// lookups pick the row whose first column is the next of picks, the THC entry runs entryScript.
-		private void Click(Control form, string name)
+		private void Click(Control form, string name, params string[] picks)
 		{
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-				{
-					if (!f.Visible || !done.Add(f)) continue;
-					if (f.GetType().Name == "MessageBoxForm") { captions.Add(f.Text); f.Close(); }
-					else if (f is frmLookup)
-					{
-						DataGridViewRow row = Ctl<DataGridView>(f, "dgList").Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells[0].Value.ToString() == picks.Peek());
-						if (row == null) { done.Remove(f); continue; }
-						picks.Dequeue();
-						row.DataGridView.CurrentCell = row.Cells[0];
-						Click(f, "btnOK");
-					}
-					else if (f is frmTHCEntry) { entryScript(f); f.Close(); }
-					else done.Remove(f);
-				}
-			};
-			timer.Start();
-			Ctl<Button>(form, name).PerformClick();
-			timer.Stop();
+			Dialogs.Run(() => Dialogs.Press(form, name), null, picks, f => entryScript(f), captions);
 		}
 
 		private static T OpenFromMenu<T>(MainForm main, string item) where T : Form
@@ -110,44 +86,39 @@ namespace SyriTia.Tests
 			Sql("INSERT INTO SYRITIA.dbo.wicdishdr (scn, refno, craneno) VALUES ('G1', 'W1', 'QC1')");
 			string reports = Path.Combine(Path.GetTempPath(), "syritia-thc-" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("SYRITIA_REPORTS", reports);
-			using (MainForm main = new MainForm())
-			{
-				main.Show();
-				frmTerminalVoucherNew form = OpenFromMenu<frmTerminalVoucherNew>(main, "mnuTerminalVoucherNew");
-				UltraGrid grid = Ctl<UltraGrid>(form, "ugTerminalList");
-				picks.Enqueue("G1");
-				Click(form, "btnLookUpSCN");
-				Assert.Equal("G1", Ctl<TextBox>(form, "txtSCN").Text);
-				Click(form, "btnFilter");
-				Assert.Equal(new[] { "G1" }, grid.Rows.Select(r => r.Cells["SCN"].Text));
-				Ctl<TextBox>(form, "txtSCN").Text = "";
-				Click(form, "btnFilter");
-				Click(form, "btnGenerate");
-				Tick(grid, "G1", "Select");
-				Tick(grid, "G2", "Select");
-				Click(form, "btnGenerate");
-				Assert.Equal("No Record", captions[0]);
-				Assert.Equal(2 * 100 * 0.9 + 40 * 0.9, Ttl("RG1"), 6);
-				Assert.Equal(4 * 80, Ttl("RG2"), 6);
-				Assert.Equal(2L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.WrkBerthPerf WHERE SCN IN ('G1', 'G2') AND THC = 1")));
-				Assert.DoesNotContain(grid.Rows, r => r.Cells["SCN"].Text == "G1");
+			frmTerminalVoucherNew form = OpenFromMenu<frmTerminalVoucherNew>(main, "mnuTerminalVoucherNew");
+			UltraGrid grid = Ctl<UltraGrid>(form, "ugTerminalList");
+			Click(form, "btnLookUpSCN", "G1");
+			Assert.Equal("G1", Ctl<TextBox>(form, "txtSCN").Text);
+			Click(form, "btnFilter");
+			Assert.Equal(new[] { "G1" }, grid.Rows.Select(r => r.Cells["SCN"].Text));
+			Ctl<TextBox>(form, "txtSCN").Text = "";
+			Click(form, "btnFilter");
+			Click(form, "btnGenerate");
+			Tick(grid, "G1", "Select");
+			Tick(grid, "G2", "Select");
+			Click(form, "btnGenerate");
+			Assert.Equal("No Record", captions[0]);
+			Assert.Equal(2 * 100 * 0.9 + 40 * 0.9, Ttl("RG1"), 6);
+			Assert.Equal(4 * 80, Ttl("RG2"), 6);
+			Assert.Equal(2L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.WrkBerthPerf WHERE SCN IN ('G1', 'G2') AND THC = 1")));
+			Assert.DoesNotContain(grid.Rows, r => r.Cells["SCN"].Text == "G1");
 
-				Ctl<RadioButton>(form, "rbGenerated").Checked = true;
-				Ctl<CheckBox>(form, "chkDate").Checked = true;
-				Click(form, "btnFilter");
-				Ctl<RadioButton>(form, "rbPending").Checked = true;
-				Tick(grid, "G1", "Select");
-				Click(form, "btnGenerate");
-				Assert.Equal("Some Record(s) Generated", captions.Last());
-				Click(form, "btnPreview");
-				frmReportViewer view = main.MdiChildren.OfType<frmReportViewer>().Single();
-				Assert.Equal("G1", view.dsRpt.Tables["THCSCN"].Rows.Cast<DataRow>().Single()["SCN"]);
-				Assert.Equal(2, view.dsRpt.Tables["THCItem"].Rows.Count);
-				view.Close();
-				Click(form, "btnPrint");
-				Assert.Single(Directory.GetFiles(reports));
-				Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.THCHdr WHERE RefNo IN ('RG1', 'RG2') AND VouPrinted = 1")));
-			}
+			Ctl<RadioButton>(form, "rbGenerated").Checked = true;
+			Ctl<CheckBox>(form, "chkDate").Checked = true;
+			Click(form, "btnFilter");
+			Ctl<RadioButton>(form, "rbPending").Checked = true;
+			Tick(grid, "G1", "Select");
+			Click(form, "btnGenerate");
+			Assert.Equal("Some Record(s) Generated", captions.Last());
+			Click(form, "btnPreview");
+			frmReportViewer view = main.MdiChildren.OfType<frmReportViewer>().Single();
+			Assert.Equal("G1", view.dsRpt.Tables["THCSCN"].Rows.Cast<DataRow>().Single()["SCN"]);
+			Assert.Equal(2, view.dsRpt.Tables["THCItem"].Rows.Count);
+			view.Close();
+			Click(form, "btnPrint");
+			Assert.Single(Directory.GetFiles(reports));
+			Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.THCHdr WHERE RefNo IN ('RG1', 'RG2') AND VouPrinted = 1")));
 		}
 
 		[Fact]
@@ -156,56 +127,46 @@ namespace SyriTia.Tests
 			Enter("E1", "EC1", 2);
 			Tariff("EC1", "5");
 			double total = 0, disc = 0;
-			using (MainForm main = new MainForm())
+			frmTerminalVoucher form = OpenFromMenu<frmTerminalVoucher>(main, "mnuTerminalVoucher");
+			UltraGrid grid = Ctl<UltraGrid>(form, "ugTerminalList");
+			entryScript = f =>
 			{
-				main.Show();
-				frmTerminalVoucher form = OpenFromMenu<frmTerminalVoucher>(main, "mnuTerminalVoucher");
-				UltraGrid grid = Ctl<UltraGrid>(form, "ugTerminalList");
-				entryScript = f =>
-				{
-					picks.Enqueue("E1");
-					Click(f, "btnSCN");
-					total = (double)Ctl<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(f, "unTotal").Value;
-					picks.Enqueue("D5");
-					Click(f, "btnDisc");
-					Click(f, "btnSaveD");
-					disc = (double)Ctl<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(f, "unTDisc").Value;
-					picks.Enqueue("D5");
-					Click(f, "btnDisc");
-					Click(f, "btnDeleteD");
-					Click(f, "btnGenerate");
-				};
-				Click(form, "btnNew");
-				Assert.Equal(4 * 100 + 40, total, 6);
-				Assert.Equal(22, disc, 6);
-				Assert.Equal(440, Ttl("RE1"), 6);
-				Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.WrkBerthPerf WHERE SCN = 'E1' AND THC = 1")));
+				Click(f, "btnSCN", "E1");
+				total = (double)Ctl<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(f, "unTotal").Value;
+				Click(f, "btnDisc", "D5");
+				Click(f, "btnSaveD");
+				disc = (double)Ctl<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(f, "unTDisc").Value;
+				Click(f, "btnDisc", "D5");
+				Click(f, "btnDeleteD");
+				Click(f, "btnGenerate");
+			};
+			Click(form, "btnNew");
+			Assert.Equal(4 * 100 + 40, total, 6);
+			Assert.Equal(22, disc, 6);
+			Assert.Equal(440, Ttl("RE1"), 6);
+			Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.WrkBerthPerf WHERE SCN = 'E1' AND THC = 1")));
 
-				picks.Enqueue("E1");
-				Click(form, "btnLookUpSCN");
-				Ctl<RadioButton>(form, "rbUnPrinted").Checked = true;
-				Click(form, "btnFilter");
-				Tick(grid, "E1", "Selected");
-				entryScript = f =>
-				{
-					picks.Enqueue("D5");
-					Click(f, "btnDisc");
-					Click(f, "btnSaveD");
-					disc = Ttl("RE1");
-					picks.Enqueue("D5");
-					Click(f, "btnDisc");
-					Click(f, "btnDeleteD");
-				};
-				Click(form, "btnEdit");
-				Assert.Equal(418, disc, 6);
-				Assert.Equal(440, Ttl("RE1"), 6);
-				Assert.Equal(2L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.THCItem i INNER JOIN SYRITIAV2.dbo.THCHdr h ON i.VoucherNo = h.VoucherNo WHERE h.RefNo = 'RE1'")));
+			Click(form, "btnLookUpSCN", "E1");
+			Ctl<RadioButton>(form, "rbUnPrinted").Checked = true;
+			Click(form, "btnFilter");
+			Tick(grid, "E1", "Selected");
+			entryScript = f =>
+			{
+				Click(f, "btnDisc", "D5");
+				Click(f, "btnSaveD");
+				disc = Ttl("RE1");
+				Click(f, "btnDisc", "D5");
+				Click(f, "btnDeleteD");
+			};
+			Click(form, "btnEdit");
+			Assert.Equal(418, disc, 6);
+			Assert.Equal(440, Ttl("RE1"), 6);
+			Assert.Equal(2L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.THCItem i INNER JOIN SYRITIAV2.dbo.THCHdr h ON i.VoucherNo = h.VoucherNo WHERE h.RefNo = 'RE1'")));
 
-				Click(form, "btnPreview");
-				frmReportViewer view = main.MdiChildren.OfType<frmReportViewer>().Single();
-				Assert.Equal("E1", view.dsRpt.Tables["THCSCN"].Rows[0]["SCN"]);
-				Assert.Equal(2, view.dsRpt.Tables["THCItem"].Rows.Count);
-			}
+			Click(form, "btnPreview");
+			frmReportViewer view = main.MdiChildren.OfType<frmReportViewer>().Single();
+			Assert.Equal("E1", view.dsRpt.Tables["THCSCN"].Rows[0]["SCN"]);
+			Assert.Equal(2, view.dsRpt.Tables["THCItem"].Rows.Count);
 		}
 	}
 }
