@@ -1318,7 +1318,7 @@ namespace SolvoRio.SyriTia.Report
                     MessageBox.Show("Invalid SCN No...");
                     txtSCN.Text =""; lbRefNo.Text =""; lbVessel.Text =""; lbSA.Text =""; lbCode.Text =""; 
                     lbCode1.Text = ""; lbETA.Text =""; lbETD.Text =""; txtSCN.Focus();
-                    TerminalSql.ds.Tables["THCItem"].Rows.Clear();
+                    if (TerminalSql.ds.Tables.Contains("THCItem")) TerminalSql.ds.Tables["THCItem"].Rows.Clear();
                 }
                 else
                 {

@@ -674,6 +674,11 @@ namespace SolvoRio.SyriTia.Report
 
 		private void btnGenerate_Click(object sender, System.EventArgs e)
 		{
+			if(!TerminalSql.ds.Tables.Contains("THCHdr"))
+			{
+				MessageBox.Show("No Record selected","No Record",MessageBoxButtons.OK,MessageBoxIcon.Information);
+				return;
+			}
 			ugTerminalList.UpdateData();
 			DataRow[] selectrows=TerminalSql.ds.Tables["THCHdr"].Select("Select = true and THC = 1");
 			if(selectrows.Length>0)

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using SolvoRio.SyriTia;
@@ -25,12 +26,12 @@ namespace SyriTia.Tests
 			return new SqlCommand(sql, new LocationSql().GetConnection).ExecuteScalar();
 		}
 
-		// A vessel call of customer cust with its berth work (FCL 20 discharged and loaded, MT 20 transhipped).
+		// A vessel call of customer cust with its berth work (2 x fcl20 FCL 20 discharged, no loading count, MT 20 transhipped).
 		private static void Enter(string scn, string cust, int fcl20)
 		{
 			Sql("INSERT INTO KPCeGateway.dbo.master_scn (internal_scn, scn_no, vsl_name, voy_no, sa) VALUES ('" + scn + "', '" + scn + "', 'MV " + scn + "', 'V1', '" + cust + "')");
 			Sql("INSERT INTO KPCREFTABLE.dbo.REF_TRADER_PROFILE (trader_code, trader_name, ah_code) VALUES ('" + cust + "', 'Agent " + cust + "', 'AH" + cust + "')");
-			Sql("INSERT INTO SYRITIAV2.dbo.WrkBerthPerf (SCN, VoucherNo, DischargeFCL20, LoadingFCL20, TransMT20) VALUES ('" + scn + "', 'R" + scn + "', " + fcl20 + ", " + fcl20 + ", 1)");
+			Sql("INSERT INTO SYRITIAV2.dbo.WrkBerthPerf (SCN, VoucherNo, DischargeFCL20, TransMT20) VALUES ('" + scn + "', 'R" + scn + "', " + 2 * fcl20 + ", 1)");
 		}
 
 		// Customer tariff FCL 20 at 100, transhipment MT 20 at 40 and a discount of disc percent.
@@ -88,6 +89,7 @@ namespace SyriTia.Tests
 			Environment.SetEnvironmentVariable("SYRITIA_REPORTS", reports);
 			frmTerminalVoucherNew form = OpenFromMenu<frmTerminalVoucherNew>(main, "mnuTerminalVoucherNew");
 			UltraGrid grid = Ctl<UltraGrid>(form, "ugTerminalList");
+			Click(form, "btnGenerate");
 			Click(form, "btnLookUpSCN", "G1");
 			Assert.Equal("G1", Ctl<TextBox>(form, "txtSCN").Text);
 			Click(form, "btnFilter");
@@ -98,7 +100,7 @@ namespace SyriTia.Tests
 			Tick(grid, "G1", "Select");
 			Tick(grid, "G2", "Select");
 			Click(form, "btnGenerate");
-			Assert.Equal("No Record", captions[0]);
+			Assert.Equal(new[] { "No Record", "No Record" }, captions.Take(2));
 			Assert.Equal(2 * 100 * 0.9 + 40 * 0.9, Ttl("RG1"), 6);
 			Assert.Equal(4 * 80, Ttl("RG2"), 6);
 			Assert.Equal(2L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.WrkBerthPerf WHERE SCN IN ('G1', 'G2') AND THC = 1")));
@@ -127,10 +129,14 @@ namespace SyriTia.Tests
 			Enter("E1", "EC1", 2);
 			Tariff("EC1", "5");
 			double total = 0, disc = 0;
+			List<string> invalid = null;
 			frmTerminalVoucher form = OpenFromMenu<frmTerminalVoucher>(main, "mnuTerminalVoucher");
 			UltraGrid grid = Ctl<UltraGrid>(form, "ugTerminalList");
 			entryScript = f =>
 			{
+				TextBox scn = Ctl<TextBox>(f, "txtSCN");
+				scn.Text = "S999";
+				invalid = Dialogs.Run(() => typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scn, new object[] { EventArgs.Empty }));
 				Click(f, "btnSCN", "E1");
 				total = (double)Ctl<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(f, "unTotal").Value;
 				Click(f, "btnDisc", "D5");
@@ -141,6 +147,7 @@ namespace SyriTia.Tests
 				Click(f, "btnGenerate");
 			};
 			Click(form, "btnNew");
+			Assert.Equal(new[] { "Invalid SCN No..." }, invalid);
 			Assert.Equal(4 * 100 + 40, total, 6);
 			Assert.Equal(22, disc, 6);
 			Assert.Equal(440, Ttl("RE1"), 6);
@@ -167,6 +174,11 @@ namespace SyriTia.Tests
 			frmReportViewer view = main.MdiChildren.OfType<frmReportViewer>().Single();
 			Assert.Equal("E1", view.dsRpt.Tables["THCSCN"].Rows[0]["SCN"]);
 			Assert.Equal(2, view.dsRpt.Tables["THCItem"].Rows.Count);
+			view.Close();
+			string reports = Path.Combine(Path.GetTempPath(), "syritia-thc-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("SYRITIA_REPORTS", reports);
+			Click(form, "btnPrint");
+			Assert.Contains("RE1", File.ReadAllText(Directory.GetFiles(reports).Single()));
 		}
 	}
 }

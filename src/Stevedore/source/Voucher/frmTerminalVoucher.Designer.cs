@@ -621,6 +621,8 @@ namespace SolvoRio.SyriTia.Voucher
 				}
 				else
 				{
+					Form FRM = FR;
+					clsStd.OpenMDILayer2(this ,ref FRM);
 
 					DataRow[] dtRowSEL = TerminalSql.ds.Tables["THCHdr"].Select("VoucherNo IN (" + sVoucher + ")");
 
