@@ -799,8 +799,8 @@ namespace SolvoRio.SyriTia.Report
                 }
                 else if (rbUnPrinted.Checked)
                 {
-                    if (strFilter != "") strFilter = strFilter + " and voucherPrinted='0' and (vouchered='1' and vouchered IS NOT NULL) ";
-                    else strFilter = " voucherPrinted='0' and (vouchered='1' and vouchered IS NOT NULL) ";
+                    if (strFilter != "") strFilter = strFilter + " and (voucherPrinted='0' OR voucherPrinted IS NULL) and (vouchered='1' and vouchered IS NOT NULL) ";
+                    else strFilter = " (voucherPrinted='0' OR voucherPrinted IS NULL) and (vouchered='1' and vouchered IS NOT NULL) ";
                 }
                 else if (rbPrinted.Checked)
                 {

@@ -46,8 +46,8 @@ namespace SyriTia.Tests
 
 		private static void Box(string no, string scn, string status, string op, string agent, int stay, object vouchered)
 		{
-			Exec("INSERT INTO Storage (cycleno, containerno, scn, size, contType, contStatus, Operator, contAgent, inMode, DateIn, DateOut, Vouchered, VoucherPrinted) " +
-				"VALUES (@p0, @p0, @p1, '20', 'GP', @p2, @p3, @p4, 'TRUCK', @p5, @p6, @p7, 0)",
+			Exec("INSERT INTO Storage (cycleno, containerno, scn, size, contType, contStatus, Operator, contAgent, inMode, DateIn, DateOut, Vouchered) " +
+				"VALUES (@p0, @p0, @p1, '20', 'GP', @p2, @p3, @p4, 'TRUCK', @p5, @p6, @p7)",
 				no, scn, status, op, agent, DateTime.Today.AddDays(-20), DateTime.Today.AddDays(stay - 20), vouchered);
 		}
 
@@ -164,7 +164,7 @@ namespace SyriTia.Tests
 			Enter("FASCN2", "FACS1", "ff", "Consignee One");
 			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_Tariff_Code (code, tariff_code, type, Size, Status, rate) VALUES ('FA20F', 'STF20', 'STORAGE', '20', 'F', 10)");
 			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_Customer_Tariff (Code, Customer, Size, Status, Tariff, Rate) VALUES ('FACT1', 'FACU1', '20', 'F', 'STF20', 10)");
-			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_CustFreeStorage (Code, ItemNo, Size, Status, Period, Shipment, Tariff, Rate) VALUES ('FACT1', '1', '20', 'F', 4, 'I', 'FST20', 15)");
+			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_CustFreeStorage (Code, ItemNo, Size, Status, Period, Shipment, Tariff, Rate) VALUES ('FACU1', '1', '20', 'F', 4, 'I', 'FST20', 15)");
 			Box("FAC1", "FASCN1", "F", "FACU1", "FACU1", 10, null);
 			Box("FAC2", "FASCN1", "F", "FACU2", "FACU2", 6, false);
 			Exec("INSERT INTO Inward (cycleno, transmode) VALUES ('FAC1', 'SEA')");
@@ -176,6 +176,8 @@ namespace SyriTia.Tests
 
 			// the forwarding agent's pending rows of an SCN looked up: one voucher per customer
 			Form f = Open("mnuFAStorageVoucher");
+			Click(f, "btnPrint");
+			Assert.Equal("No Record Selected", msgs.Last());
 			Find<UltraCombo>(f, "uCmbTraderType").Value = "FAFA1";
 			Pick(f, "btnLookUpSCN", "FASCN1");
 			Click(f, "btnFilter");

@@ -830,7 +830,7 @@ namespace SolvoRio.SyriTia.Voucher
 			else
 				MessageBox.Show("No Record Selected", "Information");
 
-			DataRow[] drStorage = StorageSql.ds.Tables["Storage"].Select("select ='true'");
+			DataRow[] drStorage = StorageSql.ds.Tables.Contains("Storage") ? StorageSql.ds.Tables["Storage"].Select("select ='true'") : new DataRow[0];
 			if(drStorage.Length >0)
 			{
 				foreach(DataRow oStorage in drStorage)
@@ -1261,7 +1261,7 @@ namespace SolvoRio.SyriTia.Voucher
 									if (StorageSql.ds.Tables["chkshipmenttype"].Rows.Count > 0)
 									{
 										string vShpType = StorageSql.ds.Tables["chkshipmenttype"].Rows[0]["shptype"].ToString();
-										string vTariffCode = StorageSql.ds.Tables["refcustomertariff"].Rows[0]["Code"].ToString();
+										string vTariffCode = StorageSql.ds.Tables["refcustomertariff"].Rows[0]["Customer"].ToString();
 
 										if (StorageSql.OpenStorageRefCustFreeStorage(vShpType, vSizeRef, vStatusRef, vTariffCode))
 										{
