@@ -71,6 +71,14 @@ namespace SyriTia.Tests
 				}
 		}
 
+		// A new folder that printed reports go to.
+		private static string NewReportsFolder()
+		{
+			string reports = Path.Combine(Path.GetTempPath(), "syritia-thc-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("SYRITIA_REPORTS", reports);
+			return reports;
+		}
+
 		private static double Ttl(string refNo)
 		{
 			return Convert.ToDouble(Sql("SELECT TtlAmount FROM SYRITIAV2.dbo.THCHdr WHERE RefNo = '" + refNo + "'"));
@@ -85,8 +93,7 @@ namespace SyriTia.Tests
 			Sql("INSERT INTO KPCREFTABLE.dbo.Ref_Tariff_Code (code, tariff_code, descr, rate, type, is_cont, THCType, Size, Status) VALUES ('THC20', 'G20', 'THC FCL 20', 80, 'THC', 1, 'BRINENO', '20', 'FCL')");
 			Sql("INSERT INTO SYRITIA.dbo.WIC (WicRefno, refno, scn, size, status, transhipment, loaded) VALUES ('W1', 'W1', 'G1', '20', 'MT', 1, 1)");
 			Sql("INSERT INTO SYRITIA.dbo.wicdishdr (scn, refno, craneno) VALUES ('G1', 'W1', 'QC1')");
-			string reports = Path.Combine(Path.GetTempPath(), "syritia-thc-" + Guid.NewGuid().ToString("N"));
-			Environment.SetEnvironmentVariable("SYRITIA_REPORTS", reports);
+			string reports = NewReportsFolder();
 			frmTerminalVoucherNew form = OpenFromMenu<frmTerminalVoucherNew>(main, "mnuTerminalVoucherNew");
 			UltraGrid grid = Ctl<UltraGrid>(form, "ugTerminalList");
 			Click(form, "btnGenerate");
@@ -175,8 +182,7 @@ namespace SyriTia.Tests
 			Assert.Equal("E1", view.dsRpt.Tables["THCSCN"].Rows[0]["SCN"]);
 			Assert.Equal(2, view.dsRpt.Tables["THCItem"].Rows.Count);
 			view.Close();
-			string reports = Path.Combine(Path.GetTempPath(), "syritia-thc-" + Guid.NewGuid().ToString("N"));
-			Environment.SetEnvironmentVariable("SYRITIA_REPORTS", reports);
+			string reports = NewReportsFolder();
 			Click(form, "btnPrint");
 			Assert.Contains("RE1", File.ReadAllText(Directory.GetFiles(reports).Single()));
 		}
