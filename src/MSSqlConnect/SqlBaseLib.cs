@@ -55,8 +55,8 @@ namespace SolvoRio.MSSqlConnect
 			set { sErrorMsg = value; }
 		}
 
-		// Fills every result set of sql as tableName, tableName1, tableName2 ...; an existing table of that name gets fresh rows.
-		public bool OpenTable(string tableName, string sql, ref DataSet ds)
+		// Fills every result set of sql (with its parameters args) as tableName, tableName1, tableName2 ...; an existing table of that name gets fresh rows.
+		public bool OpenTable(string tableName, string sql, ref DataSet ds, params SqlParameter[] args)
 		{
 			try
 			{
@@ -66,6 +66,7 @@ namespace SolvoRio.MSSqlConnect
 				for (int i = n - 1; i >= 0; i--)
 					ds.Tables[i == 0 ? tableName : tableName + i].Clear();
 				SqlDataAdapter ad = new SqlDataAdapter(sql, GetConnection);
+				ad.SelectCommand.Parameters.AddRange(args);
 				ad.Fill(ds, tableName);
 				return true;
 			}

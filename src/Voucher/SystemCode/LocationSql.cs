@@ -302,13 +302,13 @@ namespace SolvoRio.SyriTia.ContainerCY
             String sWhere = "";
             base.ChangeDatabaseName(sRefTbl);
             if (Filter != "")
-                sWhere = "Where rcp.code = '" + Filter + "'";
+                sWhere = "Where rcp.code = @Code";
 
             string sSql = "SELECT rcp.UpdateDate, rcp.CreatedDate, rcp.Customer, rcp.Code, rcp.Description, rcp.Customer, rcp.[Size], rcp.Tariff, "
                             + " rcp.Rate, rcp.Type "
-                            + " FROM Ref_UrgentStuffing rcp ";
+                            + " FROM Ref_UrgentStuffing rcp " + sWhere;
 
-            bool bReturn = base.OpenTable("Urgentstuffing", sSql, ref dsUser);
+            bool bReturn = base.OpenTable("Urgentstuffing", sSql, ref dsUser, new SqlParameter("@Code", Filter));
             base.ChangeDatabaseName(sMainDB);
             return bReturn;
         }
