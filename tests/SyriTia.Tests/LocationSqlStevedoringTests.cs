@@ -258,6 +258,9 @@ namespace SyriTia.Tests
 			Assert.Single(ds.Tables["Band0"].Rows[0].GetChildRows("Rel1"));
 			Assert.True(sql.OpenDailyReportLKK("WHERE a.LKKNo = 'L20'"));
 			Assert.Equal(40.0, Convert.ToDouble(sql.dsUser.Tables["LKK_DailyReport"].Rows[0]["sum_tonnage"]));
+			Exec("20", "INSERT INTO LKK_Hdr (LKKNo, vsl_name) VALUES ('M#', 'Ship #')", "INSERT INTO LKK_Hatch_Hdr (LKKNo, HatchNo, Type, Shift, Tonnage) VALUES ('M#', '1', 'L', '1', 9)");
+			Assert.True(sql.OpenLKKReporting("WHERE LKKNo = 'L20'"), sql.GetErrorMsg);
+			Assert.Equal(40.0, Convert.ToDouble(sql.dsUser.Tables["Band0,Band1,Band22"].Rows[0]["sum_tonnage"]));
 		}
 
 		[Fact]

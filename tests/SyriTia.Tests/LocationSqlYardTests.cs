@@ -326,6 +326,9 @@ namespace SyriTia.Tests
 			Assert.True(sql.OpenTariffCode("code = 'TF7'") && sql.OpenRefTPGHCode("tpgh_code = 'TG7'"));
 			Assert.Single(sql.dsUser.Tables["TariffCode"].Rows.Cast<DataRow>());
 			Assert.Single(sql.dsUser.Tables["RefTPGHCode"].Rows.Cast<DataRow>());
+			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_UrgentStuffing (Customer, Code, Rate) VALUES ('CU7', 'US7', 1), ('CU7', 'US8', 2)");
+			Assert.True(sql.OpenUrgentStuffing("US7"), sql.GetErrorMsg);
+			Assert.Equal(1.0, sql.dsUser.Tables["Urgentstuffing"].Rows.Cast<DataRow>().Single()["Rate"]);
 		}
 
 		[Fact]
@@ -369,6 +372,11 @@ namespace SyriTia.Tests
 			Assert.Equal(8.5, Cell("SELECT rate FROM KPCREFTABLE.dbo.Ref_Tariff_Code WHERE code = 'TS6'"));
 			Assert.Null(Cell("SELECT tpgh_code FROM KPCREFTABLE.dbo.Ref_TPGH_Code WHERE tpgh_code = 'TP6'"));
 			Assert.Equal("TP5", Cell("SELECT tpgh_code FROM KPCREFTABLE.dbo.Ref_Cargo_Detail WHERE rgo_type_code = 'RG6'"));
+			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_Customer_Tariff (Code, Customer, FreeDays) VALUES ('FD6', 'CU6', 3), ('FD5', 'CU6', 3)");
+			Assert.True(sql.OpenCustomerTariff("Customer = 'CU6'"));
+			sql.dsUser.Tables["CustomerTariff"].Select("Code = 'FD6'")[0]["FreeDays"] = 9;
+			Assert.True(sql.UpdateRefCustomerTariff1("CustomerTariff"), sql.GetErrorMsg);
+			Assert.Equal(3, Convert.ToInt32(Cell("SELECT FreeDays FROM KPCREFTABLE.dbo.Ref_Customer_Tariff WHERE Code = 'FD5'")));
 			Assert.Equal("SYRITIA", sql.GetConnection.Database);
 		}
 

@@ -143,9 +143,9 @@ namespace SolvoRio.SyriTia.ContainerCY
        SqlCommand  = SqlCommand + " ; SELECT SUM(LKK_Hatch_Hdr.NoGang) AS sum_gang, SUM(LKK_Hatch_Hdr.Tonnage) AS sum_tonnage, SUM(LKK_Hatch_Hdr.Nett) "+ 
                       " AS sum_nett, SUM(LKK_Hatch_Hdr.Gross) AS sum_gross, SUM(LKK_Hatch_Hdr.Delay) AS sum_delay,"+
                       "LKK_Hatch_Hdr.Type, LKK_Hatch_Hdr.Shift "+
-                      "FROM LKK_Hatch_Hdr INNER JOIN LKK_Hdr a ON LKK_Hatch_Hdr.LKKNo = a.LKKNo"+
+                      "FROM (SELECT * FROM LKK_Hatch_Hdr " + Filter + ") LKK_Hatch_Hdr INNER JOIN LKK_Hdr a ON LKK_Hatch_Hdr.LKKNo = a.LKKNo"+
 	                  "\tGROUP BY a.vsl_name, LKK_Hatch_Hdr.Type, LKK_Hatch_Hdr.Shift "+
-                      "ORDER BY a.vsl_name, LKK_Hatch_Hdr.Type, LKK_Hatch_Hdr.Shift" +Filter;
+                      "ORDER BY a.vsl_name, LKK_Hatch_Hdr.Type, LKK_Hatch_Hdr.Shift";
 
             SqlDataAdapter MyAdapterL = new SqlDataAdapter(SqlCommand, base.GetConnection);
             DataSet MyDsL = new DataSet();

@@ -173,7 +173,7 @@ namespace SolvoRio.SyriTia.ContainerCY
 			SetRefCust_TariffSqlCmdParameter1(ref insCmd);
 			ad.InsertCommand = insCmd;
 
-			updCmd.CommandText = "UPDATE Ref_Customer_Tariff SET FreeDays = @Period";
+			updCmd.CommandText = "UPDATE Ref_Customer_Tariff SET FreeDays = @Period WHERE (Code = @Original_Code) AND (Customer = @Original_Customer)";
 			SetRefCust_TariffSqlCmdParameter1(ref updCmd);
 			ad.UpdateCommand = updCmd;
 		}
@@ -185,6 +185,8 @@ namespace SolvoRio.SyriTia.ContainerCY
 			cmd.Parameters.Clear();
 
 			cmd.Parameters.Add(new SqlParameter("@Period", SqlDbType.NVarChar, 15, "FreeDays"));			
+			cmd.Parameters.Add(new SqlParameter("@Original_Code", SqlDbType.NVarChar, 15, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Code", DataRowVersion.Original, null));
+			cmd.Parameters.Add(new SqlParameter("@Original_Customer", SqlDbType.NVarChar, 10, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "Customer", DataRowVersion.Original, null));
 		}
 		#endregion
 
