@@ -66,10 +66,12 @@ namespace SolvoRio.SyriTia.ContainerCY
 
 			//UpdateCommand
 			updCmd.CommandText="UPDATE book_gang_itm SET book_No = @book_No, request_no = @request_no, oprt_type = @oprt_type, gang_co = @gang_co, shift = @shift, required_on = @required_on, no_of_gang = @no_of_gang, remark = @remark, internal_scn = @internal_scn, scn_no = @scn_no WHERE (book_No = @Original_book_No) AND (gang_co = @Original_gang_co) AND (oprt_type = @Original_oprt_type) AND (required_on = @Original_required_on) AND (shift = @Original_shift) ";
+			updCmd.CommandText = updCmd.CommandText + "IF @@ROWCOUNT > 0 BEGIN ";
 			updCmd.CommandText = updCmd.CommandText + "UPDATE Shift_Cargo_Hdr SET shift = @shift WHERE request_no = @Original_request_no ";
 			updCmd.CommandText = updCmd.CommandText + "UPDATE Shift_Cargo_Item SET shift_date=@required_on WHERE request_no = @Original_request_no ";
 			updCmd.CommandText = updCmd.CommandText + "UPDATE Stv_Daily_Cargo_Gear_Hdr SET shift = @shift,required_on = @required_on WHERE request_no=@Original_request_no ";
 			updCmd.CommandText = updCmd.CommandText + "UPDATE Stv_lkk_hdr SET shift = @shift WHERE request_no=@Original_request_no ";
+			updCmd.CommandText = updCmd.CommandText + "END";
 
 			SetBookingItemSqlCmdParameter(ref updCmd);
 			ad.UpdateCommand=updCmd;

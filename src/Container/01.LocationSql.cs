@@ -93,6 +93,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             catch (Exception er)
             {
                 SetErrorMsg = "UpdateDBase - " + er.Message;
+                ChangeDatabaseName(sMainDB);
             }
             return bResult;
         }

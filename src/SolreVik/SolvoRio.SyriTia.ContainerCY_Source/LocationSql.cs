@@ -88,7 +88,10 @@ namespace SolvoRio.SyriTia.ContainerCY
                 string Cmd = "Select count(*) from " + TableName + " Where " + Condition;
                 int Res = 0;
                 if (!base.ExecuteScalarNumRec(Cmd, ref Res))
+                {
                     ErrMsg = base.GetErrorMsg;
+                    return false;
+                }
                 if (Res > 0)
                 {
                     bPass = true;
@@ -364,13 +367,13 @@ namespace SolvoRio.SyriTia.ContainerCY
             res = base.OpenTable("ContListing1", sqlCmd, ref dsUser);
 
             sqlCmd = " SELECT * from Container Left Outer Join ContCurrentCY On Container.ContainerNo= ContCurrentCY.ContainerNo where Container.containerno <>''";
-            res = base.OpenTable("ContListing2", sqlCmd, ref dsUser);
+            res &= base.OpenTable("ContListing2", sqlCmd, ref dsUser);
 
             sqlCmd = " SELECT * from Container  Left Outer Join ContActivities On Container.ContainerNo= ContActivities.ContainerNo where Container.containerno <>''";
-            res = base.OpenTable("ContListing3", sqlCmd, ref dsUser);
+            res &= base.OpenTable("ContListing3", sqlCmd, ref dsUser);
 
             sqlCmd = " SELECT * from Container  Left Outer Join ContImpBooking On Container.ContainerNo= ContImpBooking.ContainerNo where Container.containerno <>''";
-            res = base.OpenTable("ContListing4", sqlCmd, ref dsUser);
+            res &= base.OpenTable("ContListing4", sqlCmd, ref dsUser);
             return res;
         }
         public bool OpenContListingFilter(string Filter)
@@ -382,13 +385,13 @@ namespace SolvoRio.SyriTia.ContainerCY
             res = base.OpenTable("ContListing1", sqlCmd, ref dsUser);
 
             sqlCmd = " SELECT * from Container Left Outer Join ContCurrentCY On Container.ContainerNo= ContCurrentCY.ContainerNo " + Filter;
-            res = base.OpenTable("ContListing2", sqlCmd, ref dsUser);
+            res &= base.OpenTable("ContListing2", sqlCmd, ref dsUser);
 
             sqlCmd = " SELECT * from Container  Left Outer Join ContActivities On Container.ContainerNo= ContActivities.ContainerNo " + Filter;
-            res = base.OpenTable("ContListing3", sqlCmd, ref dsUser);
+            res &= base.OpenTable("ContListing3", sqlCmd, ref dsUser);
 
             sqlCmd = " SELECT * from Container  Left Outer Join ContImpBooking On Container.ContainerNo= ContImpBooking.ContainerNo " + Filter;
-            res = base.OpenTable("ContListing4", sqlCmd, ref dsUser);
+            res &= base.OpenTable("ContListing4", sqlCmd, ref dsUser);
             return res;
         }
         public bool OpenSKIContainerFilter(string sqlFilter)

@@ -153,7 +153,9 @@ namespace SolvoRio.SyriTia.ContainerCY
 
         public bool OpenStvStaffProfile(string Filter)
         {
-            string SQL = @"SELECT * FROM Stv_staff_profile";
+            string whr = "";
+            if ((Filter != "") && (Filter != null)) whr = " where " + Filter;
+            string SQL = @"SELECT * FROM Stv_staff_profile" + whr;
             return OpenTable("StaffProfile", SQL, ref dsUser);
 
         }

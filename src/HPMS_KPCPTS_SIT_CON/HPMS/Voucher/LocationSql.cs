@@ -115,7 +115,7 @@ namespace SolvoRio.SyriTia.ContainerCY
 		/// </summary>
 		public void openAllRefStvVesselTB(string sRefDB, string sMainDB, ref DataSet dsRef)		
 		{
-			ChangeDatabaseName(sRefTbl);
+			ChangeDatabaseName(sRefDB);
 
             OpenTable("jentera","select code,name from stvJentera",ref dsRef);
             OpenTable("jenPetak", "select code,name from jenteraPetak", ref dsRef);

@@ -263,19 +263,27 @@ namespace SolvoRio.SyriTia.ContainerCY
              sqlqry = sqlqry + "; Select * from EquipmentlistItem "+ Filter1;
 
 
-             SqlDataAdapter da = new SqlDataAdapter(sqlqry, GetConnection);
-             DataSet myds = new DataSet();
-             da.Fill(myds);
-             myds.Tables[0].TableName = "CARGOGEARS_ITEM";
-             myds.Tables[1].TableName = "CARGOGEARS_QUANTITY";
-             myds.Tables[2].TableName = "EquipmentlistItem";
+             try
+             {
+                 SqlDataAdapter da = new SqlDataAdapter(sqlqry, GetConnection);
+                 DataSet myds = new DataSet();
+                 da.Fill(myds);
+                 myds.Tables[0].TableName = "CARGOGEARS_ITEM";
+                 myds.Tables[1].TableName = "CARGOGEARS_QUANTITY";
+                 myds.Tables[2].TableName = "EquipmentlistItem";
 
-             myds.Relations.Clear();
-             myds.Relations.Add("Rel1",
-                 new DataColumn[] { myds.Tables["CARGOGEARS_ITEM"].Columns["ListNo"], myds.Tables["CARGOGEARS_ITEM"].Columns["Item"] },
-                 new DataColumn[] { myds.Tables["CARGOGEARS_QUANTITY"].Columns["ListNo"], myds.Tables["CARGOGEARS_QUANTITY"].Columns["ListItem"] });
-             dsUser = myds;
-             return true;
+                 myds.Relations.Clear();
+                 myds.Relations.Add("Rel1",
+                     new DataColumn[] { myds.Tables["CARGOGEARS_ITEM"].Columns["ListNo"], myds.Tables["CARGOGEARS_ITEM"].Columns["Item"] },
+                     new DataColumn[] { myds.Tables["CARGOGEARS_QUANTITY"].Columns["ListNo"], myds.Tables["CARGOGEARS_QUANTITY"].Columns["ListItem"] });
+                 dsUser = myds;
+                 return true;
+             }
+             catch (Exception e)
+             {
+                 SetErrorMsg = e.StackTrace + ":" + e.Message;
+                 return false;
+             }
          }
 
          public bool OpenDailyCargoGearsList(string Filter)
@@ -287,7 +295,7 @@ namespace SolvoRio.SyriTia.ContainerCY
 
          public bool OpenExtrahdr(string Filter)
          {
-             string sqlqry = "Select distinct ref_no as [Ref No], scn as SCN from Extrahdr order by ref_no";
+             string sqlqry = "Select distinct ref_no as [Ref No], scn as SCN from Extrahdr " + Filter + " order by ref_no";
              bool ok = OpenTable("EXTRAHDR", sqlqry, ref ds);
              return ok;
          }
