@@ -329,6 +329,12 @@ namespace SyriTia.Tests
 			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_UrgentStuffing (Customer, Code, Rate) VALUES ('CU7', 'US7', 1), ('CU7', 'US8', 2)");
 			Assert.True(sql.OpenUrgentStuffing("US7"), sql.GetErrorMsg);
 			Assert.Equal(1.0, sql.dsUser.Tables["Urgentstuffing"].Rows.Cast<DataRow>().Single()["Rate"]);
+			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_CustTrans (Code, ItemNo, Rate) VALUES ('O''B7', '1', 3)");
+			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_CustFreeStorage (Code, ItemNo, Period) VALUES ('O''B7', '1', 4)");
+			Assert.True(sql.OpenCustTrans("O'B7") && sql.OpenFreeStorage("O'B7"), sql.GetErrorMsg);
+			Assert.Equal(3.0, sql.dsUser.Tables["Transhipment"].Rows.Cast<DataRow>().Single()["Rate"]);
+			Assert.Equal(4, sql.dsUser.Tables["FreeStorage"].Rows.Cast<DataRow>().Single()["Period"]);
+			Exec("DELETE FROM KPCREFTABLE.dbo.Ref_CustTrans WHERE Code = 'O''B7'; DELETE FROM KPCREFTABLE.dbo.Ref_CustFreeStorage WHERE Code = 'O''B7'");
 		}
 
 		[Fact]

@@ -546,33 +546,33 @@ namespace SolvoRio.SyriTia
 
                 if (btransadd == true)
                 {
-                    strSQL = EscapeSqlValue(this.txtCustCodeT.Text.ToString()) 
-                        +"' and rct.THCType " + s_CraneFor 
-                        + " and rct.Shipment " + s_Shipment 
-                        +" and rct.status='" + EscapeSqlValue(this.cmbTransStatus.Text) 
-                        + "' and rct.size='" + EscapeSqlValue(this.cmbTransSize.Text);
+                    strSQL = "Code = '" + EscapeSqlValue(this.txtCustCodeT.Text.ToString()) 
+                        +"' and THCType " + s_CraneFor 
+                        + " and Shipment " + s_Shipment 
+                        +" and status='" + EscapeSqlValue(this.cmbTransStatus.Text) 
+                        + "' and size='" + EscapeSqlValue(this.cmbTransSize.Text) + "'";
 
-                    if (sql.OpenCustTrans(strSQL) == true)
+                    if (sql.OpenCustTrans(this.txtCustCodeT.Text) == true)
                     {
-                        if (sql.dsUser.Tables["Transhipment"].Rows.Count > 0)
+                        if (sql.dsUser.Tables["Transhipment"].Select(strSQL).Length > 0)
                         {
                             MessageBox.Show("This Container size and status has been added before for this customer code. \n Please change again your information. Thanks.", "Duplicated Informatioin", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
                         }
                         else
                         {
-                            drSelectRowList = sql.dsUser.Tables["Transhipment"].Select();
+                            drSelectRowList = sql.dsUser.Tables["Transhipment"].Select(strSQL);
                         }
                     }
                 }
                 if (btransedt == true) 
                 {
-                    strSQL = EscapeSqlValue(this.txtCustCodeT.Text.ToString()) 
-                        + "' and rct.ItemNo='" + EscapeSqlValue(this.txtTransItem.Text);
+                    strSQL = "Code = '" + EscapeSqlValue(this.txtCustCodeT.Text.ToString()) 
+                        + "' and ItemNo='" + EscapeSqlValue(this.txtTransItem.Text) + "'";
 
-                    if (sql.OpenCustTrans(strSQL) == true)
+                    if (sql.OpenCustTrans(this.txtCustCodeT.Text) == true)
                     {
-                        drSelectRowList = sql.dsUser.Tables["Transhipment"].Select();
+                        drSelectRowList = sql.dsUser.Tables["Transhipment"].Select(strSQL);
                     }
                 }
 
@@ -613,15 +613,15 @@ namespace SolvoRio.SyriTia
                                 this.OrgCraneT != strCrane ||
                                 this.OrgShipmtT != strShipmt )
                         {
-                            strSQL = EscapeSqlValue(this.txtCustCodeT.Text.ToString()) 
-                                + "' and rct.THCType " + s_CraneFor 
-                                + " and rct.Shipment " + s_Shipment 
-                                +" and rct.status='" + EscapeSqlValue(this.cmbTransStatus.Text) 
-                                + "' and rct.size='" + EscapeSqlValue(this.cmbTransSize.Text);
+                            strSQL = "Code = '" + EscapeSqlValue(this.txtCustCodeT.Text.ToString()) 
+                                + "' and THCType " + s_CraneFor 
+                                + " and Shipment " + s_Shipment 
+                                +" and status='" + EscapeSqlValue(this.cmbTransStatus.Text) 
+                                + "' and size='" + EscapeSqlValue(this.cmbTransSize.Text) + "'";
 
-                            if (sql.OpenCustTrans(strSQL) == true)
+                            if (sql.OpenCustTrans(this.txtCustCodeT.Text) == true)
                             {
-                                drSelectRowListDup = sql.dsUser.Tables["Transhipment"].Select();
+                                drSelectRowListDup = sql.dsUser.Tables["Transhipment"].Select(strSQL);
                             }
 
                             if(drSelectRowListDup.Length > 0)
@@ -630,12 +630,12 @@ namespace SolvoRio.SyriTia
                                 return;
                             }
 
-                            strSQL = EscapeSqlValue(this.txtCustCodeT.Text.ToString()) 
-                                        + "' and rct.ItemNo='" + EscapeSqlValue(this.txtTransItem.Text);
+                            strSQL = "Code = '" + EscapeSqlValue(this.txtCustCodeT.Text.ToString()) 
+                                        + "' and ItemNo='" + EscapeSqlValue(this.txtTransItem.Text) + "'";
 
-                            if (sql.OpenCustTrans(strSQL) == true)
+                            if (sql.OpenCustTrans(this.txtCustCodeT.Text) == true)
                             {
-                                drSelectRowList = sql.dsUser.Tables["Transhipment"].Select();
+                                drSelectRowList = sql.dsUser.Tables["Transhipment"].Select(strSQL);
                             }
                         }
                     }
@@ -849,12 +849,12 @@ namespace SolvoRio.SyriTia
 
                 if (bfstoredt == true)
                 {
-                    strselect = EscapeSqlValue(this.txtCustCodeF.Text.ToString())
-                        + "' and rcs.ItemNo='" + EscapeSqlValue(this.txtFreeItemNo.Text);
+                    strselect = "Code = '" + EscapeSqlValue(this.txtCustCodeF.Text.ToString())
+                        + "' and ItemNo='" + EscapeSqlValue(this.txtFreeItemNo.Text) + "'";
 
-                    if (sql.OpenFreeStorage(strselect) == true)
+                    if (sql.OpenFreeStorage(this.txtCustCodeF.Text) == true)
                     {
-                        drSelectRowList = sql.dsUser.Tables["FreeStorage"].Select();
+                        drSelectRowList = sql.dsUser.Tables["FreeStorage"].Select(strselect);
                     }
                 }
 
@@ -879,15 +879,15 @@ namespace SolvoRio.SyriTia
 
                         if (this.OrgSizeF != this.cmbFreeSize.SelectedItem.ToString() || this.OrgStatusF != strStstus)
                         {
-                            strselect = EscapeSqlValue(this.txtCustCodeF.Text.ToString())
-                                    + "' and rcs.status='"
-                                    + EscapeSqlValue(this.cmbFreeStatus.Text) + "' and rcs.size='"
-                                    + EscapeSqlValue(this.cmbFreeSize.Text) + "' and rcs.shipment ='"
-                                    + EscapeSqlValue(this.cmbFreeShipment.Text.Substring(0, 1));
+                            strselect = "Code = '" + EscapeSqlValue(this.txtCustCodeF.Text.ToString())
+                                    + "' and status='"
+                                    + EscapeSqlValue(this.cmbFreeStatus.Text) + "' and size='"
+                                    + EscapeSqlValue(this.cmbFreeSize.Text) + "' and shipment ='"
+                                    + EscapeSqlValue(this.cmbFreeShipment.Text.Substring(0, 1)) + "'";
 
-                            if (sql.OpenFreeStorage(strselect) == true)
+                            if (sql.OpenFreeStorage(this.txtCustCodeF.Text) == true)
                             {
-                                drSelectRowListDup = sql.dsUser.Tables["FreeStorage"].Select();
+                                drSelectRowListDup = sql.dsUser.Tables["FreeStorage"].Select(strselect);
                             }
 
                             if (drSelectRowListDup != null)
@@ -899,12 +899,12 @@ namespace SolvoRio.SyriTia
                                 }
                             }
 
-                            strselect = EscapeSqlValue(this.txtCustCodeF.Text.ToString())
-                                + "' and rcs.ItemNo='" + EscapeSqlValue(this.txtFreeItemNo.Text);
+                            strselect = "Code = '" + EscapeSqlValue(this.txtCustCodeF.Text.ToString())
+                                + "' and ItemNo='" + EscapeSqlValue(this.txtFreeItemNo.Text) + "'";
 
-                            if (sql.OpenFreeStorage(strselect) == true)
+                            if (sql.OpenFreeStorage(this.txtCustCodeF.Text) == true)
                             {
-                                drSelectRowList = sql.dsUser.Tables["FreeStorage"].Select();
+                                drSelectRowList = sql.dsUser.Tables["FreeStorage"].Select(strselect);
                             }
                         }
 

@@ -267,7 +267,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             String sWhere = "";
             base.ChangeDatabaseName(sRefTbl);
             if (Filter != "")
-                sWhere = "Where rct.code = '" + Filter + "'";
+                sWhere = "Where rct.code = @Code ";
 
             string sSql = "SELECT rct.Code, rct.ItemNo, rct.Description, rct.Status, rct.[Size], rct.Tariff, rct.Rate, rct.THCType, rct.Shipment, "
                             + "(SELECT MAX(ItemNo) itemno1 FROM [dbo].[Ref_CustTrans] AS r "
@@ -276,7 +276,7 @@ namespace SolvoRio.SyriTia.ContainerCY
                             + " LEFT OUTER JOIN Ref_Customer_Tariff rcf ON rcf.customer = rct.Code "
                             + sWhere + "Group By rct.Code, rct.Description, rct.Status, rct.[Size], rct.Tariff, rct.ItemNo, rct.Rate, rct.THCType, rct.Shipment";
 
-            bool bReturn = base.OpenTable("Transhipment", sSql, ref dsUser);
+            bool bReturn = base.OpenTable("Transhipment", sSql, ref dsUser, new SqlParameter("@Code", Filter));
             base.ChangeDatabaseName(sMainDB);
             return bReturn;
         }
@@ -285,7 +285,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             String sWhere = "";
             base.ChangeDatabaseName(sRefTbl);
             if (Filter != "")
-                sWhere = "Where rcs.code = '" + Filter + "'";
+                sWhere = "Where rcs.code = @Code";
 
             string sSql = " Select rcs.Code, rcs.ItemNo, rcs.Description, rcs.Status, rcs.Size, rcs.Shipment, rcs.Period, rcs.Tariff, rcs.Rate,  rcs.DayOneChrg,  " +
                             "(Select MAX(ItemNo) itemno1 from [dbo].[Ref_CustFreeStorage] AS r  WHERE r.code = rcs.code) AS maks,  CASE rcs.shipment when 'I' then 'IMPORT' else 'EXPORT' END AS newshipment " +
@@ -293,7 +293,7 @@ namespace SolvoRio.SyriTia.ContainerCY
                 " Left outer Join " + sRefTbl + ".dbo.Ref_Customer_Tariff rcf ON (rcf.customer = rcs.code) " + sWhere +
                 " group by rcs.Code, rcs.ItemNo, rcs.Description, rcs.Status, rcs.Size, rcs.Shipment, rcs.Period, rcs.tariff, rcs.rate  ,rcs.DayOneChrg ";
 
-            bool bReturn = base.OpenTable("FreeStorage", sSql, ref dsUser);
+            bool bReturn = base.OpenTable("FreeStorage", sSql, ref dsUser, new SqlParameter("@Code", Filter));
             base.ChangeDatabaseName(sMainDB);
             return bReturn;
         }
