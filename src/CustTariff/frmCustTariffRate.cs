@@ -478,6 +478,8 @@ namespace SolvoRio.SyriTia
 
             if (Rowrowv.Cells["DayOneChrg"].Value.ToString() != "")
                 cbStartCalc.Checked = Convert.ToBoolean(Rowrowv.Cells["DayOneChrg"].Value);
+            else
+                cbStartCalc.Checked = false;
 
 
         }

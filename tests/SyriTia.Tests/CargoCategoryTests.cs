@@ -78,6 +78,12 @@ namespace SyriTia.Tests
 			C(f, "txtChrgCode").Text = "CH9";
 			Assert.Equal(new[] { "Record updated successfully." }, Click(f, "btnSave_1", "OK"));
 			Assert.Equal("Bulk|THC|CH9", Row("AD1"));
+			Click(f, "btnNew_1");
+			C(f, "txtCargoCode").Text = "AD1";
+			C(f, "txtDesc").Text = "Other";
+			C(f, "txtChrgCode").Text = "CH8";
+			Assert.Equal(new[] { "Cargo Code already exists." }, Click(f, "btnSave_1", "OK"));
+			Assert.Equal("Bulk|THC|CH9", Row("AD1"));
 		}
 
 		[Fact]

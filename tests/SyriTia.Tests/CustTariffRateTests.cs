@@ -69,6 +69,12 @@ namespace SyriTia.Tests
 			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { EventArgs.Empty });
 		}
 
+		// Leaves the field, as a user does by going to the next one.
+		private static void Leave(Form f, string name)
+		{
+			typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(C(f, name), new object[] { EventArgs.Empty });
+		}
+
 		private static readonly string[] Saved = { "Record updated successfully." };
 		private static readonly string[] Removed = { "Delete this record?", "Data has been successfully removed!" };
 
@@ -85,6 +91,11 @@ namespace SyriTia.Tests
 			Type(f, "umeRate=175");
 			Assert.Equal(Saved, Click(f, "btnSave", "OK"));
 			Assert.Equal(new[] { "CHA|THC 20|CTA|20|F|TA|175|||||||" }, Rows("Ref_Customer_Tariff", "Customer = 'CTA'"));
+			Click(f, "btnNew");
+			Type(f, "txtCustCode=CTA", "txtChargesCode=CHB", "txtTariffCode=TB", "txtDesc=THC 20 again", "umeRate=160");
+			Assert.StartsWith("This Container size and status has been added before", Click(f, "btnSave", "OK")[0]);
+			Assert.Equal(new[] { "CHA|THC 20|CTA|20|F|TA|175|||||||" }, Rows("Ref_Customer_Tariff", "Customer = 'CTA'"));
+			Click(f, "btnReset");
 			Pick(f, "ug", "Code=CHA");
 			Assert.Equal(Removed, Click(f, "btnDel", "Yes", "OK"));
 			Assert.Empty(Rows("Ref_Customer_Tariff", "Customer = 'CTA'"));
@@ -117,6 +128,12 @@ namespace SyriTia.Tests
 			Type(f, "txtCustCodeD=CTD", "txtDiscCode=D10", "txtDDesc=Ten", "txtDDiscount=10");
 			Assert.Equal(Saved, Click(f, "btnSaveDD", "OK"));
 			Assert.Equal(new[] { "CTD|D10|Ten|10" }, Rows("Ref_CustDiscount", "Code = 'CTD'"));
+			Click(f, "btnResetDD");
+			Assert.Equal(new[] { "No record selected." }, Click(f, "btnEditDD", "OK"));
+			Click(f, "btnNewDD");
+			Type(f, "txtCustCodeD=CTD", "txtDiscCode=D10", "txtDDesc=Again", "txtDDiscount=20");
+			Assert.StartsWith("This Discount information has been added before", Click(f, "btnSaveDD", "OK")[0]);
+			Click(f, "btnResetDD");
 			Pick(f, "ugD", "Code=CTD", "DiscCode=D10");
 			Click(f, "btnEditDD");
 			Type(f, "txtDDiscount=15");
@@ -145,12 +162,20 @@ namespace SyriTia.Tests
 			Pick(f, "ugT", "Code=CTT", "ItemNo=1");
 			Assert.Equal(Removed, Click(f, "btnDelT", "Yes", "OK"));
 			Assert.Empty(Rows("Ref_CustTrans", "Code = 'CTT'"));
+			foreach (string n in new[] { "9", "10" })
+				Sql("INSERT INTO KPCREFTABLE.dbo.Ref_CustTrans (Code, ItemNo, Description, Size, Status, Tariff, Rate, THCType, Shipment) VALUES ('CTT', '" + n + "', 'Item " + n + "', '20', 'FCL', 'TT', 80, 'Vessel', 'I')");
+			Click(f, "btnNewT");
+			Type(f, "txtCustCodeT=CTT");
+			Leave(f, "txtCustCodeT");
+			Assert.Equal("11", C(f, "txtTransItem").Text);
 		}
 
 		[Fact]
 		public void FreeStorageAddEditDelete()
 		{
+			Sql("DELETE FROM KPCREFTABLE.dbo.Ref_CustFreeStorage");
 			Form f = Open("tabFreeSto");
+			Assert.Equal(new[] { "No record selected." }, Click(f, "btnEditF", "OK"));
 			Click(f, "btnNewF");
 			Type(f, "txtCustCodeF=CTF", "txtFreeItemNo=1", "txtFreeDesc=Free days", "cmbFreeStatus=FCL", "cmbFreeShipment=EXPORT",
 				"umePeriodF=5", "txtTariffCF=TF", "umeTariffRF=12");
@@ -161,9 +186,23 @@ namespace SyriTia.Tests
 			Type(f, "umePeriodF=7");
 			Click(f, "btnSaveF", "Yes", "OK");
 			Assert.Equal(new[] { "CTF|1|Free days|20|FCL|7|E|TF|12|False" }, Rows("Ref_CustFreeStorage", "Code = 'CTF'"));
+			Click(f, "btnResetF");
+			Assert.Equal(new[] { "No record selected." }, Click(f, "btnEditF", "OK"));
+			Click(f, "btnNewF");
+			Type(f, "txtCustCodeF=CTF", "txtFreeItemNo=2", "txtFreeDesc=Again", "cmbFreeStatus=FCL", "cmbFreeShipment=EXPORT",
+				"umePeriodF=5", "txtTariffCF=TF", "umeTariffRF=12");
+			Assert.StartsWith("This Container size, status and shipment has been added before", Click(f, "btnSaveF", "Yes", "OK")[1]);
+			Assert.Equal(new[] { "CTF|1|Free days|20|FCL|7|E|TF|12|False" }, Rows("Ref_CustFreeStorage", "Code = 'CTF'"));
+			Click(f, "btnResetF");
 			Pick(f, "ugF", "Code=CTF", "ItemNo=1");
 			Assert.Equal(Removed, Click(f, "btnDelF", "Yes", "OK"));
 			Assert.Empty(Rows("Ref_CustFreeStorage", "Code = 'CTF'"));
+			foreach (string n in new[] { "9", "10" })
+				Sql("INSERT INTO KPCREFTABLE.dbo.Ref_CustFreeStorage (Code, ItemNo, Description, Size, Status, Period, Shipment, Tariff, Rate, DayOneChrg) VALUES ('CTF', '" + n + "', 'Item " + n + "', '20', 'FCL', 5, 'E', 'TF', 12, 0)");
+			Click(f, "btnNewF");
+			Type(f, "txtCustCodeF=CTF");
+			Leave(f, "txtCustCodeF");
+			Assert.Equal("11", C(f, "txtFreeItemNo").Text);
 		}
 
 		[Fact]

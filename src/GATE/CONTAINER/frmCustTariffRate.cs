@@ -497,7 +497,7 @@ namespace SolvoRio.SyriTia
             btnNewDD.Enabled = true;
             btnSaveDD.Enabled = false;
             btnDelDD.Enabled = true;
-            btnEditT.Enabled = true;
+            btnEditDD.Enabled = true;
             bdscntadd = false;
             bdscntedt = false;
         }
@@ -527,9 +527,9 @@ namespace SolvoRio.SyriTia
             {
                 for (int intIr = 0; intIr < dRow.Length; intIr++)
                 {
-                    if (i < Convert.ToInt32(dRow[0]["maks"].ToString().Trim()))
+                    if (i < Convert.ToInt32(dRow[intIr]["ItemNo"].ToString().Trim()))
                     {
-                        i = Convert.ToInt32(dRow[0]["maks"].ToString().Trim());
+                        i = Convert.ToInt32(dRow[intIr]["ItemNo"].ToString().Trim());
                     }
                 }
                 i = i + 1;
@@ -627,9 +627,9 @@ namespace SolvoRio.SyriTia
             {
                 for (int intIr = 0; intIr < dRow.Length; intIr++)
                 {
-                    if (i < Convert.ToInt32(dRow[0]["maks"].ToString().Trim()))
+                    if (i < Convert.ToInt32(dRow[intIr]["ItemNo"].ToString().Trim()))
                     {
-                        i = Convert.ToInt32(dRow[0]["maks"].ToString().Trim());
+                        i = Convert.ToInt32(dRow[intIr]["ItemNo"].ToString().Trim());
                     }
                 }
                 i = i + 1;
@@ -842,11 +842,17 @@ namespace SolvoRio.SyriTia
                 if(sql.UpdateRefUrgentStuffing("Urgentstuffing"))
                     raMsgBox.UpdateSuccessful();
                 else
+                {
                     raMsgBox.GeneralError(sql.GetErrorMsg, "UpdateRefUrgentStuffing");
+                    sql.dsUser.Tables["Urgentstuffing"].RejectChanges();
+                    return;
+                }
             }
             catch(Exception er)
             {
                 raMsgBox.GeneralError(er.Message, "Exception Error");
+                sql.dsUser.Tables["Urgentstuffing"].RejectChanges();
+                return;
             }
 
             iniItemU();

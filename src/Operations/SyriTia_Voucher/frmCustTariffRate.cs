@@ -62,6 +62,8 @@ namespace SolvoRio.SyriTia
             if (MainForm.Security_cv.Access_cm(AuthorisedUserAction_Enum.Add) == false)
             { return; }
 
+            OrgSize = OrgStatus = OrgDGClass = "";
+
             EnableControl(true);
             iniItm();
 
@@ -350,6 +352,7 @@ namespace SolvoRio.SyriTia
             { return; }
 
             bdscntadd = true;
+            bdscntedt = false;
             EnableControlD(true);
             iniItmD();
             btnNewDD.Enabled = false;
@@ -412,9 +415,9 @@ namespace SolvoRio.SyriTia
                     raMsgBox.UpdateSuccessful();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                MessageBox.Show("Please select a valid Customer which got valid records!");
+                raMsgBox.GeneralError(ex.Message, "Exception Error");
             }
             SetBoolVar();
 
@@ -484,13 +487,14 @@ namespace SolvoRio.SyriTia
 			if (MainForm.Security_cv.Access_cm(AuthorisedUserAction_Enum.Edit) == false)
 			{ return; }
 
-            bdscntedt = true;
             this.scustdisc = this.txtCustCodeD.Text;
             if (txtDiscCode.Text == "")
             {
                 raMsgBox.GeneralInformation("No record selected.", "Edit Record");
                 return;
             }
+            bdscntedt = true;
+            bdscntadd = false;
 
             EnableControlD(true);
             btnNewDD.Enabled = false;
@@ -509,6 +513,7 @@ namespace SolvoRio.SyriTia
 			{ return; }
 
             btransadd = true;
+            btransedt = false;
             EnableControlT(true);
             iniItmT();
             btnNewT.Enabled = false;
@@ -801,6 +806,7 @@ namespace SolvoRio.SyriTia
                 }
 
                 bfstoradd = true;
+                bfstoredt = false;
                 EnableControlF(true);
                 iniItmF();
 
@@ -958,6 +964,12 @@ namespace SolvoRio.SyriTia
             if (MainForm.Security_cv.Access_cm(AuthorisedUserAction_Enum.Edit) == false)
             { return; }
 
+            if (txtFreeItemNo.Text == "")
+            {
+                raMsgBox.GeneralInformation("No record selected.", "Edit Record");
+                return;
+            }
+
             bfstoredt = true;
             scustfstr = this.txtCustCodeF.Text;
 
@@ -967,12 +979,6 @@ namespace SolvoRio.SyriTia
             else
                 this.OrgStatusF = "";
             this.OrgShipmtF = this.cmbFreeShipment.Text;
-
-            if (txtFreeItemNo.Text == "")
-            {
-                raMsgBox.GeneralInformation("No record selected.", "Edit Record");
-                return;
-            }
 
             EnableControlF(true);
 

@@ -687,6 +687,13 @@ namespace SolvoRio.SyriTia {
 
                 DataRow[] checkRow = sql.ds.Tables["OPRCARGO"].Select("Code = '" + txtCargoCode.Text.ToString().Replace("'", "''") + "'");
 
+                //--- a new record (code box writable) must not take an existing code
+                if (checkRow.Length > 0 && !txtCargoCode.ReadOnly) {
+                    MessageBox.Show("Cargo Code already exists.", "Invalid");
+                    txtCargoCode.Focus();
+                    return;
+                }
+
                 MainForm.Security_cv.InsertUserLogWithAction_cm(this.Text, "Code - " + txtCargoCode.Text + ", " + txtDesc.Text);
 
                 if (checkRow.Length > 0) newRow = checkRow[0];
@@ -705,19 +712,18 @@ namespace SolvoRio.SyriTia {
                 else
                     ra.StandardUI.raMsgBox.UpdateSuccessful();
 
-                //-------buttons
-                btnNew_1.Enabled = true;
-                btnSave_1.Enabled = true;
-                btnDel_1.Enabled = true;
-                btnEdit_1.Enabled = true;
-                btnExit_1.Enabled = true;
-
 
             }
             catch (Exception ex) {
                 ra.StandardUI.raMsgBox.GeneralError(ex.Message, "Exception Error");
             }
             EnableControl(false);
+            //-------buttons
+            btnNew_1.Enabled = true;
+            btnSave_1.Enabled = true;
+            btnDel_1.Enabled = true;
+            btnEdit_1.Enabled = true;
+            btnExit_1.Enabled = true;
 
 		}
 
@@ -739,6 +745,7 @@ namespace SolvoRio.SyriTia {
         private void btnFilter_Click(object sender, System.EventArgs e) {
             string sfilter = "";
             if (!cCode.Text.Equals("")) sfilter = " (Code like '%" + cCode.Text.Replace("'", "''") + "%')";
+            if (!dDesc.Text.Equals("")) sfilter += (sfilter.Equals("") ? " " : " and ") + "(Description like '%" + dDesc.Text.Replace("'", "''") + "%')";
             if (!sfilter.Equals("")) {
                 GetList(sfilter);
             }

@@ -101,7 +101,7 @@ namespace SolvoRio.SyriTia
 					return;
 				} 
                 if (!raMsgBox.DeleteConfirm())return;
-                MainForm.Security_cv.InsertUserLogWithAction_cm(this.Text, "Code - " + txtChargCodeU.Text + ", " + txtChargCodeU.Text);
+                MainForm.Security_cv.InsertUserLogWithAction_cm(this.Text, "Code - " + txtChargCodeU.Text + ", " + txtDescription.Text);
 
 
                 foreach (DataRow r in row)
@@ -202,7 +202,7 @@ namespace SolvoRio.SyriTia
 			{
 				string CustCod = lblCustCode.Text;
 				DataRow[] dr = dsCustCode.Tables["ContAgent"].Select("code='"+CustCod.Replace("'", "''")+"'");
-				lueCustNameU.EditValue = dr[0]["name"].ToString(); 
+				lueCustNameU.EditValue = dr.Length > 0 ? dr[0]["name"].ToString() : ""; 
 			}
 			catch(Exception )
 			{
