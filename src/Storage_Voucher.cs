@@ -1196,7 +1196,7 @@ namespace SolvoRio.SyriTia.Report
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + "\n" + ex.Source, "Error In SetVoucherNoIntoDS");
+                throw;
             }
         }
 
@@ -1238,7 +1238,7 @@ namespace SolvoRio.SyriTia.Report
             }
             catch (Exception eX)
             {
-                MessageBox.Show(eX.Message + eX.StackTrace);
+                throw;
             }
 
             return hshList;
@@ -1313,7 +1313,8 @@ namespace SolvoRio.SyriTia.Report
 
             try
             {
-                StorageSql.OpenRunningNo("RunningNo");
+                if (!StorageSql.OpenRunningNo("RunningNo"))
+                    throw new Exception(StorageSql.ErrMsg);
 
                 if (StorageSql.ds.Tables.Contains("RunningNo"))
                 {
@@ -1323,7 +1324,7 @@ namespace SolvoRio.SyriTia.Report
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + "\n" + ex.Source, "Error In GenerateVoucherNo");
+                throw;
             }
 
             return strVochNo;
@@ -1670,6 +1671,8 @@ namespace SolvoRio.SyriTia.Report
                 this.ugStorageList.DataSource = null;
                 btnGenerate.Enabled = false;
             }
+            else
+                btnGenerate.Enabled = true;
         }
 
         private void chkDateOut_CheckedChanged(object sender, EventArgs e)

@@ -126,6 +126,11 @@ namespace SyriTia.Tests
 			Assert.Equal("No Record Selected", msgs.Last());
 
 			Click(f, "btnSelected");
+			Exec("DELETE FROM RunningNo");
+			Click(f, "btnGenerate");
+			Exec("INSERT INTO RunningNo (voucherNo) VALUES (@p0)", no);
+			Assert.NotEqual("Generate Success", msgs.Last());
+			Assert.Equal("False", Stored("SVC1", "Vouchered"));
 			Click(f, "btnGenerate");
 			Assert.Equal("Generate Success", msgs.Last());
 			Assert.Equal(today + no + " " + today + no + " " + today + (no + 1),
@@ -152,6 +157,8 @@ namespace SyriTia.Tests
 			Assert.Equal(DateTime.Today, Convert.ToDateTime(Stored("SVC3", "VouPrintedOn")));
 			Assert.Contains("SVC3", Report());
 
+			Find<RadioButton>(f, "rbPending").Checked = true;
+			Assert.True(Find<Button>(f, "btnGenerate").Enabled);
 			Find<RadioButton>(f, "rbPrinted").Checked = true;
 			Click(f, "btnFilter");
 			Assert.Equal("SVC3:True", Listed(f, "voucherPrinted"));
@@ -167,8 +174,10 @@ namespace SyriTia.Tests
 			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_CustFreeStorage (Code, ItemNo, Size, Status, Period, Shipment, Tariff, Rate) VALUES ('FACU1', '1', '20', 'F', 4, 'I', 'FST20', 15)");
 			Box("FAC1", "FASCN1", "F", "FACU1", "FACU1", 10, null);
 			Box("FAC2", "FASCN1", "F", "FACU2", "FACU2", 6, false);
+			Box("FAC3", "FASCN1", "F", "FACU1", "FACU1", 3, false);
 			Exec("INSERT INTO Inward (cycleno, transmode) VALUES ('FAC1', 'SEA')");
-			foreach (string c in new[] { "FAC1", "FAC2" })
+			Exec("INSERT INTO Inward (cycleno, transmode) VALUES ('FAC3', 'SEA')");
+			foreach (string c in new[] { "FAC1", "FAC2", "FAC3" })
 			{
 				Exec("INSERT INTO SYRITIAV2.dbo.isddoc (containerno, fa) VALUES (@p0, 'FAFA1')", c);
 				Exec("INSERT INTO SYRITIAV2.dbo.manifest (containerno, Consignee, Shipper) VALUES (@p0, 'Consignee One', 'Shipper One')", c);
@@ -176,29 +185,30 @@ namespace SyriTia.Tests
 
 			// the forwarding agent's pending rows of an SCN looked up: one voucher per customer
 			Form f = Open("mnuFAStorageVoucher");
+			Click(f, "btnSelected");
 			Click(f, "btnPrint");
 			Assert.Equal("No Record Selected", msgs.Last());
 			Find<UltraCombo>(f, "uCmbTraderType").Value = "FAFA1";
 			Pick(f, "btnLookUpSCN", "FASCN1");
 			Click(f, "btnFilter");
-			Assert.Equal("FAC1:10 FAC2:6", Listed(f, "CountDay"));
+			Assert.Equal("FAC1:10 FAC2:6 FAC3:3", Listed(f, "CountDay"));
 			Click(f, "btnSelected");
 			Click(f, "btnGenerate");
 			Assert.Equal("Generate Success", msgs.Last());
 			Assert.NotEqual(Stored("FAC1", "VoucherNo"), Stored("FAC2", "VoucherNo"));
 			Assert.Equal("True True", Stored("FAC1", "Vouchered") + " " + Stored("FAC2", "Vouchered"));
 
-			// charge days past the customer's free-storage period at its rate, all days with no tariff
+			// charge days past the customer's free-storage period at its rate, none within it, all days with no tariff
 			Click(f, "btnPreview");
-			Assert.Equal("FAC1:6 FAC2:6", Shown("dsStorage", "ChargesDays"));
-			Assert.Equal("FAC1:FST20 FAC2:STF20", Shown("dsStorage", "tariff_code"));
+			Assert.Equal("FAC1:6 FAC2:6 FAC3:0", Shown("dsStorage", "ChargesDays"));
+			Assert.Equal("FAC1:FST20 FAC2:STF20 FAC3:STF20", Shown("dsStorage", "tariff_code"));
 
 			// the consignee's generated vouchers: print one
 			Find<RadioButton>(f, "rbConsignee").Checked = true;
 			Find<UltraCombo>(f, "uCmbTraderType").Text = "Consignee One";
 			Find<RadioButton>(f, "rbGenerate").Checked = true;
 			Click(f, "btnFilter");
-			Assert.Equal("FAC1:False FAC2:False", Listed(f, "voucherPrinted"));
+			Assert.Equal("FAC1:False FAC2:False FAC3:False", Listed(f, "voucherPrinted"));
 			Tick(f, "FAC1");
 			Click(f, "btnPrint");
 			Assert.Equal("True ADMIN", Stored("FAC1", "VoucherPrinted") + " " + Stored("FAC1", "VouPrintedBy"));

@@ -903,6 +903,8 @@ namespace SolvoRio.SyriTia.Voucher
 		private void SelectAll(bool check)
 		{
 			
+			if (!StorageSql.ds.Tables.Contains("Storage"))
+				return;
 			foreach (DataRow dr in StorageSql.ds.Tables["Storage"].Rows)
 			{
 				dr["Select"] = check;
@@ -948,7 +950,7 @@ namespace SolvoRio.SyriTia.Voucher
 			}
 			catch(Exception Err)
 			{
-				MessageBox.Show(Err.Message + "\n" + Err.Source, "Error In SetVoucherNoIntoDS");
+				throw;
 			}
 		}
 
@@ -986,7 +988,7 @@ namespace SolvoRio.SyriTia.Voucher
 			}
 			catch (Exception er)
 			{
-				System.Windows.Forms.MessageBox.Show(er.Message + er.StackTrace);
+				throw;
 			}
 			return htRes;
 		}
@@ -1057,7 +1059,8 @@ namespace SolvoRio.SyriTia.Voucher
          
 			try
 			{
-				StorageSql.OpenRunningNo("RunningNo");
+				if (!StorageSql.OpenRunningNo("RunningNo"))
+					throw new Exception(StorageSql.ErrMsg);
 				if (StorageSql.ds.Tables.Contains("RunningNo"))
 				{                  
 					strVoucherNo = dtCurDateTime.ToString("yyMMdd") + StorageSql.ds.Tables["RunningNo"].Rows[0]["voucherNo"].ToString();
@@ -1066,7 +1069,7 @@ namespace SolvoRio.SyriTia.Voucher
 			}
 			catch(Exception Err)
 			{
-				MessageBox.Show(Err.Message + "\n" + Err.Source, "Error In GenerateVoucherNo");
+				throw;
 			}
 			return strVoucherNo;
 		}
@@ -1282,7 +1285,7 @@ namespace SolvoRio.SyriTia.Voucher
 												}
 												else
 												{
-													ChargesDays = Convert.ToInt16(dr["DateRange"]);
+													ChargesDays = 0;
 													dr["ChargesDays"] = ChargesDays; 
 												}
 
