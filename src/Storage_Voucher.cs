@@ -983,6 +983,7 @@ namespace SolvoRio.SyriTia.Report
                     oLookup.FillList("Filter", StorageSql.ds.Tables["FilterTB"], "", "Internal_Scn,Vsl_Name,ata,along_site,atd", "SCN,Vessel Name,ATA,Along Site,ATD", "80,150,5,5,5", "");
                     oLookup.ShowDialog();
                     if (oLookup.bSelect) this.txtSCN.Text = oLookup.sSelected[0];   
+                    oLookup.Dispose();
                 }
             }
             catch (Exception ex)
@@ -1565,6 +1566,7 @@ namespace SolvoRio.SyriTia.Report
 				oRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
 				string strRPtPath = "";
+                oRpt.Dispose();
                 oRpt = new SolvoRio.SyriTia.Voucher.Report1.rptStorageVoucher();
                 
 
@@ -1575,6 +1577,7 @@ namespace SolvoRio.SyriTia.Report
 				{
 					oRpt.PrintToPrinter(1, true, 0, 0);
                     UpdatePrinted();
+                    oRpt.Dispose();
 				}
 
 				bResult = true;
@@ -1706,6 +1709,7 @@ namespace SolvoRio.SyriTia.Report
                             this.txtAgentCode.Text = olook.sSelected[0];
                             this.txtAgent.Text = olook.sSelected[1];
                         }
+                        olook.Dispose();
                     }
 
                 }
@@ -1724,6 +1728,7 @@ namespace SolvoRio.SyriTia.Report
                             this.txtAgentCode.Text = olook.sSelected[0];
                             this.txtAgent.Text = olook.sSelected[1];
                         }
+                        olook.Dispose();
                     }
                 }
 

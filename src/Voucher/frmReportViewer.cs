@@ -11,6 +11,7 @@ namespace SolvoRio.SyriTia
 	/// <summary>
 	/// Shows a voucher report: for sRptType "THC" (THC voucher) or "FA" (storage voucher) the report on dsRpt,
 	/// printed as well when Print is set; with no type, the report the storage voucher screen left in frmStorageVoucher.oRpt.
+	/// The report shown is disposed when the viewer closes.
 	/// </summary>
 	public class frmReportViewer : Form
 	{
@@ -43,6 +44,7 @@ namespace SolvoRio.SyriTia
 			this.Name = "frmReportViewer";
 			this.Text = "Report Viewer";
 			this.Load += new EventHandler(this.frmReportViewer_Load);
+			this.FormClosed += new FormClosedEventHandler(this.frmReportViewer_FormClosed);
 			this.ResumeLayout(false);
 		}
 
@@ -64,6 +66,12 @@ namespace SolvoRio.SyriTia
 			if (Print)
 				oRpt.PrintToPrinter(1, true, 0, 0);
 			crystalReportViewer1.ReportSource = oRpt;
+		}
+
+		private void frmReportViewer_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			if (crystalReportViewer1.ReportSource != null)
+				((ReportDocument)crystalReportViewer1.ReportSource).Dispose();
 		}
 	}
 }

@@ -29,6 +29,7 @@ namespace SolvoRio.SyriTia.Report {
 			frmView.Size = new System.Drawing.Size(800, 600);
 			frmView.Controls.Add(crv);
 			if (frmOwner.MdiParent != null) frmView.MdiParent = frmOwner.MdiParent;
+			frmView.FormClosed += delegate { oRpt.Dispose(); };
 			frmView.Show();
 		}
 	}

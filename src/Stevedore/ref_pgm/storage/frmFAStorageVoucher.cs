@@ -748,6 +748,7 @@ namespace SolvoRio.SyriTia.Voucher
 					frmLook.ShowDialog();
 					if (frmLook.bSelect == true)
 						txtSCN.Text = frmLook.sSelected[0];
+					frmLook.Dispose();
 				}
 			}
 			catch(Exception err )
@@ -1342,6 +1343,8 @@ namespace SolvoRio.SyriTia.Voucher
 			{
 				tmpPath = System.Configuration.ConfigurationSettings.AppSettings["DefaultCompanyName"];
 				
+                if (oRpt != null)
+                    oRpt.Dispose();
                 oRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                 String temporaryPath = "";
                 temporaryPath = System.AppDomain.CurrentDomain.BaseDirectory + "Reports\\rptStorageVoucher.rpt";
