@@ -983,6 +983,7 @@ namespace SolvoRio.SyriTia.Report
                     oLookup.FillList("Filter", StorageSql.ds.Tables["FilterTB"], "", "Internal_Scn,Vsl_Name,ata,along_site,atd", "SCN,Vessel Name,ATA,Along Site,ATD", "80,150,5,5,5", "");
                     oLookup.ShowDialog();
                     if (oLookup.bSelect) this.txtSCN.Text = oLookup.sSelected[0];   
+                    oLookup.Dispose();
                 }
             }
             catch (Exception ex)
@@ -1196,7 +1197,7 @@ namespace SolvoRio.SyriTia.Report
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + "\n" + ex.Source, "Error In SetVoucherNoIntoDS");
+                throw;
             }
         }
 
@@ -1238,7 +1239,7 @@ namespace SolvoRio.SyriTia.Report
             }
             catch (Exception eX)
             {
-                MessageBox.Show(eX.Message + eX.StackTrace);
+                throw;
             }
 
             return hshList;
@@ -1313,7 +1314,8 @@ namespace SolvoRio.SyriTia.Report
 
             try
             {
-                StorageSql.OpenRunningNo("RunningNo");
+                if (!StorageSql.OpenRunningNo("RunningNo"))
+                    throw new Exception(StorageSql.ErrMsg);
 
                 if (StorageSql.ds.Tables.Contains("RunningNo"))
                 {
@@ -1323,7 +1325,7 @@ namespace SolvoRio.SyriTia.Report
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message + "\n" + ex.Source, "Error In GenerateVoucherNo");
+                throw;
             }
 
             return strVochNo;
@@ -1564,6 +1566,7 @@ namespace SolvoRio.SyriTia.Report
 				oRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
 				string strRPtPath = "";
+                oRpt.Dispose();
                 oRpt = new SolvoRio.SyriTia.Voucher.Report1.rptStorageVoucher();
                 
 
@@ -1574,6 +1577,7 @@ namespace SolvoRio.SyriTia.Report
 				{
 					oRpt.PrintToPrinter(1, true, 0, 0);
                     UpdatePrinted();
+                    oRpt.Dispose();
 				}
 
 				bResult = true;
@@ -1670,6 +1674,8 @@ namespace SolvoRio.SyriTia.Report
                 this.ugStorageList.DataSource = null;
                 btnGenerate.Enabled = false;
             }
+            else
+                btnGenerate.Enabled = true;
         }
 
         private void chkDateOut_CheckedChanged(object sender, EventArgs e)
@@ -1703,6 +1709,7 @@ namespace SolvoRio.SyriTia.Report
                             this.txtAgentCode.Text = olook.sSelected[0];
                             this.txtAgent.Text = olook.sSelected[1];
                         }
+                        olook.Dispose();
                     }
 
                 }
@@ -1721,6 +1728,7 @@ namespace SolvoRio.SyriTia.Report
                             this.txtAgentCode.Text = olook.sSelected[0];
                             this.txtAgent.Text = olook.sSelected[1];
                         }
+                        olook.Dispose();
                     }
                 }
 

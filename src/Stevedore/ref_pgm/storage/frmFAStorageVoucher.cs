@@ -748,6 +748,7 @@ namespace SolvoRio.SyriTia.Voucher
 					frmLook.ShowDialog();
 					if (frmLook.bSelect == true)
 						txtSCN.Text = frmLook.sSelected[0];
+					frmLook.Dispose();
 				}
 			}
 			catch(Exception err )
@@ -903,6 +904,8 @@ namespace SolvoRio.SyriTia.Voucher
 		private void SelectAll(bool check)
 		{
 			
+			if (!StorageSql.ds.Tables.Contains("Storage"))
+				return;
 			foreach (DataRow dr in StorageSql.ds.Tables["Storage"].Rows)
 			{
 				dr["Select"] = check;
@@ -948,7 +951,7 @@ namespace SolvoRio.SyriTia.Voucher
 			}
 			catch(Exception Err)
 			{
-				MessageBox.Show(Err.Message + "\n" + Err.Source, "Error In SetVoucherNoIntoDS");
+				throw;
 			}
 		}
 
@@ -986,7 +989,7 @@ namespace SolvoRio.SyriTia.Voucher
 			}
 			catch (Exception er)
 			{
-				System.Windows.Forms.MessageBox.Show(er.Message + er.StackTrace);
+				throw;
 			}
 			return htRes;
 		}
@@ -1057,7 +1060,8 @@ namespace SolvoRio.SyriTia.Voucher
          
 			try
 			{
-				StorageSql.OpenRunningNo("RunningNo");
+				if (!StorageSql.OpenRunningNo("RunningNo"))
+					throw new Exception(StorageSql.ErrMsg);
 				if (StorageSql.ds.Tables.Contains("RunningNo"))
 				{                  
 					strVoucherNo = dtCurDateTime.ToString("yyMMdd") + StorageSql.ds.Tables["RunningNo"].Rows[0]["voucherNo"].ToString();
@@ -1066,7 +1070,7 @@ namespace SolvoRio.SyriTia.Voucher
 			}
 			catch(Exception Err)
 			{
-				MessageBox.Show(Err.Message + "\n" + Err.Source, "Error In GenerateVoucherNo");
+				throw;
 			}
 			return strVoucherNo;
 		}
@@ -1282,7 +1286,7 @@ namespace SolvoRio.SyriTia.Voucher
 												}
 												else
 												{
-													ChargesDays = Convert.ToInt16(dr["DateRange"]);
+													ChargesDays = 0;
 													dr["ChargesDays"] = ChargesDays; 
 												}
 
@@ -1339,6 +1343,8 @@ namespace SolvoRio.SyriTia.Voucher
 			{
 				tmpPath = System.Configuration.ConfigurationSettings.AppSettings["DefaultCompanyName"];
 				
+                if (oRpt != null)
+                    oRpt.Dispose();
                 oRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                 String temporaryPath = "";
                 temporaryPath = System.AppDomain.CurrentDomain.BaseDirectory + "Reports\\rptStorageVoucher.rpt";
