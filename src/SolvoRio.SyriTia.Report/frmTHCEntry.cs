@@ -897,7 +897,7 @@ namespace SolvoRio.SyriTia.Report
             string sVoucher = "";
             if (Mode == "NEW")
             {
-                if (!refsql.GetServRunno(ref sVoucher)) MessageBox.Show(TerminalSql.GetErrorMsg); else txtVoucherno.Text = sVoucher;
+                if (!refsql.GetServRunno(ref sVoucher)) MessageBox.Show(refsql.GetErrorMsg); else txtVoucherno.Text = sVoucher;
             }
             else
             {
@@ -955,6 +955,7 @@ namespace SolvoRio.SyriTia.Report
                         lbETD.Text =frmSCNSearch.sSelected[5];
                         GetData();   
                     }
+                    frmSCNSearch.Dispose();
                 }
             }
             catch (Exception ex)
@@ -972,7 +973,7 @@ namespace SolvoRio.SyriTia.Report
             TerminalSql.OpenCustTrans(lbCode1.Text.Trim());
             dbGrid.DataSource = TerminalSql.ds.Tables["THCItem"];
             dbGrid.DataBind();
-            if (TerminalSql.ds.Tables.Contains("WrkBerthInfo"))
+            if (TerminalSql.ds.Tables.Contains("WrkBerthInfo") && TerminalSql.ds.Tables["WrkBerthInfo"].Rows.Count > 0)
             {
                 DataRow row = TerminalSql.ds.Tables["WrkBerthInfo"].Rows[0];
                 if (row["MT20"].ToString() != "0" && row["MT20"].ToString() != "" && row["MT20"].ToString() != null) GetRate("20", "MT", row["MT20"].ToString());
@@ -991,12 +992,14 @@ namespace SolvoRio.SyriTia.Report
                 if (row["TransLaden40"].ToString() != "0" && row["TransLaden40"].ToString() != "" && row["TransLaden40"].ToString() != null) GetRateTrans("40", "FCL Or LCL", row["TransLaden40"].ToString());
                 if (row["TransLaden45"].ToString() != "0" && row["TransLaden45"].ToString() != "" && row["TransLaden45"].ToString() != null) GetRateTrans("45", "FCL Or LCL", row["TransLaden45"].ToString());
                 Total = 0;
+                TotalD = 0;
                 foreach (DataRow Rows in TerminalSql.ds.Tables["THCItem"].Rows)
                 {
                     if (Rows["Status"].ToString().Trim() == "THCItem")
                     {
                         Total += Convert.ToDouble(Rows["Amount"].ToString());
                     }
+                    else TotalD += Convert.ToDouble(Rows["Amount"].ToString());
                 }
                 unTItem.Value = Total;
                 unTDisc.Value = TotalD;
@@ -1047,7 +1050,7 @@ namespace SolvoRio.SyriTia.Report
 
         private void SaveItem(string Code, string Desc, string Rate, string Amount, string Total,string Tariff)
         {
-            DataRow[] OneRow = TerminalSql.ds.Tables["THCItem"].Select("ChrgCode='" + Code + "'");
+            DataRow[] OneRow = TerminalSql.ds.Tables["THCItem"].Select("ChrgCode='" + Tariff.Trim() + "'");
             DataRow OneR = null;
             if (OneRow.Length > 0) OneR = OneRow[0]; else OneR = TerminalSql.ds.Tables["THCItem"].NewRow();
             OneR["VoucherNo"] = txtVoucherno.Text.Trim() ;
@@ -1067,7 +1070,8 @@ namespace SolvoRio.SyriTia.Report
 
         private void btnGenerate_Click(object sender, System.EventArgs e)
         {
-            DataRow OneRow = TerminalSql.ds.Tables["THCHdr"].NewRow();
+            DataRow[] HdrRow = TerminalSql.ds.Tables["THCHdr"].Select("VoucherNo='" + txtVoucherno.Text.Trim().Replace("'", "''") + "'");
+            DataRow OneRow = HdrRow.Length > 0 ? HdrRow[0] : TerminalSql.ds.Tables["THCHdr"].NewRow();
             OneRow["VoucherNo"] = txtVoucherno.Text.Trim();
             OneRow["SCN"] = txtSCN.Text.Trim();
             OneRow["RefNo"] = lbRefNo.Text.Trim();
@@ -1078,7 +1082,7 @@ namespace SolvoRio.SyriTia.Report
             OneRow["VoucheredBy"] = userid;
             OneRow["THC"] = true;
             OneRow["TtlAmount"] = unTotal.Value;
-            TerminalSql.ds.Tables["THCHdr"].Rows.Add(OneRow);
+            if (HdrRow.Length == 0) TerminalSql.ds.Tables["THCHdr"].Rows.Add(OneRow);
                     if (!TerminalSql.UpdateDB("THCHdr")) MessageBox.Show(TerminalSql.GetErrorMsg); else
                 {
                     if (!TerminalSql.UpdateDB("THCItem")) MessageBox.Show(TerminalSql.GetErrorMsg); else
@@ -1188,6 +1192,7 @@ namespace SolvoRio.SyriTia.Report
                     unDisc.Text = Convert.ToString((Convert.ToDouble(frmSCNSearch.sSelected[2].ToString()))/100);
                     unDiscAmt.Value = (Convert.ToDouble(unDisc.Value) * Total);
                 }
+                frmSCNSearch.Dispose();
             }
         }
 
@@ -1290,7 +1295,7 @@ namespace SolvoRio.SyriTia.Report
             else MessageBox.Show("Cannot Find Record");
             if (bOk)
             {
-                if (!TerminalSql.UpdateDB("THCHdr")) MessageBox.Show(TerminalSql.GetErrorMsg); else bOk = true;
+                if (!TerminalSql.UpdateDB("THCHdr")) { MessageBox.Show(TerminalSql.GetErrorMsg); bOk = false; }
             }
             return bOk;
         }
@@ -1312,7 +1317,7 @@ namespace SolvoRio.SyriTia.Report
         {
             if (txtSCN.Text != "" && !txtSCN.ReadOnly)
             {
-                DataRow[] OneRow = TerminalSql.ds.Tables["SCN"].Select("SCN='" + txtSCN.Text.Trim() + "'");                
+                DataRow[] OneRow = TerminalSql.ds.Tables["SCN"].Select("SCN='" + txtSCN.Text.Trim().Replace("'", "''") + "'");                
                 if (OneRow.Length <= 0)
                 {
                     MessageBox.Show("Invalid SCN No...");

@@ -135,12 +135,20 @@ namespace SyriTia.Tests
 		{
 			Enter("E1", "EC1", 2);
 			Tariff("EC1", "5");
-			double total = 0, disc = 0;
+			double total = 0, disc = 0, again = 0;
 			List<string> invalid = null;
 			frmTerminalVoucher form = OpenFromMenu<frmTerminalVoucher>(main, "mnuTerminalVoucher");
 			UltraGrid grid = Ctl<UltraGrid>(form, "ugTerminalList");
+			// Edit on an empty list opens nothing.
+			Ctl<TextBox>(form, "txtSCN").Text = "E0";
+			Click(form, "btnFilter");
+			Click(form, "btnEdit");
 			entryScript = f =>
 			{
+				// A discount saved on E1, then another SCN is typed: the discount goes with E1's items.
+				Click(f, "btnSCN", "E1");
+				Click(f, "btnDisc", "D5");
+				Click(f, "btnSaveD");
 				TextBox scn = Ctl<TextBox>(f, "txtSCN");
 				scn.Text = "S999";
 				invalid = Dialogs.Run(() => typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scn, new object[] { EventArgs.Empty }));
@@ -152,12 +160,15 @@ namespace SyriTia.Tests
 				Click(f, "btnDisc", "D5");
 				Click(f, "btnDeleteD");
 				Click(f, "btnGenerate");
+				Click(f, "btnSCN", "E1");
+				again = (double)Ctl<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(f, "unTotal").Value;
 			};
 			Click(form, "btnNew");
 			Assert.Equal(new[] { "Invalid SCN No..." }, invalid);
 			Assert.Equal(4 * 100 + 40, total, 6);
 			Assert.Equal(22, disc, 6);
 			Assert.Equal(440, Ttl("RE1"), 6);
+			Assert.Equal(440, again, 6);
 			Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.WrkBerthPerf WHERE SCN = 'E1' AND THC = 1")));
 
 			Click(form, "btnLookUpSCN", "E1");

@@ -465,6 +465,7 @@ namespace SolvoRio.SyriTia.Voucher
                     LU.ShowDialog();
 
                     if (LU.bSelect) txtSCN.Text = LU.sSelected[0];
+                    LU.Dispose();
                 }
             }
             catch (Exception x)
@@ -507,6 +508,7 @@ namespace SolvoRio.SyriTia.Voucher
 
 		private void ShowEntry(string Mode)
 		{
+			if (Mode == "EDIT" && ugTerminalList.ActiveRow == null) return;
 			frmTHCEntry TE = new frmTHCEntry();
             TE.TerminalSql.SetConnection = TerminalSql.GetConnection;
 			TE.Mode=Mode;
@@ -522,6 +524,7 @@ namespace SolvoRio.SyriTia.Voucher
 
 			Form FRM = TE;
 			FRM.ShowDialog();
+			FRM.Dispose();
 		}
 
 
