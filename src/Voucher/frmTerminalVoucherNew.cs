@@ -483,6 +483,7 @@ namespace SolvoRio.SyriTia.Report
 					dlg.ShowDialog();
 					if(dlg.bSelect ) 
 						txtSCN.Text = dlg.sSelected[0];	
+					dlg.Dispose();
 				}
 			}
 			catch(Exception err)
@@ -1165,7 +1166,7 @@ namespace SolvoRio.SyriTia.Report
 									SaveItem(vCodeThc,vDescrThc,vRateThc,dAmount1,oogl45,vTariffThc,workrow[0]["VoucherNo"].ToString(),ivou);
 									oogl45=0;
 								}
-								else if(Hatch!=0)
+								if(Hatch!=0)
 								{
 									rowsthc=TerminalSql.ds.Tables["RefTariffCodeByType"].Select("Hatch=1");
 									if(rowsthc.Length>0)
@@ -2497,7 +2498,7 @@ namespace SolvoRio.SyriTia.Report
 
 					if(!refsql.GetServRunno(ref pAmount))
 					{
-						MessageBox.Show(TerminalSql.GetErrorMsg);
+						MessageBox.Show(refsql.GetErrorMsg);
 						return;
 					}
 
@@ -2548,7 +2549,7 @@ namespace SolvoRio.SyriTia.Report
 		{
 			if(Total>0)
 			{
-				DataRow[] rowsd=TerminalSql.ds.Tables["THCItem"].Select("ChrgCode='"+Code+"'");
+				DataRow[] rowsd=TerminalSql.ds.Tables["THCItem"].Select("ChrgCode='"+Tariff.Trim()+"' and VoucherNo='"+irunno.ToString()+"'");
 				DataRow rowitem=null;
 				if(rowsd.Length> 0)
 					rowitem=rowsd[0];

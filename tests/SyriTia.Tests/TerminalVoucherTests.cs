@@ -90,6 +90,12 @@ namespace SyriTia.Tests
 			Enter("G1", "GC1", 1);
 			Enter("G2", "GC2", 2);
 			Tariff("GC1", "10");
+			// G3 has hatch moves while a 45-foot OOG loading tariff exists: the hatch is charged all the same.
+			Enter("G3", "GC3", 1);
+			Tariff("GC3", "10");
+			Sql("UPDATE SYRITIAV2.dbo.WrkBerthPerf SET Hatch = 3 WHERE SCN = 'G3'");
+			Sql("INSERT INTO KPCREFTABLE.dbo.Ref_Tariff_Code (code, tariff_code, descr, rate, type, is_cont, THCType, Size, OOG) VALUES ('OOGL45', 'L45', 'OOG loading 45', 50, 'THC', 1, 'BRINENO', '45', 'Loading')");
+			Sql("INSERT INTO KPCREFTABLE.dbo.Ref_Tariff_Code (code, tariff_code, descr, rate, type, is_cont, THCType, Hatch) VALUES ('HATCH', 'H1', 'Hatch', 10, 'THC', 1, 'BRINENO', 1)");
 			Sql("INSERT INTO KPCREFTABLE.dbo.Ref_Tariff_Code (code, tariff_code, descr, rate, type, is_cont, THCType, Size, Status) VALUES ('THC20', 'G20', 'THC FCL 20', 80, 'THC', 1, 'BRINENO', '20', 'FCL')");
 			Sql("INSERT INTO SYRITIA.dbo.WIC (WicRefno, refno, scn, size, status, transhipment, loaded) VALUES ('W1', 'W1', 'G1', '20', 'MT', 1, 1)");
 			Sql("INSERT INTO SYRITIA.dbo.wicdishdr (scn, refno, craneno) VALUES ('G1', 'W1', 'QC1')");
@@ -106,10 +112,12 @@ namespace SyriTia.Tests
 			Click(form, "btnGenerate");
 			Tick(grid, "G1", "Select");
 			Tick(grid, "G2", "Select");
+			Tick(grid, "G3", "Select");
 			Click(form, "btnGenerate");
 			Assert.Equal(new[] { "No Record", "No Record" }, captions.Take(2));
 			Assert.Equal(2 * 100 * 0.9 + 40 * 0.9, Ttl("RG1"), 6);
 			Assert.Equal(4 * 80, Ttl("RG2"), 6);
+			Assert.Equal(2 * 100 * 0.9 + 3 * 10 * 0.9, Ttl("RG3"), 6);
 			Assert.Equal(2L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM SYRITIAV2.dbo.WrkBerthPerf WHERE SCN IN ('G1', 'G2') AND THC = 1")));
 			Assert.DoesNotContain(grid.Rows, r => r.Cells["SCN"].Text == "G1");
 
