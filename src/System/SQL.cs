@@ -90,7 +90,7 @@ namespace SolvoRio.SyriTia.SqlClass
                     cMyStr2 = "where 1=1" + filter + seldateout;
 
 
-                    cMyStrpara = " and dateIn >= '" + fromdate + "' and dateIn <= '" + dtNowDate.ToString("dd/MMM/yyyy") + "'" + seldateout;
+                    cMyStrpara = " and dateIn >= '" + fromdate + "' and dateIn <= '" + dtNowDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "'" + seldateout;
                     cMyStrpara = cMyStr2 + cMyStrpara;
                 }
                 else
@@ -99,7 +99,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 cMyStr2 = "select * from (" +
                     "Select t.period,s.scn, s.cycleno, s.containerno, s.size, s.contType, s.contStatus, s.Operator, s.contAgent, s.inMode as Mode, " +
                     "s.DateIn , s.DateOut, s.Vouchered, s.VoucherNo, s.VoucherBy, s.VoucherOn, DATEDIFF(DAY,s.DateIn,s.DateOut) as CountDay , s.VoucherPrinted, s.VouPrintedOn, " +
-                    "s.VouPrintedBy,   CASE WHEN t.period > 0 THEN DATEADD(day, t.Period, s.DateIn) WHEN t.period IS NULL THEN s.DateIn END AS newdatein   " +
+                    "s.VouPrintedBy,   CASE WHEN t.period > 0 THEN DATEADD(day, t.Period, s.DateIn) ELSE s.DateIn END AS newdatein   " +
                     "from Storage s   " +
                     "left outer join KPCREFTABLE.dbo.Ref_Customer_Tariff ct ";
                 if (sagttype == "CA")
@@ -159,7 +159,7 @@ namespace SolvoRio.SyriTia.SqlClass
                     cMyStr2 = "where " + filter + seldateout;
 
 
-                    cMyStrpara = " and dateIn >= '" + fromdate + "' and dateIn <= '" + dtNowDate.ToString("dd/MMM/yyyy") + "' " + seldateout;
+                    cMyStrpara = " and dateIn >= '" + fromdate + "' and dateIn <= '" + dtNowDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' " + seldateout;
                     cMyStrpara = cMyStr2 + cMyStrpara;
                 }
                 else
@@ -169,7 +169,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 cMyStr2 = "select * from (" +
                     "Select t.period,s.scn, s.cycleno, s.containerno, s.size, s.contType, s.contStatus, s.Operator, s.contAgent, s.inMode as Mode, " +
                     "s.DateIn , s.DateOut, s.Vouchered, s.VoucherNo, s.VoucherBy, s.VoucherOn, DATEDIFF(DAY,s.DateIn,s.DateOut) as CountDay , s.VoucherPrinted, s.VouPrintedOn, " +
-                    "s.VouPrintedBy,  CASE WHEN t.period > 0 THEN DATEADD(day, t.Period, s.DateIn) WHEN t.period IS NULL THEN s.DateIn END AS newdatein  " +
+                    "s.VouPrintedBy,  CASE WHEN t.period > 0 THEN DATEADD(day, t.Period, s.DateIn) ELSE s.DateIn END AS newdatein  " +
                     "from Storage s inner join  KPCeGateway.dbo.master_scn m on m.scn_no=s.scn " +
                     "left outer join  importhdr h  on (s.scn = h.SCN) " +
                     "left outer join  KPCREFTABLE.dbo.Ref_Customer_Tariff ct on (ct.customer = h.shipAgent and ct.status = s.contStatus and ct.size = s.size) " +
@@ -202,7 +202,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 cMyStr2 = cMyStr2 + "select * from (" +
                     "Select t.period,s.scn, s.cycleno, s.containerno, s.size, s.contType, s.contStatus, s.Operator, s.contAgent, s.inMode as Mode, " +
                     "s.DateIn , s.DateOut, s.Vouchered, s.VoucherNo, s.VoucherBy, s.VoucherOn, DATEDIFF(DAY,s.DateIn,s.DateOut) as CountDay , s.VoucherPrinted, s.VouPrintedOn, " +
-                    "s.VouPrintedBy,  CASE WHEN t.period > 0 THEN DATEADD(day, t.Period, s.DateIn) WHEN t.period IS NULL THEN s.DateIn END AS newdatein  " +
+                    "s.VouPrintedBy,  CASE WHEN t.period > 0 THEN DATEADD(day, t.Period, s.DateIn) ELSE s.DateIn END AS newdatein  " +
                     "from Storage s inner join  KPCeGateway.dbo.master_scn m on m.scn_no=s.scn " +
                     "left outer join  exporthdr  h  on (s.scn = h.SCN) " +
                     "left outer join  KPCREFTABLE.dbo.Ref_Customer_Tariff ct on (ct.customer = h.shipAgent and ct.status = s.contStatus and ct.size = s.size) " +
@@ -267,7 +267,7 @@ namespace SolvoRio.SyriTia.SqlClass
                     cMyStr2 = "where " + filter + seldateout;
 
 
-                    cMyStrpara = " and dateIn >= '" + fromdate + "' and dateIn <= '" + dtNowDate.ToString("dd/MMM/yyyy") + "' " + seldateout;
+                    cMyStrpara = " and dateIn >= '" + fromdate + "' and dateIn <= '" + dtNowDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' " + seldateout;
                     cMyStrpara = cMyStr2 + cMyStrpara;
                 }
                 else cMyStrpara = "where s.DateOut is not null and " + filter;
@@ -468,7 +468,7 @@ namespace SolvoRio.SyriTia.SqlClass
                     string fromdate = "01/Jan/2005";
                     cMyStr2 = "where " + filter;
 
-                    cMyStrpara = " and dateIn >= '" + fromdate + "' and dateIn <= '" + dtNowDate.ToString("dd/MMM/yyyy") + "' " + "and dateout is not null";
+                    cMyStrpara = " and dateIn >= '" + fromdate + "' and dateIn <= '" + dtNowDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' " + "and dateout is not null";
                     cMyStrpara = cMyStr2 + cMyStrpara;
                 }
                 else
@@ -476,7 +476,7 @@ namespace SolvoRio.SyriTia.SqlClass
 
                 cMyStr2 = "Select DISTINCT t.period,s.scn, s.cycleno, s.containerno, s.size, s.contType, s.contStatus, s.Operator, s.contAgent, s.inMode as Mode, " +
                     "s.DateIn , s.DateOut, s.Vouchered, s.VoucherNo, s.VoucherBy, s.VoucherOn, DATEDIFF(DAY,s.DateIn,s.DateOut) as CountDay , s.VoucherPrinted, s.VouPrintedOn,  " +
-                    "s.VouPrintedBy,  CASE WHEN t.period > 0 THEN DATEADD(day, t.Period, s.DateIn) WHEN t.period IS NULL THEN s.DateIn END AS newdatein  " +
+                    "s.VouPrintedBy,  CASE WHEN t.period > 0 THEN DATEADD(day, t.Period, s.DateIn) ELSE s.DateIn END AS newdatein  " +
                     "from Storage s  " +
                     "left outer join KPCREFTABLE.dbo.Ref_Customer_Tariff ct " +
                     "  on (ct.Code = s.contAgent and ct.status = s.contStatus " +

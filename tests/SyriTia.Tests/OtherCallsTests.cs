@@ -43,6 +43,14 @@ namespace SyriTia.Tests
 			Assert.Equal(new DateTime(2025, 1, 6), r["newdatein"]);
 			Assert.True(sql.OpenStorageNew2("Storage2", "s.scn = 'S15'", false, ""), sql.ErrMsg);
 			Assert.Equal(1, sql.ds.Tables["Storage2"].Rows.Count);
+			// a customer with no free days (period 0) is charged from the day in
+			Exec("INSERT INTO Storage (scn, cycleno, containerno, size, contStatus, contAgent, DateIn, DateOut) VALUES ('S15Z', 'C15Z', 'CONT15Z', '20', 'FCL', 'CA15Z', '01/Jan/2025', '20/Jan/2025')");
+			Exec("INSERT INTO ImportHdr (SCN, shipAgent) VALUES ('S15Z', 'CA15Z'); INSERT INTO ImportItem (SCN, containerno) VALUES ('S15Z', 'CONT15Z')");
+			Exec("INSERT INTO KPCeGateway.dbo.master_scn (scn_no, sa) VALUES ('S15Z', 'CA15Z')");
+			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_Customer_Tariff (Code, Customer, Size, Status, Tariff, Rate) VALUES ('T15Z', 'CA15Z', '20', 'FCL', 'STO', 2.5)");
+			Exec("INSERT INTO KPCREFTABLE.dbo.Ref_CustFreeStorage (Code, ItemNo, Size, Status, Period, Shipment, Tariff, Rate) VALUES ('CA15Z', '1', '20', 'FCL', 0, 'I', 'STO', 2.5)");
+			Assert.True(sql.OpenStorageNew2("Storage2", "s.scn = 'S15Z'", false, ""), sql.ErrMsg);
+			Assert.Equal(new DateTime(2025, 1, 1), sql.ds.Tables["Storage2"].Rows[0]["newdatein"]);
 			Assert.True(sql.OpenStorageChkShipmentTypeAll(" and s.scn = 'S15'"), sql.ErrMsg);
 			Assert.Equal("I", sql.ds.Tables["chkshipmenttype"].Rows[0]["shptype"]);
 			Assert.True(sql.OpenImportHdr("S15") && sql.OpenExportHdr("S15"));
@@ -74,6 +82,14 @@ namespace SyriTia.Tests
 			Assert.True(sql.OpenWIC("WIC", "scn = 'W16'", true), sql.errMsg);
 			Assert.Equal("WR2", sql.ds.Tables["WIC"].Rows[0]["WicRefno"]);
 			Assert.Equal(1, sql.ds.Tables["WIC"].Rows.Count);
+			// today's work instructions, on a machine whose dates read 11.12.2026
+			Exec("INSERT INTO WIC (WicRefno, refno, scn, dateIn) VALUES ('WR3', 'R3', 'W17', GETDATE())");
+			Exec("INSERT INTO WIC (WicRefno, refno, scn, dateIn) VALUES ('WR4', 'R4', 'W17', '01/Jan/2025')");
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try { Assert.True(sql.OpenWIC("WICToday", "", false), sql.errMsg); }
+			finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+			Assert.Equal("WR3", Assert.Single(sql.ds.Tables["WICToday"].Select("scn = 'W17'"))["WicRefno"]);
 			Assert.True(sql.OpenWIC("W15"));
 			Assert.Equal(1, sql.ds.Tables["dsWIC"].Rows.Count);
 		}

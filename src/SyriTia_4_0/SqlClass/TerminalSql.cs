@@ -66,6 +66,7 @@ namespace SolvoRio.SyriTia.SqlClass
             {
                 errMsg = ex.Message + ex.Source;
                 MessageBox.Show(errMsg);
+                return chkfail;
             }
 
             errMsg = TerminalSqlObj.GateWaySQLObj.GetErrorMsg;
@@ -104,7 +105,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (!filterDate)
                 {
                     newDate = DateTime.Today;
-                    wheredate = "where dateIn >= '" + newDate + "'";
+                    wheredate = "where dateIn >= '" + newDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "'";
                 }
                 else wheredate = "where " + filter;
 
