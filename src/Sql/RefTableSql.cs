@@ -23,8 +23,8 @@ namespace SolvoRio.SyriTia.Sql
 		{
 			try
 			{
-				SqlCommand cmd = new SqlCommand("UPDATE " + sRefTbl + ".dbo.RunningNo SET voucherNo = voucherNo + 1; " +
-					"SELECT voucherNo FROM " + sRefTbl + ".dbo.RunningNo", GetConnection);
+				SqlCommand cmd = new SqlCommand("BEGIN TRAN; UPDATE " + sRefTbl + ".dbo.RunningNo SET voucherNo = voucherNo + 1; " +
+					"SELECT voucherNo FROM " + sRefTbl + ".dbo.RunningNo; COMMIT", GetConnection);
 				sRunno = cmd.ExecuteScalar().ToString();
 				return true;
 			}

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using SolvoRio.SyriTia;
@@ -208,6 +209,11 @@ namespace SyriTia.Tests
 			Assert.True(clsStd.GetRowObj("JobNo", "where Prefix = 'JB' and apply_date = '20260102'", sql.GetConnection, ref rec));
 			Assert.Equal(1, Convert.ToInt32(rec[2]));
 			Dialogs.Run(() => Assert.False(clsStd.GetRowObj("NoSuchTable", "", sql.GetConnection, ref rec)));
+			// four users asking at once: a number whose counter is not saved is not given out, so none is given twice
+			var nos = new System.Collections.Concurrent.ConcurrentBag<string>();
+			var users = Enumerable.Range(0, 4).Select(u => new System.Threading.Thread(() => { StorageSql mine = new StorageSql(); for (int i = 0; i < 40; i++) nos.Add(clsStd.GetAutoNo(mine, "RC", "20260101", "1", 4)); })).ToList();
+			users.ForEach(t => t.Start()); users.ForEach(t => t.Join());
+			Assert.Equal(nos.Count(n => n != ""), nos.Where(n => n != "").Distinct().Count());
 		}
 
 		[Fact]

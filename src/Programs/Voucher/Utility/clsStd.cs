@@ -30,7 +30,7 @@ namespace SolvoRio.SyriTia.Stevedore
                                 cb.Items.Add(column.Header.Caption);
                         }
                     }
-                    cb.SelectedIndex = 0;
+                    if (cb.Items.Count > 0) cb.SelectedIndex = 0;
                 }
             }
         }
@@ -424,7 +424,7 @@ namespace SolvoRio.SyriTia.Stevedore
                 case "1":
                     if (lFound)
                     {
-                        sSQLStatement = "Update JobNo Set Counter = '" + newAccNo + "' where Prefix = '" + QuoteSql(cType) + "' and apply_date = '" + QuoteSql(applyDate) + "'";
+                        sSQLStatement = "Update JobNo Set Counter = '" + newAccNo + "' where Prefix = '" + QuoteSql(cType) + "' and apply_date = '" + QuoteSql(applyDate) + "' and Counter = '" + myRec[2].ToString().Trim() + "'";
                     }
                     else
                     {
@@ -432,8 +432,11 @@ namespace SolvoRio.SyriTia.Stevedore
                             "Values ('" + QuoteSql(cType) + "','" + QuoteSql(applyDate) + "','" + newAccNo + "')";
                     }
 
-                    if (!ExecuteWithTransaction(sSQLStatement, conn))
+                    if (!ExecuteWithTransaction(sSQLStatement, sql))
+                    {
                         cBreakCode = sql.GetErrorMsg;
+                        sAutoNo = "";
+                    }
                     break;
                 case "2":
                     break;
@@ -483,18 +486,18 @@ namespace SolvoRio.SyriTia.Stevedore
 
         #region General Function for Sql Database Command
 
-        private static bool ExecuteWithTransaction(string SQLStatement, SqlConnection con)
+        private static bool ExecuteWithTransaction(string SQLStatement, SqlBaseLib sql)
         {
             Boolean bResult = false;
             SqlTransaction myTransaction = null;
             try
             {
-                myTransaction = con.BeginTransaction();
+                myTransaction = sql.GetConnection.BeginTransaction();
                 SqlCommand xCom = new SqlCommand();
                 xCom.CommandText = SQLStatement;
-                xCom.Connection = con;
+                xCom.Connection = sql.GetConnection;
                 xCom.Transaction = myTransaction;
-                xCom.ExecuteNonQuery();
+                if (xCom.ExecuteNonQuery() == 0) throw new Exception("no row updated");
                 myTransaction.Commit();
                 bResult = true;
             }
@@ -504,7 +507,7 @@ namespace SolvoRio.SyriTia.Stevedore
                     myTransaction.Rollback();
 
 
-               string cBreakCode = "ExecuteWithTransaction :" + ex.Message;
+               sql.SetErrorMsg = "ExecuteWithTransaction :" + ex.Message;
              }
             finally
             {
