@@ -813,7 +813,7 @@ namespace SolvoRio.SyriTia.Report
                 {
                     DtFr = ConvertToDateTime(this.uCalCmbFr.Value);
                     DtTo = ConvertToDateTime(this.uCalCmbTo.Value);
-                    strFilter = strFilter + " and DateIn >= '" + DtFr.ToString("dd/MMM/yyyy") + "' and DateIn <= '" + DtTo.AddDays(1).ToString("dd/MMM/yyyy") + "'";
+                    strFilter = strFilter + " and DateIn >= '" + DtFr.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' and DateIn <= '" + DtTo.AddDays(1).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "'";
                     bDate = true;
                 }
 
@@ -821,7 +821,7 @@ namespace SolvoRio.SyriTia.Report
                 {
                     DtFrout = ConvertToDateTime(this.uCalCmbFrOut.Value);
                     DtToout = ConvertToDateTime(this.uCalCmbToOut.Value);
-                    strFilter = strFilter + " and DateOut >= '" + DtFrout.ToString("dd/MMM/yyyy") + "' and DateOut <= '" + DtToout.AddDays(1).ToString("dd/MMM/yyyy") + "'";
+                    strFilter = strFilter + " and DateOut >= '" + DtFrout.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' and DateOut <= '" + DtToout.AddDays(1).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "'";
                     bDate = true;
                 }
 

@@ -635,7 +635,7 @@ namespace SolvoRio.SyriTia.Voucher
 					dtFrDate = ConvertToDateTime(uCalCmbFr.Value);
 					dtToDate = ConvertToDateTime(uCalCmbTo.Value);
 
-					strFilter += " and DateIn >= '" + dtFrDate.ToString("dd/MMM/yyyy") + "' and DateIn <= '" + dtToDate.AddDays(1).ToString("dd/MMM/yyyy") + "' and dateout is not null";
+					strFilter += " and DateIn >= '" + dtFrDate.ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' and DateIn <= '" + dtToDate.AddDays(1).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' and dateout is not null";
 					option = true;
 				}
 			
