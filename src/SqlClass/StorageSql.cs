@@ -78,7 +78,7 @@ namespace SolvoRio.SyriTia.SqlClass
             string cMyStr2, cMyStrpara = "";
             string seldateout = " and dateout is not null";
 
-            bool OpenStorageRet_loc = false;
+            bool bResult = false;
             DateTime dtNowDate;
 
             try
@@ -129,7 +129,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (!OpenTable(TBName, cMyStr2, ref ds))
                     ErrMsg = base.GetErrorMsg;
                 else
-                    OpenStorageRet_loc = true;
+                    bResult = true;
             }
 
             catch (Exception excp)
@@ -137,7 +137,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 ErrMsg = excp.Message + "\n" + excp.Source;
             }
 
-            return OpenStorageRet_loc;
+            return bResult;
 
         }
 
@@ -147,7 +147,7 @@ namespace SolvoRio.SyriTia.SqlClass
             string cMyStr2, cMyStr3, cMyStrpara = "";
             string seldateout = " and dateout is not null";
 
-            bool OpenStorageRet_loc = false;
+            bool bResult = false;
             DateTime dtNowDate;
 
             try
@@ -237,7 +237,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (!OpenTable(TBName, FinalSql, ref ds))
                     ErrMsg = base.GetErrorMsg;
                 else
-                    OpenStorageRet_loc = true;
+                    bResult = true;
             }
 
             catch (Exception excp)
@@ -245,7 +245,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 ErrMsg = excp.Message + "\n" + excp.Source;
             }
 
-            return OpenStorageRet_loc;
+            return bResult;
 
         }
 
@@ -255,7 +255,7 @@ namespace SolvoRio.SyriTia.SqlClass
             string cMyStr2, cMyStrpara = "";
             string seldateout = " and dateout is not null";
 
-            bool OpenStorageRet_loc = false;
+            bool bResult = false;
             DateTime dtNowDate;
 
             try
@@ -294,7 +294,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (!OpenTable(TBName, FinalSql, ref ds))
                     ErrMsg = base.GetErrorMsg;
                 else
-                    OpenStorageRet_loc = true;
+                    bResult = true;
             }
 
             catch (Exception excp)
@@ -302,13 +302,13 @@ namespace SolvoRio.SyriTia.SqlClass
                 ErrMsg = excp.Message + "\n" + excp.Source;
             }
 
-            return OpenStorageRet_loc;
+            return bResult;
 
         }
 
         public bool OpenStorageRefCustomerTariff(string scustcode, string ssize, string sstatus)
         {
-            bool OpenStorageRefCustomerTariffRet_loc = false;
+            bool bResult = false;
 
             string sMyStr;
             sMyStr = "SELECT Customer, Code, Tariff, Rate " +
@@ -323,15 +323,15 @@ namespace SolvoRio.SyriTia.SqlClass
             if (!OpenTable("refcustomertariff", sMyStr, ref ds))
                 ErrMsg = base.GetErrorMsg;
             else
-                OpenStorageRefCustomerTariffRet_loc = true;
+                bResult = true;
 
-            return OpenStorageRefCustomerTariffRet_loc;
+            return bResult;
 
         }
 
         public bool OpenStorageRefCustomerTariff()
         {
-            bool OpenStorageRefCustomerTariffNewRet_loc = false;
+            bool bResult = false;
 
             string sMyStr;
             sMyStr = "SELECT Customer, Code, Size, Status, Tariff, Rate " +
@@ -340,9 +340,9 @@ namespace SolvoRio.SyriTia.SqlClass
             if (!OpenTable("refcustomertariff", sMyStr, ref ds))
                 ErrMsg = base.GetErrorMsg;
             else
-                OpenStorageRefCustomerTariffNewRet_loc = true;
+                bResult = true;
 
-            return OpenStorageRefCustomerTariffNewRet_loc;
+            return bResult;
 
         }
         
@@ -351,7 +351,7 @@ namespace SolvoRio.SyriTia.SqlClass
         public bool OpenStorageChkShipmentType(string scycleno)
         {
             
-            bool OpenStorageChkShipmentTypeRet_loc = false;
+            bool bResult = false;
 
             string sMyStr;
 
@@ -367,16 +367,16 @@ namespace SolvoRio.SyriTia.SqlClass
             if (!OpenTable("chkshipmenttype", sMyStr, ref ds))
                 ErrMsg = base.GetErrorMsg;
             else
-                OpenStorageChkShipmentTypeRet_loc = true;
+                bResult = true;
 
-            return OpenStorageChkShipmentTypeRet_loc;
+            return bResult;
 
         }
 
         public bool OpenStorageChkShipmentTypeAll(string sFilter)
         {
             
-            bool OpenStorageChkShipmentTypeAllRet_loc = false;
+            bool bResult = false;
 
             string sMyStr;
 
@@ -400,16 +400,16 @@ namespace SolvoRio.SyriTia.SqlClass
             if (!OpenTable("chkshipmenttype", sMyStr, ref ds))
                 ErrMsg = base.GetErrorMsg;
             else
-                OpenStorageChkShipmentTypeAllRet_loc = true;
+                bResult = true;
 
-            return OpenStorageChkShipmentTypeAllRet_loc;
+            return bResult;
 
         }
 
 
         public bool OpenStorageRefCustFreeStorage(string sshptype, string ssize, string sstatus, string scode)
         {
-            bool OpenStorageRefCustFreeStorageRet_loc = false;
+            bool bResult = false;
 
             string sMyStr;
 
@@ -423,16 +423,16 @@ namespace SolvoRio.SyriTia.SqlClass
             if (!OpenTable("refcustfreestorage", sMyStr, ref ds))
                 ErrMsg = base.GetErrorMsg;
             else
-                OpenStorageRefCustFreeStorageRet_loc = true;
+                bResult = true;
 
-            return OpenStorageRefCustFreeStorageRet_loc;
+            return bResult;
 
         }
 
         public bool OpenStorageRefCustFreeStorage()
         {
             
-            bool OpenStorageRefCustFreeStorageNewRet_loc = false;
+            bool bResult = false;
 
             string sMyStr;
 
@@ -446,9 +446,9 @@ namespace SolvoRio.SyriTia.SqlClass
             if (!OpenTable("refcustfreestorage", sMyStr, ref ds))
                 ErrMsg = base.GetErrorMsg;
             else
-                OpenStorageRefCustFreeStorageNewRet_loc = true;
+                bResult = true;
 
-            return OpenStorageRefCustFreeStorageNewRet_loc;
+            return bResult;
 
         }
 
@@ -457,7 +457,7 @@ namespace SolvoRio.SyriTia.SqlClass
         {
             string cMyStr2, cMyStrpara = "";
 
-            bool OpenFAStorageRet_loc = false;
+            bool bResult = false;
             DateTime dtNowDate;
 
             try
@@ -509,7 +509,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (!OpenTable(TBName, cMyStr2, ref ds))
                     ErrMsg = base.GetErrorMsg;
                 else
-                    OpenFAStorageRet_loc = true;
+                    bResult = true;
             }
 
             catch (Exception excp)
@@ -517,13 +517,13 @@ namespace SolvoRio.SyriTia.SqlClass
                 ErrMsg = excp.Message + "\n" + excp.Source;
             }
 
-            return OpenFAStorageRet_loc;
+            return bResult;
 
         }
 
         public bool OpenRefTraderProfile(string TBName, bool filterOperator)
         {
-            bool OpenRefTraderProfileRet_loc = false;
+            bool bResult = false;
 
             try
             {
@@ -549,19 +549,19 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (!StorageSqlObj.RefSQLObj.OpenTable(TBName, cMyStr, ref ds))
                     ErrMsg = StorageSqlObj.RefSQLObj.GetErrorMsg.ToString();
                 else
-                    OpenRefTraderProfileRet_loc = true;
+                    bResult = true;
             }
             catch (Exception excp)
             {
                 ErrMsg = excp.Message + "\n" + excp.Source;
             }
 
-            return OpenRefTraderProfileRet_loc;
+            return bResult;
         }
 
         public bool OpenRefFATraderProfile(string TBName, bool filterOperator, string FCode)
         {
-            bool OpenRefTraderProfileRet_loc = false;
+            bool bResult = false;
 
             try
             {
@@ -602,21 +602,21 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (!StorageSqlObj.RefSQLObj.OpenTable(TBName, cMyStr, ref ds))
                     ErrMsg = StorageSqlObj.RefSQLObj.GetErrorMsg.ToString();
                 else
-                    OpenRefTraderProfileRet_loc = true;
+                    bResult = true;
             }
             catch (Exception excp)
             {
                 ErrMsg = excp.Message + "\n" + excp.Source;
             }
 
-            return OpenRefTraderProfileRet_loc;
+            return bResult;
 
         }
 
         public bool OpenMasterSCN(string TBName, string sFilter)
         {
 
-            bool OpenMasterSCNRet_loc = false;
+            bool bResult = false;
 
             try
             {
@@ -628,20 +628,20 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (!StorageSqlObj.GatewaySQLObj.OpenTable(TBName, cMyStr, ref ds))
                     ErrMsg = StorageSqlObj.GatewaySQLObj.GetErrorMsg;
                 else
-                    OpenMasterSCNRet_loc = true;
+                    bResult = true;
             }
             catch (Exception excp)
             {
                 ErrMsg = excp.Message + "\n" + excp.Source;
             }
 
-            return OpenMasterSCNRet_loc;
+            return bResult;
         }
 
         public bool OpenImportHdr(string scn)
         {
 
-            bool OpenImportHdrRet_loc = false;
+            bool bResult = false;
 
             string sMyStr;
 
@@ -651,15 +651,15 @@ namespace SolvoRio.SyriTia.SqlClass
             if (!OpenTable("ImportHdr", sMyStr, ref ds))
                 ErrMsg = base.GetErrorMsg;
             else
-                OpenImportHdrRet_loc = true;
+                bResult = true;
 
-            return OpenImportHdrRet_loc;
+            return bResult;
 
         }
 
         public bool OpenExportHdr(string scn)
         {
-            bool OpenExportHdrRet_loc = false;
+            bool bResult = false;
 
             string sMyStr;
 
@@ -669,14 +669,14 @@ namespace SolvoRio.SyriTia.SqlClass
             if (!OpenTable("ExportHdr", sMyStr, ref ds))
                 ErrMsg = base.GetErrorMsg;
             else
-                OpenExportHdrRet_loc = true;
+                bResult = true;
 
-            return OpenExportHdrRet_loc;
+            return bResult;
         }
 
         public bool OpenImportExportItem(string sFilter)
         {
-            bool OpenImpExpItemRet_loc = false;
+            bool bResult = false;
 
             string sMyStr;
 
@@ -695,15 +695,15 @@ namespace SolvoRio.SyriTia.SqlClass
             if (!OpenTable("ImpExpItem", sMyStr, ref ds))
                 ErrMsg = base.GetErrorMsg;
             else
-                OpenImpExpItemRet_loc = true;
+                bResult = true;
 
-            return OpenImpExpItemRet_loc;
+            return bResult;
 
         }
 
         public bool OpenRunningNo(string TBName)
         {
-            bool OpenRunningNoRet_loc = false;
+            bool bResult = false;
 
             try
             {
@@ -713,34 +713,34 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (!OpenTable(TBName, cMyStr, ref ds))
                     ErrMsg = base.GetErrorMsg.ToString();
                 else
-                    OpenRunningNoRet_loc = true;
+                    bResult = true;
             }
             catch (Exception excp)
             {
                 ErrMsg = excp.Message + "\n" + excp.Source;
             }
 
-            return OpenRunningNoRet_loc;
+            return bResult;
         }
 
         public bool UpdateStorageGenerated(string TableName, DataSet ds1)
         {
-            bool UpdateStorageGeneratedRet_loc = false;
+            bool bResult = false;
 
             if (setStorageGeneratedSQLCmd())
             {
 
                 if (UpdateTable(TableName, ref ad, ref ds1))
-                    UpdateStorageGeneratedRet_loc = true;
+                    bResult = true;
                 else ErrMsg = GetErrorMsg;
             }
 
-            return UpdateStorageGeneratedRet_loc;
+            return bResult;
         }
 
         public bool setStorageGeneratedSQLCmd()
         {
-            bool setStorageGeneratedSQLCmdRet_loc = false;
+            bool bResult = false;
 
             try
             {
@@ -756,7 +756,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (setStorageGeneratedSQLParameter(ref updCmd))
                 {
                     ad.UpdateCommand = updCmd;
-                    setStorageGeneratedSQLCmdRet_loc = true;
+                    bResult = true;
                 }
             }
             catch (Exception e)
@@ -764,7 +764,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 ErrMsg = "setStorageGeneratedSQLCmd : " + e.Message;
             }
 
-            return setStorageGeneratedSQLCmdRet_loc;
+            return bResult;
         }
 
 
@@ -773,7 +773,7 @@ namespace SolvoRio.SyriTia.SqlClass
         #region Initialise Cmd Parameter
         private bool setStorageGeneratedSQLParameter(ref SqlCommand cmd)
         {
-            bool setStorageGeneratedSQLParameterRet_loc = false;
+            bool bResult = false;
 
             try
             {
@@ -789,7 +789,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 cmd.Parameters.Add(new SqlParameter("@OriCycleno", SqlDbType.NVarChar, 10, ParameterDirection.Input, false, 0, 0, "Cycleno", DataRowVersion.Original, null));
                 cmd.Parameters.Add(new SqlParameter("@OriContainerNo", SqlDbType.NVarChar, 17, ParameterDirection.Input, false, 0, 0, "containerno", DataRowVersion.Original, null));
 
-                setStorageGeneratedSQLParameterRet_loc = true;
+                bResult = true;
 
             }
             catch (Exception e)
@@ -797,28 +797,28 @@ namespace SolvoRio.SyriTia.SqlClass
                 ErrMsg = "setStorageGeneratedSQLParameter : " + e.Message;
             }
 
-            return setStorageGeneratedSQLParameterRet_loc;
+            return bResult;
         }
         #endregion
 
         public bool UpdateVoucherNo(string TableName, DataSet ds)
         {
-            bool UpdateVoucherNoRet_loc = false;
+            bool bResult = false;
 
             if (setVoucherNoSQLCmd())
             {
 
                 if (UpdateTable(TableName, ref ad, ref ds))
-                    UpdateVoucherNoRet_loc = true;
+                    bResult = true;
                 else ErrMsg = GetErrorMsg;
             }
 
-            return UpdateVoucherNoRet_loc;
+            return bResult;
         }
 
         public bool setVoucherNoSQLCmd()
         {
-            bool setVoucherNoSQLCmdRet_loc = false;
+            bool bResult = false;
 
             try
             {				
@@ -828,7 +828,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 if (setVoucherNoSQLParameter(ref updCmd))
                 {
                     ad.UpdateCommand = updCmd;
-                    setVoucherNoSQLCmdRet_loc = true;
+                    bResult = true;
                 }
             }
             catch (Exception e)
@@ -836,13 +836,13 @@ namespace SolvoRio.SyriTia.SqlClass
                 ErrMsg = "setVoucherNoSQLCmd : " + e.Message;
             }
 
-            return setVoucherNoSQLCmdRet_loc;
+            return bResult;
         }
 
         #region Initialise Cmd Parameter
         private bool setVoucherNoSQLParameter(ref SqlCommand cmd)
         {
-            bool setVoucherNoSQLParameterRet_loc = false;
+            bool bResult = false;
 
             try
             {
@@ -851,7 +851,7 @@ namespace SolvoRio.SyriTia.SqlClass
                 cmd.Parameters.Clear();
                 cmd.Parameters.Add(new SqlParameter("@VoucherNo", SqlDbType.NVarChar, 15, "VoucherNo"));
 
-                setVoucherNoSQLParameterRet_loc = true;
+                bResult = true;
 
             }
             catch (Exception e)
@@ -859,13 +859,13 @@ namespace SolvoRio.SyriTia.SqlClass
                 ErrMsg = "setVoucherNoSQLParameter : " + e.Message;
             }
 
-            return setVoucherNoSQLParameterRet_loc;
+            return bResult;
         }
         #endregion
 
         public bool UpdateVoucherNo()
         {
-            bool UpdateVoucherNoRet_loc = false;
+            bool bResult = false;
 
             try
             {
@@ -876,34 +876,34 @@ namespace SolvoRio.SyriTia.SqlClass
 
                 cmdlocal.Connection = GetConnection;
                 cmdlocal.ExecuteNonQuery();
-                UpdateVoucherNoRet_loc = true;
+                bResult = true;
             }
             catch (Exception e)
             {
                 ErrMsg = "setVoucherNoSQLCmd : " + e.Message;
             }
 
-            return UpdateVoucherNoRet_loc;
+            return bResult;
         }
 
         public bool UpdateStoragePrinted(string TableName, DataSet ds)
         {
-            bool UpdateStoragePrintedRet_loc = false;
+            bool bResult = false;
 
             if (setStoragePrintedSQLCmd())
             {
 
                 if (UpdateTable(TableName, ref ad, ref ds))
-                    UpdateStoragePrintedRet_loc = true;
+                    bResult = true;
                 else ErrMsg = GetErrorMsg;
             }
 
-            return UpdateStoragePrintedRet_loc;
+            return bResult;
         }
 
         private bool setStoragePrintedSQLCmd()
         {
-            bool setStoragePrintedSQLCmdRet_loc = false;
+            bool bResult = false;
 
             try
             {
@@ -916,14 +916,14 @@ namespace SolvoRio.SyriTia.SqlClass
                 setStoragePrintedSQLParameter(ref updCmd);
 
                 ad.UpdateCommand = updCmd;
-                setStoragePrintedSQLCmdRet_loc = true;
+                bResult = true;
             }
             catch (Exception e)
             {
                 ErrMsg = "setStoragePrintedSQLCmd : " + e.Message;
             }
 
-            return setStoragePrintedSQLCmdRet_loc;
+            return bResult;
         }
 
         #region Initialise Cmd Parameter
