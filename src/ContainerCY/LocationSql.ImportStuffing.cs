@@ -17,17 +17,17 @@ namespace SolvoRio.SyriTia.ContainerCY
             myCommand.CommandType = CommandType.StoredProcedure;
             myCommand.CommandText = "brineno_UpdateSKI";
             myCommand.Connection = GetConnection;
-            int num = 0;
+            int af = 0;
             try
             {
-                num = myCommand.ExecuteNonQuery();
+                af = myCommand.ExecuteNonQuery();
             }
             catch (Exception e)
             {
                 SetErrorMsg = e.Message;
             }
 
-            return num > 0;
+            return af > 0;
         }
         private void SetSKIParameter(ref SqlCommand cmd, string vesselID, string brinenoVslID, string shipAgent,
                 string containerno, string contStatus, string contAgent, string importer, double tonnage, bool transhipment,
@@ -80,17 +80,17 @@ namespace SolvoRio.SyriTia.ContainerCY
             myCommand.CommandType = CommandType.StoredProcedure;
             myCommand.CommandText = "BRINENO_UpdateContActivitySKI";
             myCommand.Connection = GetConnection;
-            int num = 0;
+            int af = 0;
             try
             {
-                num = myCommand.ExecuteNonQuery();
+                af = myCommand.ExecuteNonQuery();
             }
             catch (Exception e)
             {
                 SetErrorMsg = e.Message;
             }
 
-            return num > 0;
+            return af > 0;
         }
 
         private void SetContHistoryParameter(ref SqlCommand cmd, string locationcy, string cylocationNext, double Size, string vesselID, string brinenoVslID, string Operator, string containerno, string contStatus,
@@ -154,17 +154,17 @@ namespace SolvoRio.SyriTia.ContainerCY
             myCommand.CommandType = CommandType.StoredProcedure;
             myCommand.CommandText = "BRINENO_UpdateStuffingBefore";
             myCommand.Connection = GetConnection;
-            int num = 0;
+            int af = 0;
             try
             {
-                num = myCommand.ExecuteNonQuery();
+                af = myCommand.ExecuteNonQuery();
             }
             catch (Exception e)
             {
                 SetErrorMsg = e.Message;
             }
 
-            return num > 0;
+            return af > 0;
         }
         private void SetStuffingParameter(ref SqlCommand cmd, string locationcy, string vesselID, string brinenoVslID, string Operator, string containerno, string contStatus,
                 string contAgent, double tonnage, double size, string cargotype, string refno, string contractor,
@@ -216,17 +216,17 @@ namespace SolvoRio.SyriTia.ContainerCY
             myCommand.CommandType = CommandType.StoredProcedure;
             myCommand.CommandText = "BRINENO_UpdateStuffingDone";
             myCommand.Connection = GetConnection;
-            int num = 0;
+            int af = 0;
             try
             {
-                num = myCommand.ExecuteNonQuery();
+                af = myCommand.ExecuteNonQuery();
             }
             catch (Exception e)
             {
                 SetErrorMsg = e.Message;
             }
 
-            return num > 0;
+            return af > 0;
         }
         private void SetStuffingDoneParameter(ref SqlCommand cmd,string locationcy,string nextlocationcy, string vesselID, string brinenoVslID, string Operator, string containerno, string contStatus,
                 string contAgent, double tonnage, double size, string Activity, DateTime dateOut)
@@ -266,17 +266,17 @@ namespace SolvoRio.SyriTia.ContainerCY
             myCommand.CommandType = CommandType.StoredProcedure;
             myCommand.CommandText = "BRINENO_UpdateStuffingData";
             myCommand.Connection = GetConnection;
-            int num = 0;
+            int af = 0;
             try
             {
-                num = myCommand.ExecuteNonQuery();
+                af = myCommand.ExecuteNonQuery();
             }
             catch (Exception e)
             {
                 SetErrorMsg = e.Message;
             }
 
-            return num > 0;
+            return af > 0;
         }
         private void SetStuffingUpdDataParameter(ref SqlCommand cmd, string vesselID, string brinenoVslID, string containerno, string cargotype, string refno, string contractor,
             string note, DateTime DateApply)
@@ -311,17 +311,17 @@ namespace SolvoRio.SyriTia.ContainerCY
             myCommand.CommandType = CommandType.StoredProcedure;
             myCommand.CommandText = "BRINENO_DeleteStuffingData";
             myCommand.Connection = GetConnection;
-            int num = 0;
+            int af = 0;
             try
             {
-                num = myCommand.ExecuteNonQuery();
+                af = myCommand.ExecuteNonQuery();
             }
             catch (Exception e)
             {
                 SetErrorMsg = e.Message;
             }
 
-            return num > 0;
+            return af > 0;
         }
         private void SetStuffingDeleteParameter(ref SqlCommand cmd, string vesselID, string brinenoVslID, string containerno,
             string Actiontype, string cylocation, string cylocationNext, string Activity, double Size)
@@ -361,17 +361,17 @@ namespace SolvoRio.SyriTia.ContainerCY
             myCommand.CommandType = CommandType.StoredProcedure;
             myCommand.CommandText = "BRINENO_UpdateShifting";
             myCommand.Connection = GetConnection;
-            int num = 0;
+            int af = 0;
             try
             {
-                num = myCommand.ExecuteNonQuery();
+                af = myCommand.ExecuteNonQuery();
             }
             catch (Exception e)
             {
                 SetErrorMsg = e.Message;
             }
 
-            return num > 0;
+            return af > 0;
         }
         #endregion shift
     }
