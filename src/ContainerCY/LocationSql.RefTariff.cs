@@ -46,9 +46,9 @@ namespace SolvoRio.SyriTia.ContainerCY
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@tariff_code", System.Data.SqlDbType.NVarChar, 10, "tariff_code"));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ChargesCode", System.Data.SqlDbType.NVarChar, 10, "ChargesCode"));
 
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_Class", System.Data.SqlDbType.NVarChar, 2, System.Data.ParameterDirection.Input, false, 0, 0, "Class", System.Data.DataRowVersion.Original, (object)null));
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_particulars", System.Data.SqlDbType.NVarChar, 20, System.Data.ParameterDirection.Input, false, 0, 0, "particulars", System.Data.DataRowVersion.Original, (object)null));
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_ID_Chasis", System.Data.SqlDbType.NVarChar, 15, System.Data.ParameterDirection.Input, false, 0, 0, "ID_Chasis", System.Data.DataRowVersion.Original, (object)null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_Class", System.Data.SqlDbType.NVarChar, 2, System.Data.ParameterDirection.Input, false, 0, 0, "Class", System.Data.DataRowVersion.Original, null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_particulars", System.Data.SqlDbType.NVarChar, 20, System.Data.ParameterDirection.Input, false, 0, 0, "particulars", System.Data.DataRowVersion.Original, null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_ID_Chasis", System.Data.SqlDbType.NVarChar, 15, System.Data.ParameterDirection.Input, false, 0, 0, "ID_Chasis", System.Data.DataRowVersion.Original, null));
         }
         /*End BRINENOEquipmentlistItem*/
 
@@ -120,8 +120,8 @@ namespace SolvoRio.SyriTia.ContainerCY
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@DGClass", System.Data.SqlDbType.NVarChar, 2, "DGClass"));  
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Transhipment", System.Data.SqlDbType.Bit, 1, "Transhipment")); 
 
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_code", System.Data.SqlDbType.NVarChar, 15, System.Data.ParameterDirection.Input, false, 0, 0, "code", System.Data.DataRowVersion.Original, (object)null));
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_tariff_code", System.Data.SqlDbType.NVarChar, 15, System.Data.ParameterDirection.Input, false, 0, 0, "tariff_code", System.Data.DataRowVersion.Original, (object)null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_code", System.Data.SqlDbType.NVarChar, 15, System.Data.ParameterDirection.Input, false, 0, 0, "code", System.Data.DataRowVersion.Original, null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_tariff_code", System.Data.SqlDbType.NVarChar, 15, System.Data.ParameterDirection.Input, false, 0, 0, "tariff_code", System.Data.DataRowVersion.Original, null));
         }
         /*End Ref_Tariff_Code*/
 
@@ -180,7 +180,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@rate5", System.Data.SqlDbType.Float, 8, "rate5"));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@tpgh6", System.Data.SqlDbType.Float, 8, "tpgh6"));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@rate6", System.Data.SqlDbType.Float, 8, "rate6"));
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_tpgh_code", System.Data.SqlDbType.NVarChar, 6, System.Data.ParameterDirection.Input, false, 0, 0, "tpgh_code", System.Data.DataRowVersion.Original, (object)null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_tpgh_code", System.Data.SqlDbType.NVarChar, 6, System.Data.ParameterDirection.Input, false, 0, 0, "tpgh_code", System.Data.DataRowVersion.Original, null));
         }
         /*END Ref_TPGH_Code*/
 
@@ -273,8 +273,8 @@ namespace SolvoRio.SyriTia.ContainerCY
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Status", System.Data.SqlDbType.NVarChar, 3, "Status"));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Period", System.Data.SqlDbType.Int, 4, "Period"));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Shipment", System.Data.SqlDbType.NVarChar, 1, "Shipment"));
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_Code", System.Data.SqlDbType.NVarChar, 10, System.Data.ParameterDirection.Input, false, 0, 0, "Code", System.Data.DataRowVersion.Original, (object)null));
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_ItemNo", System.Data.SqlDbType.NVarChar, 10, System.Data.ParameterDirection.Input, false, 0, 0, "ItemNo", System.Data.DataRowVersion.Original, (object)null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_Code", System.Data.SqlDbType.NVarChar, 10, System.Data.ParameterDirection.Input, false, 0, 0, "Code", System.Data.DataRowVersion.Original, null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_ItemNo", System.Data.SqlDbType.NVarChar, 10, System.Data.ParameterDirection.Input, false, 0, 0, "ItemNo", System.Data.DataRowVersion.Original, null));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Tariff", System.Data.SqlDbType.NVarChar, 15, "Tariff"));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Rate", System.Data.SqlDbType.Float, 8, "Rate"));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@DayOneChrg", System.Data.SqlDbType.Bit, 1, "DayOneChrg"));
@@ -331,8 +331,8 @@ namespace SolvoRio.SyriTia.ContainerCY
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Rate", System.Data.SqlDbType.Float, 8, "Rate"));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@THCType", System.Data.SqlDbType.NVarChar, 10, "THCType"));
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Shipment", System.Data.SqlDbType.NVarChar, 1, "Shipment"));
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_Code", System.Data.SqlDbType.NVarChar, 10, System.Data.ParameterDirection.Input, false, 0, 0, "Code", System.Data.DataRowVersion.Original, (object)null));
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_ItemNo", System.Data.SqlDbType.NVarChar, 10, System.Data.ParameterDirection.Input, false, 0, 0, "ItemNo", System.Data.DataRowVersion.Original, (object)null));     
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_Code", System.Data.SqlDbType.NVarChar, 10, System.Data.ParameterDirection.Input, false, 0, 0, "Code", System.Data.DataRowVersion.Original, null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_ItemNo", System.Data.SqlDbType.NVarChar, 10, System.Data.ParameterDirection.Input, false, 0, 0, "ItemNo", System.Data.DataRowVersion.Original, null));     
          }
         /*End Ref_CustTrans*/
         /*Start Ref_UrgentStuffing*/
@@ -385,7 +385,7 @@ namespace SolvoRio.SyriTia.ContainerCY
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@UpdateDate", System.Data.SqlDbType.DateTime, 8, "UpdateDate")); 
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Type", System.Data.SqlDbType.NVarChar, 10, "Type"));
 
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_Code", System.Data.SqlDbType.NVarChar, 15, System.Data.ParameterDirection.Input, false, 0, 0, "Code", System.Data.DataRowVersion.Original, (object)null));
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_Code", System.Data.SqlDbType.NVarChar, 15, System.Data.ParameterDirection.Input, false, 0, 0, "Code", System.Data.DataRowVersion.Original, null));
         }
         /*End Ref_UrgentStuffing*/
     }
