@@ -12,11 +12,11 @@ namespace SolvoRio.SyriTia.ContainerCY
 	{
 		#region Command using StoreProcedure, SqlCommand & Parameters
 		public bool UpdateStvVessel(string vslID,string vslName,string voy,int noGang1,int noGang2,int noGang3,int noGang4,
-			string jentera,string jenteraDesc,string jenPatak,string jenPetakDesc,string tallyClert,string tallyClertDesc,string stevedor,string stevedorDesc)	
+			string jentera,string jenteraDesc,string jenPetak,string jenPetakDesc,string tallyClert,string tallyClertDesc,string stevedor,string stevedorDesc)	
 		{
 			// Using Stored procedure brineno_UpdateStvVessel
 			SqlCommand sqlCom = new SqlCommand();
-			SetStvVesselParameter(ref sqlCom, vslID,voy,vslName,noGang1,noGang2,noGang3,noGang4,jentera,jenteraDesc,jenPatak,jenPetakDesc,
+			SetStvVesselParameter(ref sqlCom, vslID,voy,vslName,noGang1,noGang2,noGang3,noGang4,jentera,jenteraDesc,jenPetak,jenPetakDesc,
 							   tallyClert,tallyClertDesc,stevedor,stevedorDesc);
 			sqlCom.CommandType = CommandType.StoredProcedure;
 			sqlCom.CommandText = "brineno_UpdateStvVessel";	
