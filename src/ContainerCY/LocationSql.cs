@@ -590,7 +590,7 @@ namespace SolvoRio.SyriTia.ContainerCY
                 result = count > 0;
             return result;
         }
-        public bool InsetImportBooking( string vesselID, string brinenoVslID, string shipAgent, 
+        public bool InsertImportBooking( string vesselID, string brinenoVslID, string shipAgent, 
                                         string containerno, string contStatus, string contAgent, 
                                         string importer, double tonnage, bool transhipment, 
                                         bool restow, bool custom, string dgclass, 

@@ -168,7 +168,7 @@ namespace SyriTia.Tests
 			Exec("INSERT INTO VesselBerth (VesselID, SCNNo, VesselName) VALUES ('VK9', 'SCNK9', 'Vessel K')");
 			Yard("SK9A", "");
 			LocationSql sql = new LocationSql();
-			Assert.True(sql.InsetImportBooking("VK9", "BK9", "SA", "SK91", "F", "AG", "Importer", 10, false, false, false, "", "", "", 0), sql.GetErrorMsg);
+			Assert.True(sql.InsertImportBooking("VK9", "BK9", "SA", "SK91", "F", "AG", "Importer", 10, false, false, false, "", "", "", 0), sql.GetErrorMsg);
 			Assert.True(sql.UpdateImportBooking("VK9", "BK9", "SA", "SK91", "F", "AG", "Importer Two", 12, false, true, false, "3", "", "", 0), sql.GetErrorMsg);
 			Assert.True(sql.UpdateContainerHisSKI("SK9A", "", 20, "VK9", "BK9", "OP7", "SK91", "F", "AG", 12, false, true, false, "3", "", "", 0, "SEAL9", "01", "SA", "Importer Two"), sql.GetErrorMsg);
 			Assert.Equal("SK91", InSlot("SK9A"));
