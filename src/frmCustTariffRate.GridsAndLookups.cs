@@ -309,13 +309,13 @@ namespace SolvoRio.SyriTia
                 }
             }
         }
-        private void ShowDbDetailD(Infragistics.Win.UltraWinGrid.UltraGridRow Rowrowv)
+        private void ShowDbDetailD(Infragistics.Win.UltraWinGrid.UltraGridRow aRow)
         {
 
-            txtCustCodeD.Text = Rowrowv.Cells["Code"].Value.ToString().Trim();
-            txtDiscCode.Text = Rowrowv.Cells["DiscCode"].Value.ToString().Trim();
-            txtDDesc.Text = Rowrowv.Cells["DiscDescription"].Value.ToString().Trim();
-            txtDDiscount.Text = Rowrowv.Cells["Discount"].Value.ToString().Trim();
+            txtCustCodeD.Text = aRow.Cells["Code"].Value.ToString().Trim();
+            txtDiscCode.Text = aRow.Cells["DiscCode"].Value.ToString().Trim();
+            txtDDesc.Text = aRow.Cells["DiscDescription"].Value.ToString().Trim();
+            txtDDiscount.Text = aRow.Cells["Discount"].Value.ToString().Trim();
 
 
         }
@@ -370,35 +370,35 @@ namespace SolvoRio.SyriTia
                 }
             }
         }
-        private void ShowDbDetailT(Infragistics.Win.UltraWinGrid.UltraGridRow Rowrowv)
+        private void ShowDbDetailT(Infragistics.Win.UltraWinGrid.UltraGridRow aRow)
         {
 
-            txtCustCodeT.Text = Rowrowv.Cells["Code"].Value.ToString().Trim();
-            txtTransDesc.Text = Rowrowv.Cells["Description"].Value.ToString().Trim();
-            txtTransItem.Text = Rowrowv.Cells["ItemNo"].Value.ToString().Trim();
-            txtTransCode.Text = Rowrowv.Cells["Tariff"].Value.ToString();
-            umeTransRate.Value = Rowrowv.Cells["Rate"].Value;
-            if (Rowrowv.Cells["Size"].Value.ToString() == "")
+            txtCustCodeT.Text = aRow.Cells["Code"].Value.ToString().Trim();
+            txtTransDesc.Text = aRow.Cells["Description"].Value.ToString().Trim();
+            txtTransItem.Text = aRow.Cells["ItemNo"].Value.ToString().Trim();
+            txtTransCode.Text = aRow.Cells["Tariff"].Value.ToString();
+            umeTransRate.Value = aRow.Cells["Rate"].Value;
+            if (aRow.Cells["Size"].Value.ToString() == "")
                 cmbTransSize.SelectedIndex = -1;
             else
-                cmbTransSize.SelectedItem = Rowrowv.Cells["Size"].Value.ToString();
-            if (Rowrowv.Cells["Status"].Value.ToString() == "")
+                cmbTransSize.SelectedItem = aRow.Cells["Size"].Value.ToString();
+            if (aRow.Cells["Status"].Value.ToString() == "")
                 cmbTransStatus.SelectedIndex = -1;
             else
-                cmbTransStatus.SelectedItem = Rowrowv.Cells["Status"].Value.ToString();
+                cmbTransStatus.SelectedItem = aRow.Cells["Status"].Value.ToString();
 
 
-            if (Rowrowv.Cells["THCType"].Value.ToString() == "")
+            if (aRow.Cells["THCType"].Value.ToString() == "")
                 cmbCraneFor.SelectedIndex = -1;
             else
-                cmbCraneFor.SelectedItem = Rowrowv.Cells["THCType"].Value.ToString();
+                cmbCraneFor.SelectedItem = aRow.Cells["THCType"].Value.ToString();
 
 
-            if (Rowrowv.Cells["Shipment"].Value.ToString() == "")
+            if (aRow.Cells["Shipment"].Value.ToString() == "")
                 cmbShipment.SelectedIndex = -1;
             else
             {
-                string Shipment = (Rowrowv.Cells["Shipment"].Value.ToString() == "I") ? "IMPORT" : (Rowrowv.Cells["Shipment"].Value.ToString() == "E") ? "EXPORT" : "";
+                string Shipment = (aRow.Cells["Shipment"].Value.ToString() == "I") ? "IMPORT" : (aRow.Cells["Shipment"].Value.ToString() == "E") ? "EXPORT" : "";
                 cmbShipment.SelectedItem = Shipment;
             }
 
@@ -448,36 +448,36 @@ namespace SolvoRio.SyriTia
         {
             Infragistics.Win.UIElement UIelement = ugF.DisplayLayout.UIElement.ElementFromPoint(
                 new System.Drawing.Point(e.X, e.Y));
-            Infragistics.Win.UltraWinGrid.UltraGridRow rowT =
+            Infragistics.Win.UltraWinGrid.UltraGridRow rowF =
                 (Infragistics.Win.UltraWinGrid.UltraGridRow)UIelement.GetContext(
                 typeof(Infragistics.Win.UltraWinGrid.UltraGridRow));
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                if (rowT != null)
+                if (rowF != null)
                 {
-                    ShowDbDetailF(rowT);
+                    ShowDbDetailF(rowF);
                 }
             }
         }
-        private void ShowDbDetailF(Infragistics.Win.UltraWinGrid.UltraGridRow Rowrowv)
+        private void ShowDbDetailF(Infragistics.Win.UltraWinGrid.UltraGridRow aRow)
         {
 
-            txtCustCodeF.Text = Rowrowv.Cells["Code"].Value.ToString().Trim();
-            txtFreeDesc.Text = Rowrowv.Cells["Description"].Value.ToString().Trim();
-            txtFreeItemNo.Text = Rowrowv.Cells["ItemNo"].Value.ToString().Trim();
-            cmbFreeSize.SelectedItem = Rowrowv.Cells["Size"].Value.ToString();
-            cmbFreeStatus.SelectedItem = Rowrowv.Cells["Status"].Value.ToString();
+            txtCustCodeF.Text = aRow.Cells["Code"].Value.ToString().Trim();
+            txtFreeDesc.Text = aRow.Cells["Description"].Value.ToString().Trim();
+            txtFreeItemNo.Text = aRow.Cells["ItemNo"].Value.ToString().Trim();
+            cmbFreeSize.SelectedItem = aRow.Cells["Size"].Value.ToString();
+            cmbFreeStatus.SelectedItem = aRow.Cells["Status"].Value.ToString();
 
-            string Shipment = (Rowrowv.Cells["Shipment"].Value.ToString() == "I") ? "IMPORT" : (Rowrowv.Cells["Shipment"].Value.ToString() == "E") ? "EXPORT" : "";
+            string Shipment = (aRow.Cells["Shipment"].Value.ToString() == "I") ? "IMPORT" : (aRow.Cells["Shipment"].Value.ToString() == "E") ? "EXPORT" : "";
             cmbFreeShipment.SelectedItem = Shipment;
 
-            umePeriodF.Value = Rowrowv.Cells["Period"].Value;
-            txtTariffCF.Text = Rowrowv.Cells["Tariff"].Value.ToString().Trim();
-            umeTariffRF.Value = Rowrowv.Cells["Rate"].Value;
+            umePeriodF.Value = aRow.Cells["Period"].Value;
+            txtTariffCF.Text = aRow.Cells["Tariff"].Value.ToString().Trim();
+            umeTariffRF.Value = aRow.Cells["Rate"].Value;
 
 
-            if (Rowrowv.Cells["DayOneChrg"].Value.ToString() != "")
-                cbStartCalc.Checked = Convert.ToBoolean(Rowrowv.Cells["DayOneChrg"].Value);
+            if (aRow.Cells["DayOneChrg"].Value.ToString() != "")
+                cbStartCalc.Checked = Convert.ToBoolean(aRow.Cells["DayOneChrg"].Value);
             else
                 cbStartCalc.Checked = false;
 
