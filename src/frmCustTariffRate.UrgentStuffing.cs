@@ -24,15 +24,15 @@ namespace SolvoRio.SyriTia
         private void DisplayRecord(DataRow dr)
         {				// display the data of a record to the various fields
            
-			lblCustCode.Text = (String) (dr["Customer"]).ToString().Trim();
-			txtChargCodeU.Text = (String) (dr["Code"]).ToString().Trim();
-			txtDescription.Text = (String) (dr["Description"]).ToString().Trim(); 
-            lueTarifCode.Text = (String)(dr["Tariff"]).ToString().Trim(); 
-			txtRate.Text = (string)(dr["Rate"]).ToString().Trim();  
-			cmbSizeU.Text =(string)(dr["Size"]).ToString().Trim();
-			cmbType.Text = (string) (dr["Type"]).ToString().Trim(); 
+			lblCustCode.Text = dr["Customer"].ToString().Trim();
+			txtChargCodeU.Text = dr["Code"].ToString().Trim();
+			txtDescription.Text = dr["Description"].ToString().Trim(); 
+            lueTarifCode.Text = dr["Tariff"].ToString().Trim(); 
+			txtRate.Text = dr["Rate"].ToString().Trim();  
+			cmbSizeU.Text =dr["Size"].ToString().Trim();
+			cmbType.Text = dr["Type"].ToString().Trim(); 
 			dtpCreated.DateTime = Convert.ToDateTime(dr["CreatedDate"].ToString());  
-		   lblCustCodeDummy.Text = (string)(dr["Customer"].ToString().Trim());
+		   lblCustCodeDummy.Text = dr["Customer"].ToString().Trim();
         }
 		
 		private void gridView1_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
@@ -49,16 +49,16 @@ namespace SolvoRio.SyriTia
 			{
 				if(gridView1.SelectedRowsCount == 0) return;
 				DataRow dr = gridView1.GetFocusedDataRow();
-				lblCustCode.Text = (String) (dr["Customer"]).ToString().Trim();
-				txtChargCodeU.Text = (String) (dr["Code"]).ToString().Trim();
-				txtDescription.Text = (String) (dr["Description"]).ToString().Trim(); 
-				lueTarifCode.Text = (String)(dr["Tariff"]).ToString().Trim(); 
-			    txtRate.Text = (string)(dr["Rate"]).ToString().Trim();  
-				cmbSizeU.Text =(string)(dr["Size"]).ToString().Trim();
-				cmbType.Text = (string) (dr["Type"]).ToString().Trim(); 
+				lblCustCode.Text = dr["Customer"].ToString().Trim();
+				txtChargCodeU.Text = dr["Code"].ToString().Trim();
+				txtDescription.Text = dr["Description"].ToString().Trim(); 
+				lueTarifCode.Text = dr["Tariff"].ToString().Trim(); 
+			    txtRate.Text = dr["Rate"].ToString().Trim();  
+				cmbSizeU.Text =dr["Size"].ToString().Trim();
+				cmbType.Text = dr["Type"].ToString().Trim(); 
 				dtpCreated.DateTime = Convert.ToDateTime(dr["CreatedDate"].ToString()); 
 				dtpUdate.DateTime = Convert.ToDateTime(dr["UpdateDate"].ToString());
-				lblCustCodeDummy.Text = (string)(dr["Customer"].ToString().Trim());
+				lblCustCodeDummy.Text = dr["Customer"].ToString().Trim();
 			}
 			catch(Exception )
 			{
@@ -152,8 +152,6 @@ namespace SolvoRio.SyriTia
 		{
 			if (dsCustCode != null)
 			{
-				LookUpFrm frmi = new LookUpFrm();
-				frmi.ds = this.dsCustCode;
 				this.lueCustNameU.Properties.DataSource = dsCustCode.Tables["ContAgent"];
 				this.lueCustNameU.Properties.DisplayMember = "name";
 				this.lueCustNameU.Properties.ValueMember = "name";
