@@ -879,11 +879,11 @@ namespace SolvoRio.SyriTia
 
                     if (bfstoredt == true)
                     {
-                        string strStstus = "";
+                        string strStatus = "";
                         if (cmbFreeStatus.Text != "")
-                            strStstus = this.cmbFreeStatus.SelectedItem.ToString();
+                            strStatus = this.cmbFreeStatus.SelectedItem.ToString();
 
-                        if (this.OrgSizeF != this.cmbFreeSize.SelectedItem.ToString() || this.OrgStatusF != strStstus)
+                        if (this.OrgSizeF != this.cmbFreeSize.SelectedItem.ToString() || this.OrgStatusF != strStatus)
                         {
                             strselect = "Code = '" + EscapeSqlValue(this.txtCustCodeF.Text.ToString())
                                     + "' and status='"
