@@ -581,13 +581,13 @@ namespace SolvoRio.SyriTia
 
         private void txtCustCodeD_TextChanged(object sender, System.EventArgs e)
         {
-            if(!CusCodeD())
+            if(!ValidCustCodeD())
             {
                 return;
             }
         }
 		
-        private bool CusCodeD()
+        private bool ValidCustCodeD()
         {
             DataRow xRow=null;
 			
@@ -619,7 +619,7 @@ namespace SolvoRio.SyriTia
         private void txtCustCodeF_Leave(object sender, System.EventArgs e)
         {
             int i=0;
-            if(!CusCodeF())
+            if(!ValidCustCodeF())
                 return;
 
             DataRow[] dRow = sql.dsUser.Tables["FreeStorage"].Select("Code = '" + txtCustCodeF.Text.ToString() + "'");
@@ -644,13 +644,13 @@ namespace SolvoRio.SyriTia
 
         private void txtCustCodeF_TextChanged(object sender, System.EventArgs e)
         {
-            if(!CusCodeF())
+            if(!ValidCustCodeF())
             {
                 return;
             }
         }
 		
-        private bool CusCodeF()
+        private bool ValidCustCodeF()
         {
             DataRow xRow=null;
 			
@@ -738,7 +738,7 @@ namespace SolvoRio.SyriTia
 
         private void txtCustCodeD_Leave(object sender, System.EventArgs e)
         {
-            if(!CusCodeD())
+            if(!ValidCustCodeD())
             {
                 return;
             }
