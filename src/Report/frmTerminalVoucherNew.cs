@@ -846,7 +846,7 @@ namespace SolvoRio.SyriTia.Report
 					bool bTranshipExp=false;
 					double dAmount=0;
 					double dAmount1=0;
-					string pAmount="!@#$%^&*()";
+					string sVoucherNo="!@#$%^&*()";
 					refsql.SetConnection=TerminalSql.GetConnection;
 					if(workrow[0]["ContAgent"].ToString()!="")
 					{
@@ -867,7 +867,7 @@ namespace SolvoRio.SyriTia.Report
 					bTransBerth=true;
 					if(TerminalSql.ds.Tables["RefCustTariff"].Rows.Count>0)
 					{
-						TerminalSql.OpenTHCItem(" where i.VoucherNo='"+pAmount+"'");
+						TerminalSql.OpenTHCItem(" where i.VoucherNo='"+sVoucherNo+"'");
 						foreach(DataRow rowcode in TerminalSql.ds.Tables["RefCustTariff"].Rows)
 						{
 							vStatus=rowcode["Status"].ToString();
@@ -1854,7 +1854,7 @@ namespace SolvoRio.SyriTia.Report
 					{
 						if(TerminalSql.ds.Tables["RefTariffCodeByType"].Rows.Count>0)
 						{
-							TerminalSql.OpenTHCItem(" where i.VoucherNo='"+pAmount+"'");
+							TerminalSql.OpenTHCItem(" where i.VoucherNo='"+sVoucherNo+"'");
 							foreach(DataRow rowcode in TerminalSql.ds.Tables["RefTariffCodeByType"].Rows)
 							{
 								vStatus=rowcode["Status"].ToString();
@@ -2496,15 +2496,15 @@ namespace SolvoRio.SyriTia.Report
 						}
 					}
 
-					if(!refsql.GetServRunno(ref pAmount))
+					if(!refsql.GetServRunno(ref sVoucherNo))
 					{
 						MessageBox.Show(refsql.GetErrorMsg);
 						return;
 					}
 
-					TerminalSql.OpenTHCHdrSave(" where th.VoucherNo='"+pAmount+"'");
+					TerminalSql.OpenTHCHdrSave(" where th.VoucherNo='"+sVoucherNo+"'");
 					DataRow rowsav=TerminalSql.ds.Tables["THCHdrSave"].NewRow();
-					rowsav["VoucherNo"]=pAmount.Trim();
+					rowsav["VoucherNo"]=sVoucherNo.Trim();
 					rowsav["SCN"]=SQLSCN.Trim();
 					rowsav["RefNo"]=workrow[0]["VoucherNo"].ToString().Trim();
 					rowsav["AccountNo"]=Acc.Trim();
@@ -2520,7 +2520,7 @@ namespace SolvoRio.SyriTia.Report
 						foreach(DataRow tdr in rowstr)
 						{
 							Amt+=Convert.ToDouble(tdr["Amount"]);
-							tdr["VoucherNo"]=pAmount.Trim();
+							tdr["VoucherNo"]=sVoucherNo.Trim();
 						}
 					}
 					rowsav["TtlAmount"]=Amt;
@@ -2533,7 +2533,7 @@ namespace SolvoRio.SyriTia.Report
 							MessageBox.Show(TerminalSql.GetErrorMsg);
 						else
 						{
-							MessageBox.Show("Voucher No "+pAmount+" Successfully Generated");
+							MessageBox.Show("Voucher No "+sVoucherNo+" Successfully Generated");
 						}
 					}
 					ivou+=1;
