@@ -479,7 +479,7 @@ namespace SolvoRio.SyriTia.Report
 				{
 					SolvoRio.StdRef.InterUtility.frmLookup dlg=null;
 					dlg=new SolvoRio.StdRef.InterUtility.frmLookup();
-					dlg.FillList("Filter",(DataTable)TerminalSql.ds.Tables["THCSCNLkp"],"","SCN,VoucherNo,vsl_name,voy_no","SCN,Ref No,Vessel Name,Voyage","80,50,80,50","");
+					dlg.FillList("Filter",TerminalSql.ds.Tables["THCSCNLkp"],"","SCN,VoucherNo,vsl_name,voy_no","SCN,Ref No,Vessel Name,Voyage","80,50,80,50","");
 					dlg.ShowDialog();
 					if(dlg.bSelect ) 
 						txtSCN.Text = dlg.sSelected[0];	
@@ -532,8 +532,7 @@ namespace SolvoRio.SyriTia.Report
 				fthc.sSCN=row.Cells["SCN"].Text.Trim();
 				fthc.sCode=row.Cells["AccountCode"].Text.Trim();
 			}
-			Form frm=fthc;
-			frm.ShowDialog();
+			fthc.ShowDialog();
 		}
 
 		private void btnPrint_Click(object sender, System.EventArgs e)
@@ -662,15 +661,12 @@ namespace SolvoRio.SyriTia.Report
 
 		private bool loadSqlTable(bool preview)
 		{
-			bool t=false;
-
-			return t;
+			return false;
 		}
 			
 		private bool  SetReport(bool print)
 		{
-			bool t=false;
-			return t;
+			return false;
 		}
 
 		private void btnGenerate_Click(object sender, System.EventArgs e)

@@ -522,9 +522,8 @@ namespace SolvoRio.SyriTia.Voucher
 				TE.sCode=row.Cells["AccountCode"].Text.Trim();
 			}
 
-			Form FRM = TE;
-			FRM.ShowDialog();
-			FRM.Dispose();
+			TE.ShowDialog();
+			TE.Dispose();
 		}
 
 
@@ -648,16 +647,12 @@ namespace SolvoRio.SyriTia.Voucher
 
 		private bool loadSqlTable(bool preview)
 		{
-			bool returnValue=false;
-
-			return returnValue;
+			return false;
 		}
 
 		private bool SetReport(bool print)
 		{
-			bool returnValue =false;
-			
-			return returnValue;
+			return false;
 		}
 
         private void btnNew_Click(object sender, EventArgs e)
