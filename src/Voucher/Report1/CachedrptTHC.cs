@@ -59,8 +59,7 @@ namespace SolvoRio.SyriTia.Voucher.Report1
 
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
-            string customizedCacheKey = null;
-            return customizedCacheKey;
+            return null;
         }
     }
 }
