@@ -993,13 +993,13 @@ namespace SolvoRio.SyriTia.Report
                 if (row["TransLaden45"].ToString() != "0" && row["TransLaden45"].ToString() != "" && row["TransLaden45"].ToString() != null) GetRateTrans("45", "FCL Or LCL", row["TransLaden45"].ToString());
                 Total = 0;
                 TotalD = 0;
-                foreach (DataRow Rows in TerminalSql.ds.Tables["THCItem"].Rows)
+                foreach (DataRow Row in TerminalSql.ds.Tables["THCItem"].Rows)
                 {
-                    if (Rows["Status"].ToString().Trim() == "THCItem")
+                    if (Row["Status"].ToString().Trim() == "THCItem")
                     {
-                        Total += Convert.ToDouble(Rows["Amount"].ToString());
+                        Total += Convert.ToDouble(Row["Amount"].ToString());
                     }
-                    else TotalD += Convert.ToDouble(Rows["Amount"].ToString());
+                    else TotalD += Convert.ToDouble(Row["Amount"].ToString());
                 }
                 unTItem.Value = Total;
                 unTDisc.Value = TotalD;
@@ -1181,18 +1181,18 @@ namespace SolvoRio.SyriTia.Report
             TerminalSql.OpenCustDisc(lbCode1.Text.Trim());
             if (TerminalSql.ds.Tables.Contains("CustDisc"))
             {
-                frmLookup frmSCNSearch = null;
-                frmSCNSearch = new frmLookup();
-                frmSCNSearch.FillList("Filter", TerminalSql.ds.Tables["CustDisc"], "", "DiscCode,DiscDescription,Discount", "Code,Description,Discount(%)", "50,100,20", "");
-                frmSCNSearch.ShowDialog();
-                if (frmSCNSearch.bSelect)
+                frmLookup frmDiscSearch = null;
+                frmDiscSearch = new frmLookup();
+                frmDiscSearch.FillList("Filter", TerminalSql.ds.Tables["CustDisc"], "", "DiscCode,DiscDescription,Discount", "Code,Description,Discount(%)", "50,100,20", "");
+                frmDiscSearch.ShowDialog();
+                if (frmDiscSearch.bSelect)
                 {
-                    txtDCode.Text = frmSCNSearch.sSelected[0];
-                    lbDDesc.Text = frmSCNSearch.sSelected[1];
-                    unDisc.Text = Convert.ToString((Convert.ToDouble(frmSCNSearch.sSelected[2].ToString()))/100);
+                    txtDCode.Text = frmDiscSearch.sSelected[0];
+                    lbDDesc.Text = frmDiscSearch.sSelected[1];
+                    unDisc.Text = Convert.ToString((Convert.ToDouble(frmDiscSearch.sSelected[2].ToString()))/100);
                     unDiscAmt.Value = (Convert.ToDouble(unDisc.Value) * Total);
                 }
-                frmSCNSearch.Dispose();
+                frmDiscSearch.Dispose();
             }
         }
 
