@@ -108,7 +108,7 @@ namespace SolvoRio.SyriTia.Report
 
 		public static CrystalDecisions.CrystalReports.Engine.ReportDocument oRpt = null;
 
-		#region Designer生成的存储桩代码
+		#region Windows Form Designer generated code
 		/// <summary>
 		/// Required method for Designer support - do not modify 
 		/// the contents of this method with the code editor.
@@ -120,7 +120,7 @@ namespace SolvoRio.SyriTia.Report
             Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton dateButton3 = new Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton();
             Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton dateButton4 = new Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton();
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
             this.gbSearch = new System.Windows.Forms.GroupBox();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -450,8 +450,8 @@ namespace SolvoRio.SyriTia.Report
             appearance1.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(64)));
             this.ugStorageList.DisplayLayout.Override.HeaderAppearance = appearance1;
             this.ugStorageList.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortSingle;
-            appearance.BackColor = System.Drawing.Color.LightGreen;
-            this.ugStorageList.DisplayLayout.Override.RowAlternateAppearance = appearance;
+            appearance3.BackColor = System.Drawing.Color.LightGreen;
+            this.ugStorageList.DisplayLayout.Override.RowAlternateAppearance = appearance3;
             appearance2.BackColor = System.Drawing.Color.White;
             this.ugStorageList.DisplayLayout.Override.RowAppearance = appearance2;
             this.ugStorageList.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
