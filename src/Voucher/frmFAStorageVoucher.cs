@@ -503,8 +503,7 @@ namespace SolvoRio.SyriTia.Voucher
 		private void LoaduCmbTraderType(string stradertype)
 		{           
 			DataTable strDT = null;
-			string strTrader = stradertype;
-			switch (strTrader)
+			switch (stradertype)
 			{
 				case "FA":
 					StorageSql.OpenRefFATraderProfile("TraderProfile", true,stradertype );
@@ -654,7 +653,7 @@ namespace SolvoRio.SyriTia.Voucher
 						if(StorageSql.ds.Tables["Storage"].Columns.Contains("Select"))
 						{
 							DataRow[] drNewdatein;
-							drNewdatein = StorageSql.ds.Tables["Storage"].Select("scn = '" + txtSCN.Text.ToString().Replace("'", "''") + "'");
+							drNewdatein = StorageSql.ds.Tables["Storage"].Select("scn = '" + txtSCN.Text.Replace("'", "''") + "'");
 							for(int count = drNewdatein.Length;urgentcounter < count;urgentcounter++)
 							{
 								DateTime newdatein = Convert.ToDateTime(drNewdatein[urgentcounter]["newdatein"].ToString().Trim());
@@ -729,7 +728,7 @@ namespace SolvoRio.SyriTia.Voucher
 			e.Layout.Bands[0].Columns["DateOut"].Format = "dd/MMM/yyyy";
 			e.Layout.Bands[0].Columns["voucherOn"].Format = "dd/MMM/yyyy";
 			
-			for (int i = 0; i <= e.Layout.Bands[0].Columns.Count - 1 - 1; i++)
+			for (int i = 0; i <= e.Layout.Bands[0].Columns.Count - 2; i++)
             {                				
 				e.Layout.Bands[0].Columns[i].CellActivation = Infragistics.Win.UltraWinGrid.Activation.Disabled;
             }
@@ -744,7 +743,7 @@ namespace SolvoRio.SyriTia.Voucher
 				{
 					StdRef.InterUtility.frmLookup frmLook = null;
 					frmLook = new StdRef.InterUtility.frmLookup();						
-					frmLook.FillList("Filter",(DataTable) StorageSql.ds.Tables["FilterTB"],"","Internal_Scn,Vsl_Name","SCN,Vessel Name","","");
+					frmLook.FillList("Filter",StorageSql.ds.Tables["FilterTB"],"","Internal_Scn,Vsl_Name","SCN,Vessel Name","","");
 					frmLook.ShowDialog();
 					if (frmLook.bSelect == true)
 						txtSCN.Text = frmLook.sSelected[0];
@@ -940,13 +939,12 @@ namespace SolvoRio.SyriTia.Voucher
 		
 		private void SetVoucherNoIntoDS()
 		{
-			DateTime dtCurDateTime = DateTime.Today;
 			try
 			{
 				if(StorageSql.ds.Tables.Contains("Storage"))
 				{
 					DataRow[] dRows = StorageSql.ds.Tables["Storage"].Select("Select = 'True' and (vouchered is null or  vouchered='False') ");
-					System.Collections.Hashtable htContAgent = this.GroupContAgent(ref dRows);
+					this.GroupContAgent(ref dRows);
 				}
 			}
 			catch(Exception Err)
@@ -1149,7 +1147,7 @@ namespace SolvoRio.SyriTia.Voucher
 					frmReportViewer frmReportView = new frmReportViewer();
 					frmReportView.sRptType = "FA";
 					frmReportView.dsRpt = this.dsStorageVoucher;
-					Form oForm = (Form) frmReportView;
+					Form oForm = frmReportView;
 					Stevedore.clsStd.OpenMDILayer2(this, ref oForm);
 
 				}
@@ -1166,7 +1164,6 @@ namespace SolvoRio.SyriTia.Voucher
 			string sqlText = "";
 			string sqlFilter = "";
 			string sqlcycle = "";
-			string strTable = "";
 			try
 			{
 				DataRow[] drStorage = null;
@@ -1222,8 +1219,7 @@ namespace SolvoRio.SyriTia.Voucher
 				}
 
 				if (dsStorageVoucher.Tables.Contains("dsStorage"))
-					if (dsStorageVoucher.Tables.Contains("dsStorage"))
-						dsStorageVoucher.Tables.Remove("dsStorage");
+					dsStorageVoucher.Tables.Remove("dsStorage");
 					
 				if (sqlText != "")
 				{
@@ -1232,8 +1228,6 @@ namespace SolvoRio.SyriTia.Voucher
 						MessageBox.Show(StorageSql.GetErrorMsg,"Error in LoadSqlTable()");
 						return IsLoad;
 					}
-
-					int i = dsStorageVoucher.Tables["dsStorage"].Rows.Count;
 
 					if (dsStorageVoucher.Tables["dsStorage"].Rows.Count == 0 )
 					{
@@ -1306,8 +1300,7 @@ namespace SolvoRio.SyriTia.Voucher
                     sqlText = "SELECT tariff_code, rate, size, status FROM KPCREFTABLE.dbo.Ref_Tariff_Code WHERE (type = 'STORAGE')";
 
 					if (dsStorageVoucher.Tables.Contains("dsTariff"))
-						if (dsStorageVoucher.Tables.Contains("dsTariff"))
-							dsStorageVoucher.Tables.Remove("dsTariff");
+						dsStorageVoucher.Tables.Remove("dsTariff");
 
                     if (sqlText != "")
                     {
