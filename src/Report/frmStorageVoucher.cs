@@ -1185,14 +1185,13 @@ namespace SolvoRio.SyriTia.Report
 
         private void SetVoucherNoIntoDS()
         {
-            DateTime dt = System.DateTime.Today;
             try
             {
                 if (StorageSql.ds.Tables.Contains("Storage"))
                 {
                     DataRow[] Rws = StorageSql.ds.Tables["Storage"].Select("Select = 'True' and (vouchered is null or  vouchered='False') ");
 
-                    Hashtable hshVouNo = GroupContAgent(ref Rws);
+                    GroupContAgent(ref Rws);
                 }
             }
             catch (Exception ex)
@@ -1469,7 +1468,6 @@ namespace SolvoRio.SyriTia.Report
 						System.Windows.Forms.MessageBox.Show(StorageSql.GetErrorMsg, "Error in LoadSqlTable()");
 						return bResult;
 					}
-                    int count = dsStorageVoucher.Tables["dsStorage"].Rows.Count;
 					if (dsStorageVoucher.Tables["dsStorage"].Rows.Count == 0)
 					{
 						System.Windows.Forms.MessageBox.Show("No record found, the selected record(s) might not generated yet.", "Attention");
@@ -1565,7 +1563,6 @@ namespace SolvoRio.SyriTia.Report
 				tmpStr = System.Configuration.ConfigurationSettings.AppSettings["DefaultCompanyName"];
 				oRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
-				string strRPtPath = "";
                 oRpt.Dispose();
                 oRpt = new SolvoRio.SyriTia.Voucher.Report1.rptStorageVoucher();
                 
