@@ -1330,11 +1330,11 @@ namespace SolvoRio.SyriTia.Voucher
         
 		private bool SetReport(bool Print)
 		{
-			string tmpPath = "";
+			string tmpStr = "";
 			bool oK = false;
 			try
 			{
-				tmpPath = System.Configuration.ConfigurationSettings.AppSettings["DefaultCompanyName"];
+				tmpStr = System.Configuration.ConfigurationSettings.AppSettings["DefaultCompanyName"];
 				
                 if (oRpt != null)
                     oRpt.Dispose();
@@ -1346,7 +1346,7 @@ namespace SolvoRio.SyriTia.Voucher
                 oRpt.SetDataSource(dsStorageVoucher);
 
 
-                oRpt.DataDefinition.FormulaFields["CompanyName"].Text = "'" + tmpPath + "'";	
+                oRpt.DataDefinition.FormulaFields["CompanyName"].Text = "'" + tmpStr + "'";	
                 if (Print)
 				{
 					oRpt.PrintToPrinter(1, true, 0, 0);                    
