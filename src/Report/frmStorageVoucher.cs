@@ -108,7 +108,7 @@ namespace SolvoRio.SyriTia.Report
 
 		public static CrystalDecisions.CrystalReports.Engine.ReportDocument oRpt = null;
 
-		#region Designer生成的存储桩代码
+		#region Windows Form Designer generated code
 		/// <summary>
 		/// Required method for Designer support - do not modify 
 		/// the contents of this method with the code editor.
@@ -120,7 +120,7 @@ namespace SolvoRio.SyriTia.Report
             Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton dateButton3 = new Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton();
             Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton dateButton4 = new Infragistics.Win.UltraWinSchedule.CalendarCombo.DateButton();
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
-            Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
             this.gbSearch = new System.Windows.Forms.GroupBox();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -450,8 +450,8 @@ namespace SolvoRio.SyriTia.Report
             appearance1.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(64)));
             this.ugStorageList.DisplayLayout.Override.HeaderAppearance = appearance1;
             this.ugStorageList.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortSingle;
-            appearance.BackColor = System.Drawing.Color.LightGreen;
-            this.ugStorageList.DisplayLayout.Override.RowAlternateAppearance = appearance;
+            appearance3.BackColor = System.Drawing.Color.LightGreen;
+            this.ugStorageList.DisplayLayout.Override.RowAlternateAppearance = appearance3;
             appearance2.BackColor = System.Drawing.Color.White;
             this.ugStorageList.DisplayLayout.Override.RowAppearance = appearance2;
             this.ugStorageList.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
@@ -1185,14 +1185,13 @@ namespace SolvoRio.SyriTia.Report
 
         private void SetVoucherNoIntoDS()
         {
-            DateTime dt = System.DateTime.Today;
             try
             {
                 if (StorageSql.ds.Tables.Contains("Storage"))
                 {
                     DataRow[] Rws = StorageSql.ds.Tables["Storage"].Select("Select = 'True' and (vouchered is null or  vouchered='False') ");
 
-                    Hashtable hshVouNo = GroupContAgent(ref Rws);
+                    GroupContAgent(ref Rws);
                 }
             }
             catch (Exception ex)
@@ -1469,7 +1468,6 @@ namespace SolvoRio.SyriTia.Report
 						System.Windows.Forms.MessageBox.Show(StorageSql.GetErrorMsg, "Error in LoadSqlTable()");
 						return bResult;
 					}
-                    int count = dsStorageVoucher.Tables["dsStorage"].Rows.Count;
 					if (dsStorageVoucher.Tables["dsStorage"].Rows.Count == 0)
 					{
 						System.Windows.Forms.MessageBox.Show("No record found, the selected record(s) might not generated yet.", "Attention");
@@ -1565,7 +1563,6 @@ namespace SolvoRio.SyriTia.Report
 				tmpStr = System.Configuration.ConfigurationSettings.AppSettings["DefaultCompanyName"];
 				oRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
-				string strRPtPath = "";
                 oRpt.Dispose();
                 oRpt = new SolvoRio.SyriTia.Voucher.Report1.rptStorageVoucher();
                 
