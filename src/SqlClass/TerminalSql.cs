@@ -53,36 +53,36 @@ namespace SolvoRio.SyriTia.SqlClass
         /// <returns></returns>
         public bool OpenMasterSCN(string TBName)
         {
-            bool chkfail = false;
+            bool bResult = false;
 
             try
             {
                 string sql = "Select scn_no, internal_scn, vsl_name, voy_no, along_site, ata, atd from master_scn";
                 //Get Database
                 if (TerminalSqlObj.GateWaySQLObj.OpenTable(TBName, sql, ref ds) != true) errMsg = TerminalSqlObj.GateWaySQLObj.GetErrorMsg;
-                else chkfail = true;
+                else bResult = true;
             }
             catch (Exception ex)
             {
                 errMsg = ex.Message + ex.Source;
                 MessageBox.Show(errMsg);
-                return chkfail;
+                return bResult;
             }
 
             errMsg = TerminalSqlObj.GateWaySQLObj.GetErrorMsg;
-            return chkfail;
+            return bResult;
         }
 
         public bool openRefCusTarrif(string TBName)
         {
-            bool chkfail = false;
+            bool bResult = false;
 
             try
             {
                 string sql = "Select code, customer, status, tariff, rate, size from Ref_Customer_Tariff";
                 //Get Database
                 if (TerminalSqlObj.RefSQLObj.OpenTable(TBName, sql, ref ds) != true) errMsg = TerminalSqlObj.RefSQLObj.GetErrorMsg;
-                else chkfail = true;
+                else bResult = true;
             }
             catch (Exception ex)
             {
@@ -90,14 +90,14 @@ namespace SolvoRio.SyriTia.SqlClass
                 MessageBox.Show(errMsg);
             }
 
-            if (!chkfail) MessageBox.Show(errMsg);
-            return chkfail;
+            if (!bResult) MessageBox.Show(errMsg);
+            return bResult;
         }
 
         public bool OpenWIC(string TBName, string filter, bool filterDate)
         {
             string wheredate = "";
-            bool chkfail = false;
+            bool bResult = false;
             DateTime newDate = new DateTime();
 
             try
@@ -112,94 +112,94 @@ namespace SolvoRio.SyriTia.SqlClass
                 //WIC select
                 string TheSQL = "Select WicRefno, refno, scn, shift, mode, restowB, restowV, restowY, voucherPrinted from WIC " + wheredate;
                 if (!OpenTable(TBName, TheSQL, ref ds)) errMsg = GetErrorMsg;
-                else chkfail = true;
+                else bResult = true;
             }
             catch (Exception ex)
             {
                 errMsg = ex.Message + "\n" + ex.Source;
             }
 
-            return chkfail;
+            return bResult;
 
         }
 
         public bool OpenWrkBerthPerSCN()
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT w.SCN,VoucherNo,s.vsl_name, s.voy_no, s.eta, s.etd,t.ah_code,t.trader_name,s.sa  From " + voucherdb + ".dbo.WrkBerthPerf w inner join " + egwaydb + ".dbo.master_scn s on (w.scn=s.scn_no)  Inner Join " + reftbldb + ".dbo.REF_TRADER_PROFILE t on (s.sa = t.trader_code)  Where w.SCN Not In (Select distinct SCN from " + voucherdb + ".dbo.THCHdr)";
 
-            chkfail = OpenTable("SCN", sql, ref ds);
+            bResult = OpenTable("SCN", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
         public bool GetSCN(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT w.SCN,VoucherNo,s.vsl_name, s.voy_no, s.eta, s.etd,t.ah_code,t.trader_name,s.sa  From " + voucherdb + ".dbo.wrkberthperf w inner join " + egwaydb + ".dbo.master_scn s on (w.scn=s.scn_no)  Inner Join " + reftbldb + ".dbo.REF_TRADER_PROFILE t on (s.sa = t.trader_code) " + Filter;
             
-            chkfail = OpenTable("THCSCNLkp", sql, ref ds);
+            bResult = OpenTable("THCSCNLkp", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool GetSCNPrint(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT w.SCN,VoucherNo,s.vsl_name, s.voy_no, s.eta, s.etd,t.ah_code,t.trader_name,s.sa, s.ata, s.atd, s.along_site  ,t1.trader_name as contagent,t1.ah_code as contcode  From " + voucherdb + ".dbo.THCHdr w inner join " + egwaydb + ".dbo.master_scn s on (w.scn=s.scn_no)  Inner Join " + reftbldb + ".dbo.REF_TRADER_PROFILE t1 on (w.accountcode = t1.trader_code)  Inner Join " + reftbldb + ".dbo.REF_TRADER_PROFILE t on (s.sa = t.trader_code) " + Filter;
 
-            chkfail = OpenTable("THCSCN", sql, ref ds);
+            bResult = OpenTable("THCSCN", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenMaster_SCN(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "select m.internal_scn, m.sa, t.ah_code from " + egwaydb + ".dbo.master_scn m left outer join " + reftbldb + ".dbo.REF_TRADER_PROFILE t on (m.sa = t.trader_code) " + Filter;
 
-            chkfail = OpenTable("master_scn", sql, ref ds);
+            bResult = OpenTable("master_scn", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenContAgen_SCN(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "select m.scn,m.voucherno, m.contagent, t.ah_code from " + voucherdb + ".dbo.wrkberthperf m left outer join " + reftbldb + ".dbo.REF_TRADER_PROFILE t on (m.contagent = t.trader_code) " + Filter;
 
-            chkfail = OpenTable("contagent_scn", sql, ref ds);
+            bResult = OpenTable("contagent_scn", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenWrkBerthPerfBySCN(string Filter)
         {
             string sql = "select * from "+ voucherdb + ".dbo.wrkberthperf " + Filter;
-            bool chkfail = OpenTable("WrkBerthPerf_SCN", sql, ref ds);
+            bool bResult = OpenTable("WrkBerthPerf_SCN", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenWrkBerthPerInfo(string Filter1, string Filter2)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT VoucherNo, CAST(DischargeMT20 AS int) + CAST(LoadingMT20 AS int) AS MT20,CAST(DischargeMT40 AS int) + CAST(LoadingMT40 AS int) AS MT40,CAST(DischargeMT45 AS int) + CAST(LoadingMT45 AS int) AS MT45,CAST(DischargeFCL20 AS int) + CAST(LoadingFCL20 AS int) AS FCL20,CAST(DischargeFCL40 AS int) + CAST(LoadingFCL40 AS int) AS FCL40,CAST(DischargeFCL45 AS int) + CAST(LoadingFCL45 AS int) AS FCL45,CAST(DischargeLCL20 AS int) + CAST(LoadingLCL20 AS int) AS LCL20,CAST(DischargeLCL40 AS int) + CAST(LoadingLCL40 AS int) AS LCL40,CAST(DischargeLCL45 AS int) + CAST(LoadingLCL45 AS int) AS LCL45,CAST(RestowBerth20 AS int) + CAST(RestowVsl20 AS int) + CAST(RestowCY20 AS int) AS Restow20,CAST(RestowBerth40 AS int) + CAST(RestowVsl40 AS int) + CAST(RestowCY40 AS int) AS Restow40,CAST(RestowBerth45 AS int) + CAST(RestowVsl45 AS int) + CAST(RestowCY45 AS int) AS Restow45,CAST(OOGDischarge20 AS int) + CAST(OOGLoading20 AS int) AS OOG20,CAST(OOGDischarge40 AS int) + CAST(OOGLoading40 AS int) AS OOG40, TransMT20, TransMT40,TransMT45, TransLaden20, TransLaden40, TransLaden45 FROM " + voucherdb + ".dbo.WrkBerthPerf w where scn='" + SqlQuote(Filter1) + "' and VoucherNo='" + SqlQuote(Filter2) + "'";
 
-            chkfail = OpenTable("WrkBerthInfo", sql, ref ds);
+            bResult = OpenTable("WrkBerthInfo", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         /// <summary>
@@ -210,123 +210,123 @@ namespace SolvoRio.SyriTia.SqlClass
         public bool OpenRefCustTariff(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT  * FROM " + reftbldb + ".dbo.Ref_Customer_Tariff where Customer='" + SqlQuote(Filter) + "'";
 
-            chkfail = OpenTable("RefCustTariff", sql, ref ds);
+            bResult = OpenTable("RefCustTariff", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenRefCustDiscount(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT  * FROM " + reftbldb + ".dbo.Ref_CustDiscount" + Filter;
 
-            chkfail = OpenTable("RefCustDiscount", sql, ref ds);
+            bResult = OpenTable("RefCustDiscount", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenRefTariffCode()
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT  * FROM " + reftbldb + ".dbo.Ref_Tariff_Code where Type='OOG' Or Type='RTW' ";
 
-            chkfail = OpenTable("RefTariffCode", sql, ref ds);
+            bResult = OpenTable("RefTariffCode", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenRefTariffCodeByType(string sdsName, string sFilter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT  * FROM " + reftbldb + ".dbo.Ref_Tariff_Code where Type='THC' and is_cont=1 " + sFilter;
 
-            chkfail = OpenTable(sdsName, sql, ref ds);
+            bResult = OpenTable(sdsName, sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenTHCItem(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT  i.* FROM " + voucherdb + ".dbo.THCItem i " + Filter;
 
-            chkfail = OpenTable("THCItem", sql, ref ds);
+            bResult = OpenTable("THCItem", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenTHCHdr(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
             sql = "select th.voucherno, w.SCN, w.voucherno as RefNo, th.AccountNo, th.AccountCode, th.TtlAmount, th.Vouchered, th.VoucheredOn, th.VoucheredBy, th.VouPrinted, th.VouPrintedOn, th.VouPrintedBy, w.THC  from " + voucherdb + ".dbo.wrkberthperf w left outer join " + voucherdb + ".dbo.THCHdr th on w.scn=th.scn  and w.voucherno=th.RefNo " + Filter;
 
-            chkfail = OpenTable("THCHdr", sql, ref ds);
+            bResult = OpenTable("THCHdr", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenTHCHdrSave(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "select th.voucherno, w.SCN, th.RefNo, th.AccountNo, th.AccountCode, th.TtlAmount, th.Vouchered, th.VoucheredOn, th.VoucheredBy, th.VouPrinted, th.VouPrintedOn, th.VouPrintedBy, w.THC from " + voucherdb + ".dbo.wrkberthperf w left outer join " + voucherdb + ".dbo.THCHdr th on w.scn=th.scn " + Filter;
 
-            chkfail = OpenTable("THCHdrSave", sql, ref ds);
+            bResult = OpenTable("THCHdrSave", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenCustTrans(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
             sql = "SELECT r.Customer, t.Code, t.Description, t.[Size], t.Status, t.Tariff, t.Rate, t.THCType, t.Shipment  FROM " + reftbldb + ".dbo.Ref_Customer_Tariff r INNER JOIN " + reftbldb + ".dbo.Ref_CustTrans t ON r.Code = t.Code  where r.Customer='" + SqlQuote(Filter) + "'";
 
-            chkfail = OpenTable("CustTrans", sql, ref ds);
+            bResult = OpenTable("CustTrans", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenCustDisc(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
             sql = "SELECT t.* FROM " + reftbldb + ".dbo.Ref_Customer_Tariff r INNER JOIN " + reftbldb + ".dbo.Ref_CustDiscount t ON r.Code = t.Code where r.Customer='" + SqlQuote(Filter) + "'";
 
-            chkfail = OpenTable("CustDisc", sql, ref ds);
+            bResult = OpenTable("CustDisc", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool OpenTranshipmentCode(string Filter)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT  * FROM " + reftbldb + ".dbo.Ref_CustTrans " + Filter;
 
-            chkfail = OpenTable("RefTransCode", sql, ref ds);
+            bResult = OpenTable("RefTransCode", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
 
         public bool UpdateDB(string TableName)
         {
-            bool chkfail = false;
+            bool bResult = false;
 
             try
             {
@@ -336,32 +336,32 @@ namespace SolvoRio.SyriTia.SqlClass
                     case "THCHDR":
                         SetTHCHdrSqlCommand();
                         if (UpdateTable(TableName, ref ad, ref ds))
-                            chkfail = true;
+                            bResult = true;
                         else SetErrorMsg = GetErrorMsg;
                         break;
                     case "THCHDRSAVE":
                         SetTHCHdrSqlCommand();
                         if (UpdateTable(TableName, ref ad, ref ds))
-                            chkfail = true;
+                            bResult = true;
                         else SetErrorMsg = GetErrorMsg;
                         break;
                     case "THCITEM":
                         SetTHCItemSqlCommand();
                         if (UpdateTable(TableName, ref ad, ref ds))
-                            chkfail = true;
+                            bResult = true;
                         else SetErrorMsg = GetErrorMsg;
                         break;
                     default:
                         throw new Exception(TableName + " Not Exist!");
                 }
                 ad.Update(ds, TableName);
-                chkfail = true;
+                bResult = true;
             }
             catch (Exception ex)
             {
                 SetErrorMsg = ex.Message;
             }
-            return chkfail;
+            return bResult;
         }
 
         public void SetTHCHdrSqlCommand()
@@ -435,13 +435,13 @@ namespace SolvoRio.SyriTia.SqlClass
         public bool OpenWIC(string sSCN)
         {
             string sql;
-            bool chkfail;
+            bool bResult;
 
             sql = "SELECT w.scn FROM WIC w inner join wicdishdr wh on w.scn=wh.scn and w.refno=wh.refno  where wh.craneno='SC' and w.scn='" + SqlQuote(sSCN) + "'";
 
-            chkfail = OpenTable("dsWIC", sql, ref ds);
+            bResult = OpenTable("dsWIC", sql, ref ds);
 
-            return chkfail;
+            return bResult;
         }
     }
 }
